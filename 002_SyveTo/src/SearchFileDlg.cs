@@ -1,0 +1,154 @@
+namespace SyveTo
+{
+	using System;
+	using System.Threading;
+	using System.Windows.Forms;
+	using System.IO;
+
+	/// <summary>
+	/// RelinkMng: Dialg for searching a file ext with the given startAddr
+	/// </summary>
+	public partial class SearchFileDlg : Form
+	{
+		private Label CurrPathLabel;
+		private Label SearchFileLabel;
+		private Button AbbruchButton;
+
+		private string _retValue, _spath, _sfile;
+		public string retValue { get{ return _retValue;}	}
+
+		private bool _inclSubDir = true;
+		
+		private Thread _thread;
+		private delegate void SetTextCallback(string text);
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="searchPath">Der Suchpfad</param>
+		/// <param name="searchFile">Die Suchdatei</param>
+		/// <param name="inclSubdirectory">Search also in the subdirectory</param>
+		public SearchFileDlg(string searchPath, string searchFile, bool inclSubdirectory)
+		{
+			InitializeComponent();
+
+			// Setzt die Querys
+			_spath = searchPath;
+			_sfile = searchFile;
+			_retValue = null;
+			SearchFileLabel.Text = "Search a file " + searchFile + ". Please wait!";
+			_inclSubDir = inclSubdirectory;
+
+			_thread = new Thread(new ThreadStart(search)); 
+			_thread.Start();
+		}
+
+		/// <summary>
+		/// Die Searchroutine
+		/// </summary>
+		public void search()
+		{
+			// With no path or file name the worker ends without setting a result, so the dialog
+			// stays open until Cancel.
+			if(_spath == null || _spath.Length == 0)
+				return;
+			if(_sfile == null || _sfile.Length == 0)
+				return;
+
+			_retValue = searchInDirectory(_spath, _sfile, _inclSubDir);
+			if (_retValue == null) {
+				Close(DialogResult.OK);
+			}
+			else
+				Close(DialogResult.No);
+		}
+
+		/// <summary>
+		/// Set Text into the label "CurrPathLabel"
+		/// </summary>
+		/// <param name="text">Text that should be shown</param>
+		private void SetText(string text) {
+			//Falls aus anderem Thread aufgerufen wird muss ein Delegat den die Ausfhrung ans UI weiterleitet
+			if (this.CurrPathLabel.InvokeRequired ){
+				SetTextCallback d = new SetTextCallback(SetText);
+				// Invoke blocks the worker until the UI thread has set the label.
+				this.Invoke(d, new object[] {text});
+			}else{
+				// Setze Text
+				this.CurrPathLabel.Text = text;
+			}
+		}
+			
+		/// <summary>
+		///  Sucht eine Datei im Angegebenen Ordner, rekursiv in den Unterordnern
+		/// </summary>
+		/// <param name="sPath">Der Suchpfad</param>
+		/// <param name="sFile">Der Suchdatei</param>
+		/// <param name="inclSubDir">Search also in the subdirectory</param>
+		/// <returns>Der Pfad zu der Datei mit dem Typen sFile, null falls nichts gefunden wird.</returns>
+		private string searchInDirectory(string sPath, string sFile, bool inclSubDir) {
+						
+			String[] Files = null;
+			String[] Dirs = null;
+			
+			SetText(sPath);
+
+			try {
+				// Folders that cannot be read throw here; they count as empty so the search goes
+				// on.
+				Files = Directory.GetFiles(sPath, sFile);
+			} catch {
+				Files = null;
+			}
+
+			if (Files != null && Files.Length > 0) {
+				foreach (String myFile in Files) {		                  
+					// GetFiles also matches wildcards and short 8.3 names, so only a name equal to
+					// sFile, compared case-sensitively, counts; the folder, not the file path, is
+					// returned.
+					string[] parts = myFile.Split('\\');
+					if (parts[parts.Length -1] == sFile)
+						return sPath;
+				}
+			}
+
+			if (!inclSubDir) return null;
+                      
+			try {
+				Dirs = Directory.GetDirectories(sPath);    
+			} catch {
+				Dirs = null;
+			}
+			if (Dirs == null || Dirs.Length == 0) return null;
+			// Depth-first: the first subfolder holding the file wins, in the order GetDirectories
+			// returns.
+			foreach (String myDir in Dirs) {		                 
+				string TempPath = searchInDirectory(myDir, sFile, true);
+				if (TempPath != null) 
+					return TempPath;                              
+			}		                        
+
+			return null;
+		}
+		/// <summary>
+		/// Schliet den Dialog falls der User auf Close klick
+		/// </summary>
+		/// <param name="sender">Der Button der die Funktion aufgerufen hat</param>
+		/// <param name="e">Die Argumente des Mausklicks</param>
+		private void AbbruchButton_Click(object sender, EventArgs e)
+		{
+			_retValue = null;
+			_thread.Abort();
+			DialogResult = DialogResult.Cancel;
+			Close(DialogResult.Cancel);
+		}
+
+		/// <summary>
+		/// Setting DialogResult on a modal form hides it and ends ShowDialog.
+		/// </summary>
+		public void Close(DialogResult setResult) {
+			this.DialogResult = setResult;
+		}
+
+	}
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Four stored fields exposed through get and set method pairs. The accessor names do not match the
+/// field names; for example, FirstSegment returns _size.
+/// </summary>
+internal class SectionBounds
+{
+    private short _size;
+    private short _version;
+    private int _offsetDesc;
+    private int _offsetGPS;
+
+    public SectionBounds()
+    {
+    }
+
+    public short FirstSegment()
+    {
+        return _size;
+    }
+
+    public void FirstSegment(short inSize)
+    {
+        _size = inSize;
+    }
+
+    public short LastSegment()
+    {
+        return _version;
+    }
+
+    public void LastSegment(short inVersion)
+    {
+        _version = inVersion;
+    }
+
+    public int FirstFrame()
+    {
+        return _offsetDesc;
+    }
+
+    public void FirstFrame(int inOffsetDesc)
+    {
+        _offsetDesc = inOffsetDesc;
+    }
+
+    public int LastFrame()
+    {
+        return _offsetGPS;
+    }
+
+    public void LastFrame(int inOffsetGPS)
+    {
+        _offsetGPS = inOffsetGPS;
+    }
+}
+
+/// <summary>
+/// Adds a header code, an ordered list of ChannelId entries and a CutMode, which defaults to
+/// eLLVVV. Only derived classes can change the code or the list.
+/// </summary>
+internal class CutInfo : SectionBounds
+{
+    private short _gpsLength;
+    private List<ChannelId> _listGPS;
+    private CutMode _type = CutMode.eLLVVV;
+
+    public CutInfo()
+    {
+        _listGPS = new List<ChannelId>();
+    }
+
+    public CutInfo(CutMode inType)
+    {
+        _listGPS = new List<ChannelId>();
+        _type = inType;
+    }
+
+    public short HeaderCode()
+    {
+        return _gpsLength;
+    }
+
+    public List<ChannelId> Sections()
+    {
+        return _listGPS;
+    }
+
+    public CutMode Mode()
+    {
+        return _type;
+    }
+
+    /// <summary>
+    /// The enum value is narrowed to short, so a value outside the short range wraps silently.
+    /// </summary>
+    protected long SetHeaderCode(CutHeaderKind inSize)
+    {
+        _gpsLength = (short)inSize;
+        return 0;
+    }
+
+    /// <summary>
+    /// Duplicates are allowed and kept in insertion order.
+    /// </summary>
+    protected long AddSection(ChannelId inEntry)
+    {
+        _listGPS.Add(inEntry);
+        return 0;
+    }
+
+    protected long ClearSections()
+    {
+        _listGPS.Clear();
+        return 0;
+    }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Plain pair of frame indices with no ordering check, so StartFrame may exceed EndFrame.
+/// </summary>
+public sealed class FrameRange
+{
+    public int StartFrame;
+    public int EndFrame;
+
+	public FrameRange()
+	{
+		StartFrame = 0;
+		EndFrame = 0;
+	}
+
+	public FrameRange(int f, int l)
+	{
+		StartFrame = f;
+		EndFrame = l;
+	}
+}
