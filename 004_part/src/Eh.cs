@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 
-using Ciloci.Flee;
+using Flee.PublicTypes;
 
 /// <summary>
 /// Class that calculates the calories of an activity from a user defined function.
