@@ -37,7 +37,7 @@ namespace SYLEVO_Workbench
 		private System.Windows.Forms.TextBox AltitudeEaGPTextBox;
 		private System.Windows.Forms.Label AltitudeLabelEaGP;
 
-		public EditGPXpoint(SYLEVO_Workbench.GPX_ListView _ListView, System.Windows.Forms.ListViewItem _item)
+		public EditGPXpoint(GPX_ListView _ListView, System.Windows.Forms.ListViewItem _item)
 		{
 			// Handlers are wired here, so the Text assignments below raise TextChanged, which sets
 			// all three flags and disables both the slope and altitude boxes.
@@ -128,7 +128,7 @@ namespace SYLEVO_Workbench
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SYLEVO_Workbench.EditGPXpoint));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditGPXpoint));
 			this.CancelButtonEaGP = new System.Windows.Forms.Button();
 			this.OKButtonEaGP = new System.Windows.Forms.Button();
 			this.SpeedLabelEaGP = new System.Windows.Forms.Label();

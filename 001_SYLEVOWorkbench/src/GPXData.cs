@@ -330,8 +330,9 @@ namespace SYLEVO_Workbench
                     if (currGPXLine.timespan.TotalSeconds == lastTimeSpan.TotalSeconds)
                     {
                         // There are GPX_Lines with the same time information. We clear this GPX_Lines.
-                        GPXData.RemoveAt(Index);
+                        GPXData.RemoveAt(Index--);
                     }
+                    lastTimeSpan = currGPXLine.timespan;
                 }
                 for (int Index = 0; Index < GPXData.Count; Index++)
                 {

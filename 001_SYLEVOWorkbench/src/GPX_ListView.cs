@@ -1409,7 +1409,7 @@ namespace SYLEVO_Workbench
         }
         public double getMaxEleFromItemToItem(ListViewItem StartItem, ListViewItem StopItem)
         {
-            double ret = 0;
+            double ret = double.MinValue;
             if (StopItem == null || StartItem == null)
                 return 0;
             if (StopItem.Index <= StartItem.Index || StopItem.Index <= 0)
@@ -1417,7 +1417,7 @@ namespace SYLEVO_Workbench
 
             // Minimum and maximum elevation cover rows from StartItem up to but not including
             // StopItem.
-            for (int i = StartItem.Index; i < StopItem.Index; i++)
+            for (int i = StartItem.Index; i <= StopItem.Index; i++)
             {
                 ret = System.Math.Max(ret, double.Parse(getItemValue(i, Column.Ele)));
             }
@@ -1431,7 +1431,7 @@ namespace SYLEVO_Workbench
             if (StopItem.Index <= StartItem.Index || StopItem.Index <= 0)
                 return 0;
 
-            for (int i = StartItem.Index; i < StopItem.Index; i++)
+            for (int i = StartItem.Index; i <= StopItem.Index; i++)
             {
                 ret = System.Math.Min(ret, double.Parse(getItemValue(i, Column.Ele)));
             }

@@ -169,7 +169,7 @@ namespace SYLEVO_Workbench
         public void setItemValue(ListViewItem Item, string Column, string Value)
         {
             if (Value == null) throw new Exception("setItemValue: parameter Value corrupt!");
-            Value.Trim();
+            Value = Value.Trim();
             if (Value.Length == 0)
             {
                 if (Column == "type")

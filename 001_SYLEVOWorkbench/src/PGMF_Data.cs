@@ -78,7 +78,7 @@ namespace SYLEVO_Workbench
                     data += _program[number].PulseSlopeWatts.ToString("G");
             }
 
-            CRC32.Compute(data);
+            new Crc32().ComputeChecksum(Encoding.ASCII.GetBytes(data));
 
             // new programcode
             byte[] programBytes = new byte[8 * _program.Length];
@@ -93,7 +93,7 @@ namespace SYLEVO_Workbench
                     programBytes[number * 8 + lp + 4] = temp2[lp];
             }
 
-            CRC32.Compute(programBytes);
+            new Crc32().ComputeChecksum(programBytes);
 
             return 0xF12F237B;
         }

@@ -134,6 +134,7 @@ namespace SYLEVO_Workbench
 		{
 				myGPXData = null;
 				gpxlistView.Items.Clear();
+				gpxlistView.fpsGPXVideo = 0;
 				gpxlistView.Enabled = true;
 				SelectGpxItem = null;
 				Item2Synchronize = null;

@@ -116,7 +116,7 @@ namespace SYLEVO_Workbench {
                 }
                 else if (GpxViewTypeComboBox.Text == "Speed")
                 {
-                    GpxChart.ChartAreas["ChartArea1"].AxisY.Title = GpxViewTypeComboBox.Text + ((showSpeedinKmh) ? "(km/h)" : "m/s)");
+                    GpxChart.ChartAreas["ChartArea1"].AxisY.Title = GpxViewTypeComboBox.Text + ((showSpeedinKmh) ? "(km/h)" : "(m/s)");
                     GpxChart.Series[0].Color = GpxSpeedColor;
                     GpxChart.Series[0].ChartType = SeriesChartType.Line;
                     GpxChart.Series[0].MarkerSize = 5;
@@ -249,7 +249,7 @@ namespace SYLEVO_Workbench {
         /// above the target stay visible. With viewPos false only the list and its colours change,
         /// and the chart, map and video are left untouched.
         /// </summary>
-        private void selectItem(int Index, string SelectType, bool viewPos = true) {
+        private void selectItem(int Index, string SelectType = "Select", bool viewPos = true) {
             ListViewItem myItem = gpxlistView.Items[Index];
             ListViewItem surr_item = gpxlistView.Items[Math.Max(0, Index-3)];
 
@@ -808,7 +808,7 @@ namespace SYLEVO_Workbench {
 
             x = SimValuesPanel.Width/2 + 20;
         SimCurrDistLabel.Location = new Point(x, 4);
-            x = SimCurrDistLabel.Width + 20;
+            x = x + SimCurrDistLabel.Width + 20;
 
             x = Math.Max(x, SimValuesPanel.Width - (SimCurrAltLabel.Width + 20));
         SimCurrAltLabel.Location = new Point(x, 4);

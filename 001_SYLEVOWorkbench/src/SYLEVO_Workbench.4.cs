@@ -346,7 +346,7 @@ namespace SYLEVO_Workbench
           SaveAsSYLEVOFileMenuItem.Enabled = true;
         }
       }
-      else if (myGPXData != null)
+      if (myGPXData != null)
       {
         gpxlistView.fpsGPXVideo = FrameRate;
         gpxlistView.recalculateFrame("time span total", 0);

@@ -87,7 +87,7 @@ namespace SYLEVO_Workbench
 			this.GoToComboBox = new System.Windows.Forms.ComboBox();
 			this.MarkDelAndCorruptItemsButton = new System.Windows.Forms.Button();
 			this.GoToItemButton = new System.Windows.Forms.Button();
-			this.gpxlistView = new SYLEVO_Workbench.GPX_ListView();
+			this.gpxlistView = new GPX_ListView();
 			this.SearchAviFile4GPX = new System.Windows.Forms.Button();
 			this.AviFileName4GPXTextBox = new System.Windows.Forms.TextBox();
 			this.label3 = new System.Windows.Forms.Label();

@@ -1,0 +1,37 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Workbench = global::SYLEVO_Workbench.SYLEVO_Workbench;
+
+namespace SYLEVO_Workbench.Tests
+{
+    public class MainFormTests
+    {
+        // The window Main runs: menus, the three tabs with the GPX list, map and the charts; About
+        // (J55) shows the title and version of the assembly.
+        [Fact]
+        public void MainFormIsBuiltAndAboutShowsVersion()
+        {
+            using (Workbench form = new Workbench())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Assert.Equal("SYLEVO-Workbench", form.Text);
+                Assert.Equal(new[] { "&Project", "GP&X File", "&SYLEVO File", "P&GMF File", "&About", "&Settings" },
+                    form.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
+                TabControl tabs = (TabControl)form.Controls.Find("MyTabControl", true).Single();
+                Assert.Equal(new[] { "GPX", "SYLEVO", "PGMF" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+                foreach (string name in new[] { "gpxlistView", "gMapCtrl", "GpxChart", "SylevoSpeedFrameChart", "PgmfSlopeChart" })
+                    Assert.Single(form.Controls.Find(name, true));
+
+                using (Modal modal = Modal.Click("OK"))
+                {
+                    form.Menu.MenuItems[4].PerformClick();
+                    Assert.Contains("SYLEVO-Workbench", modal.Texts.Single());
+                    Assert.Contains(typeof(Workbench).Assembly.GetName().Version.ToString(), modal.Texts.Single());
+                }
+            }
+        }
+    }
+}
