@@ -116,3 +116,37 @@ internal class CutInfo : SectionBounds
         return 0;
     }
 }
+
+/// <summary>
+/// Section ids of a packet. Each value is the number in its name; other ids, such as 1000, are
+/// reached by a cast.
+/// </summary>
+internal enum ChannelId
+{
+    id_2000 = 2000,
+    id_3000 = 3000,
+    id_4000 = 4000,
+    id_6000 = 6000
+}
+
+/// <summary>
+/// Header codes of the packets. Each value is the number in its name and fits in a short.
+/// </summary>
+internal enum CutHeaderKind
+{
+    id_110 = 110,
+    id_130 = 130,
+    id_2030 = 2030,
+    id_4030 = 4030,
+    id_4040 = 4040,
+    id_6010 = 6010,
+    id_6020 = 6020
+}
+
+/// <summary>
+/// Mode of a CutInfo; eLLVVV is the default.
+/// </summary>
+internal enum CutMode
+{
+    eLLVVV
+}

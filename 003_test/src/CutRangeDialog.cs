@@ -201,8 +201,8 @@ public sealed class CutRangeDialog : Form
 	}
 
 	/// <summary>
-	/// Set only by the TextChanged handlers. After OK clamps start or end, it is not recomputed and
-	/// can disagree with End minus Start.
+	/// Set by the TextChanged handlers and again when OK is accepted, so after a clamp it is End
+	/// minus Start.
 	/// </summary>
 	public double LengthMilliseconds()
 	{
@@ -268,7 +268,6 @@ public sealed class CutRangeDialog : Form
 		{
 			this.dChapterStartTime = 0;
 			MessageBox.Show("Chapter start time has been changed to 0", "SYLEVOStudio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			this.DialogResult = DialogResult.OK;
 			this.bOK.DialogResult = DialogResult.OK;
 		}
 		// parentDuration is compared in milliseconds, so it is expected in the same unit as the
@@ -277,7 +276,6 @@ public sealed class CutRangeDialog : Form
 		{
 			this.dChapterEndTime = this.parentDuration;
 			MessageBox.Show("Chapter end time has been changed to the last frame", "SYLEVOStudio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			this.DialogResult = DialogResult.OK;
 			this.bOK.DialogResult = DialogResult.OK;
 		}
 		// Equal start and end pass this check, so a zero-length range is accepted.
@@ -287,6 +285,7 @@ public sealed class CutRangeDialog : Form
             this.bOK.DialogResult = DialogResult.None;
             return;
 		}
+		this.dChapterDeltaTime = (this.dChapterEndTime - this.dChapterStartTime);
 		this.DialogResult = DialogResult.OK;
 		this.bOK.DialogResult = DialogResult.OK;
     }
