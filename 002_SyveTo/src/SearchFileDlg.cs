@@ -55,7 +55,7 @@ namespace SyveTo
 			if(_sfile == null || _sfile.Length == 0)
 				return;
 
-			_retValue = searchInDirectory(_spath, _sfile, _inclSubDir);
+			_retValue = searchInDirectory(_spath, _sfile, _inclSubDir, SetText);
 			if (_retValue == null) {
 				Close(DialogResult.OK);
 			}
@@ -85,13 +85,14 @@ namespace SyveTo
 		/// <param name="sPath">Der Suchpfad</param>
 		/// <param name="sFile">Der Suchdatei</param>
 		/// <param name="inclSubDir">Search also in the subdirectory</param>
+		/// <param name="showPath">Shows each folder searched (the dialog's label), or null (Tools.searchInDirectory)</param>
 		/// <returns>Der Pfad zu der Datei mit dem Typen sFile, null falls nichts gefunden wird.</returns>
-		private string searchInDirectory(string sPath, string sFile, bool inclSubDir) {
+		internal static string searchInDirectory(string sPath, string sFile, bool inclSubDir, Action<string> showPath = null) {
 						
 			String[] Files = null;
 			String[] Dirs = null;
 			
-			SetText(sPath);
+			if (showPath != null) showPath(sPath);
 
 			try {
 				// Folders that cannot be read throw here; they count as empty so the search goes
@@ -106,8 +107,7 @@ namespace SyveTo
 					// GetFiles also matches wildcards and short 8.3 names, so only a name equal to
 					// sFile, compared case-sensitively, counts; the folder, not the file path, is
 					// returned.
-					string[] parts = myFile.Split('\\');
-					if (parts[parts.Length -1] == sFile)
+					if (Path.GetFileName(myFile) == sFile)
 						return sPath;
 				}
 			}
@@ -123,7 +123,7 @@ namespace SyveTo
 			// Depth-first: the first subfolder holding the file wins, in the order GetDirectories
 			// returns.
 			foreach (String myDir in Dirs) {		                 
-				string TempPath = searchInDirectory(myDir, sFile, true);
+				string TempPath = searchInDirectory(myDir, sFile, true, showPath);
 				if (TempPath != null) 
 					return TempPath;                              
 			}		                        

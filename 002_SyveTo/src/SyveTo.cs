@@ -879,12 +879,12 @@ namespace SyveTo
 		/// </summary>
 		private string getPathFromFilename(String FileName)
 		{
-			string[] splitStr=FileName.Split('\\');
+			string[] splitStr=FileName.Split('\\',Path.DirectorySeparatorChar);
 			if(splitStr.Length<=1)
 				return null;
 			String RetStr=null;
 			for(int i=0;i<splitStr.Length-1;i++)
-				RetStr+=splitStr[i]+'\\';
+				RetStr+=splitStr[i]+Path.DirectorySeparatorChar;
 			return RetStr;
 		}
 
@@ -895,7 +895,7 @@ namespace SyveTo
 		/// </summary>
 		private string getSYLEVOProjectFromFilename(String FileName)
 		{
-			string[] splitStr=FileName.Split('\\');
+			string[] splitStr=FileName.Split('\\',Path.DirectorySeparatorChar);
 			if(splitStr[splitStr.Length-1].Length==0) return null;
 			string tmp=splitStr[splitStr.Length-1];
 			splitStr=tmp.Split('.');
@@ -1464,10 +1464,10 @@ namespace SyveTo
 
 		private bool copyAviFile()
 		{
-			string[] splitStr=AVIFileNameTextBox.Text.Split('\\');
+			string[] splitStr=AVIFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string AVIFilename=splitStr[splitStr.Length-1];
 			splitStr=AVIFilename.Split('.');
-			string fileProbject=splitStr[splitStr.Length-2];
+			string fileProbject=splitStr[0];
 			string AviFileDstDir=NewDst4AviFileTextBox.Text+fileProbject;
 			if(!Directory.Exists(AviFileDstDir)){
 				if(DialogResult.Yes==MessageBox.Show("Directory "+AviFileDstDir+" not found! Create now?","Question",MessageBoxButtons.YesNo,MessageBoxIcon.Question))
@@ -1485,11 +1485,11 @@ namespace SyveTo
 
 		private string getSrcCmdFilePath(String Lang)
 		{
-			string[] splitStr=AVIFileNameTextBox.Text.Split('\\');
+			string[] splitStr=AVIFileNameTextBox.Text.Split('\\',System.IO.Path.DirectorySeparatorChar);
 			string AVIFileName=splitStr[splitStr.Length-1];
 			string Path=null;
 			for(int i=0;i<splitStr.Length-1;i++)
-				Path+=splitStr[i]+'\\';
+				Path+=splitStr[i]+System.IO.Path.DirectorySeparatorChar;
 			splitStr=AVIFileName.Split('.');
 			string ProjectName=splitStr[0];
 			string RetDir=null;
@@ -1523,10 +1523,10 @@ namespace SyveTo
 				string SrcCmdListSrcPath=getSrcCmdFilePath(Lang);
 				if(SrcCmdListSrcPath==null)
 					return;
-				string[] splitStr=AVIFileNameTextBox.Text.Split('\\');
+				string[] splitStr=AVIFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 				string AVIFileName=splitStr[splitStr.Length-1];
 				splitStr=AVIFileName.Split('.');
-				string ProjectName=splitStr[splitStr.Length-2];
+				string ProjectName=splitStr[0];
 				//Dest copy
 				string DstCmdListPath=NewDst4AviFileTextBox.Text+ProjectName+'\\'+Lang;
 				if(!(Directory.Exists(DstCmdListPath)))
@@ -1536,7 +1536,7 @@ namespace SyveTo
 				if(FortiusPathTextBox.Text.Length!=0 && FortiusCheckBox.Checked){
 					String FortiusVideoPath=FortiusPathTextBox.Text;
 					if(FortiusVideoPath[FortiusVideoPath.Length-1]!='\\') FortiusVideoPath+='\\';
-					String FortiusCmdListDstPath=FortiusPathTextBox.Text+@"catalyst\video\"+ProjectName+'\\'+Lang;
+					String FortiusCmdListDstPath=FortiusVideoPath+@"catalyst\video\"+ProjectName+'\\'+Lang;
 					if(!(Directory.Exists(FortiusCmdListDstPath)))
 						Directory.CreateDirectory(FortiusCmdListDstPath);
 					// When the video destination is the Fortius catalyst\video folder, both
@@ -1556,9 +1556,9 @@ namespace SyveTo
 		/// </summary>
 		private bool installFortiusFiles()
 		{
-			string[] splitStr=PGMFFileNameTextBox.Text.Split('\\');
+			string[] splitStr=PGMFFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string srcPGMFFileName=splitStr[splitStr.Length-1];
-			splitStr=SYLEVOFileNameTextBox.Text.Split('\\');
+			splitStr=SYLEVOFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string srcSYLEVOFileName=splitStr[splitStr.Length-1];
 			string dstPGMFFileDir=FortiusPathTextBox.Text+"catalyst\\programs\\";
 			string dstSYLEVOFileDir=FortiusPathTextBox.Text+"catalyst\\video\\";
@@ -1747,7 +1747,7 @@ namespace SyveTo
 		{
 			if(TTSFileNameTextBox.Text==null || TTSFileNameTextBox.Text.Length==0)
 				return false;
-			string[] splitStr=TTSFileNameTextBox.Text.Split('\\');
+			string[] splitStr=TTSFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string TTSFileName=splitStr[splitStr.Length-1];
 			// The training file is copied before the prompt, so answering No skips only the list
 			// update.
@@ -1765,10 +1765,10 @@ namespace SyveTo
 			}
 			splitStr=TTSFileName.Split('.');	// new Trainname
 			string TTSName=splitStr[0];
-			if(NewDst4AviFileTextBox.Text.Length!=0){
+			if(NewDst4AviFileTextBox.Text.Length!=0 && NewDst4AviFileCheckBox.Checked){
 				string OriginalFileName=null;
 				if(AVIFileNameTextBox.Text.Length!=0){					
-					splitStr=AVIFileNameTextBox.Text.Split('\\');
+					splitStr=AVIFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 					OriginalFileName=splitStr[splitStr.Length-1];
 				}
 				// The list must point at the copied video. That video is looked for first directly
@@ -1802,7 +1802,7 @@ namespace SyveTo
 		{
 			if(TTSFileNameTextBox.Text==null || TTSFileNameTextBox.Text.Length==0)
 				return false;
-			string[] splitStr=TTSFileNameTextBox.Text.Split('\\');
+			string[] splitStr=TTSFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string TTSFileName=splitStr[splitStr.Length-1];
 			File.Copy(TTSFileNameTextBox.Text, TTS3PathTextBox.Text+@"Trainings\SYLEVO\" + TTSFileName, true);
 			if(getVideoInfo4TTS(TTS3PathTextBox.Text+@"Settings\installedvideos.xml", TTSFileName)!=null &&  !overwriteVidePath4TTS){
@@ -1816,10 +1816,10 @@ namespace SyveTo
 			}
 			splitStr=TTSFileName.Split('.');	// new Trainname
 			string TTSName=splitStr[0];
-			if(NewDst4AviFileTextBox.Text.Length!=0){
+			if(NewDst4AviFileTextBox.Text.Length!=0 && NewDst4AviFileCheckBox.Checked){
 				string OriginalFileName=null;
 				if(AVIFileNameTextBox.Text.Length!=0){
-					splitStr=AVIFileNameTextBox.Text.Split('\\');
+					splitStr=AVIFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 					OriginalFileName=splitStr[splitStr.Length-1];
 				}
 				string NewPath=Tools.searchInDirectory(NewDst4AviFileTextBox.Text,OriginalFileName,false);
@@ -1848,7 +1848,7 @@ namespace SyveTo
 		{
 			if(TTSFileNameTextBox.Text==null || TTSFileNameTextBox.Text.Length==0)
 				return false;
-			string[] splitStr=TTSFileNameTextBox.Text.Split('\\');
+			string[] splitStr=TTSFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 			string TTSFileName=splitStr[splitStr.Length-1];
 			File.Copy(TTSFileNameTextBox.Text, TacxVideoPlayerPathTextBox.Text+@"Trainings\SYLEVO\" + TTSFileName, true);
 			if(getVideoInfo4TTS(TacxVideoPlayerPathTextBox.Text+@"Settings\installedvideos.xml", TTSFileName)!=null &&  !overwriteVidePath4TTS){
@@ -1862,10 +1862,10 @@ namespace SyveTo
 			}
 			splitStr=TTSFileName.Split('.');	// new Trainname
 			string TTSName=splitStr[0];
-			if(NewDst4AviFileTextBox.Text.Length!=0){
+			if(NewDst4AviFileTextBox.Text.Length!=0 && NewDst4AviFileCheckBox.Checked){
 				string OriginalFileName=null;
 				if(AVIFileNameTextBox.Text.Length!=0){
-					splitStr=AVIFileNameTextBox.Text.Split('\\');
+					splitStr=AVIFileNameTextBox.Text.Split('\\',Path.DirectorySeparatorChar);
 					OriginalFileName=splitStr[splitStr.Length-1];
 				}
 				string NewPath=Tools.searchInDirectory(NewDst4AviFileTextBox.Text,OriginalFileName,false);
