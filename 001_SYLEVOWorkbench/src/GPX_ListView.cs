@@ -913,13 +913,13 @@ namespace SYLEVO_Workbench
                     if (lastItem != null)
                     {
                         // The distance bridging the two neighbours is computed from their
-                        // coordinates and stored on the following row.
+                        // coordinates and stored on the preceding row, whose step it is.
                         double latPrev = double.Parse(getItemValue(firstItem, Column.Lat));
                         double lonPrev = double.Parse(getItemValue(firstItem, Column.Lon));
                         double latNext = double.Parse(getItemValue(lastItem, Column.Lat));
                         double lonNext = double.Parse(getItemValue(lastItem, Column.Lon));
                         double dist = SYLEVO_WB_Tools.getDist(lonPrev, latPrev, lonNext, latNext);
-                        setItemValue(lastItem, Column.DistStep, dist.ToString(GPX_ListView.ColumnFormat.DistStep));
+                        setItemValue(firstItem, Column.DistStep, dist.ToString(GPX_ListView.ColumnFormat.DistStep));
                     }
 
                 recalculateDistanceTotal();
@@ -1415,7 +1415,7 @@ namespace SYLEVO_Workbench
             if (StopItem.Index <= StartItem.Index || StopItem.Index <= 0)
                 return 0;
 
-            // Minimum and maximum elevation cover rows from StartItem up to but not including
+            // Minimum and maximum elevation cover rows from StartItem up to and including
             // StopItem.
             for (int i = StartItem.Index; i <= StopItem.Index; i++)
             {
