@@ -216,12 +216,11 @@ namespace SYLEVO_Workbench
             fs = new FileStream(newEPMFileName, FileMode.Create, FileAccess.Write);
             StreamWriter s=new StreamWriter(fs, Encoding.UTF8);
             if (String.IsNullOrEmpty(newEPMFileName)) throw new Exception("File name undefined!");
-            // The route name is the piece between the last backslash and the extension. Example:
-            // C:\rides\alp.xml gives "alp". A name containing further dots yields only the piece
-            // before the last dot.
+            // The route name is the file name without its extension. Example: C:\rides\alp.xml
+            // gives "alp". A name containing further dots keeps all but the last extension.
             string[] p = newEPMFileName.Split(new char[] { '\\', '.' });
             if (p.Length < 2) throw new Exception("File name corrupt!");
-            s.Write(createEPM_XMLString(_myGPXData, p[p.Length - 2]));
+            s.Write(createEPM_XMLString(_myGPXData, Path.GetFileNameWithoutExtension(newEPMFileName)));
             s.Close();
             fs.Close();
         }
@@ -690,9 +689,10 @@ namespace SYLEVO_Workbench
                 _ACH = (myInfoBlock[1].RecordCount == 0);
             }
 
-            // Each exported GPX point takes two table rows, so the count is simply doubled (n + n
-            // - 2 + 1 + 1 = 2n). Example: 5 exported points give 10 mapping rows.
-            myInfoBlock[1].RecordCount = myInfoBlock[1].RecordCount + myInfoBlock[1].RecordCount - 2 + 1 + 1;
+            // Each exported GPX point takes two table rows, so the count is doubled (n + n - 2 + 1
+            // + 1 = 2n), plus 2 when point 0 is not exported, as row 0 is always made. Example: 5
+            // exported points give 10 mapping rows.
+            myInfoBlock[1].RecordCount = myInfoBlock[1].RecordCount + myInfoBlock[1].RecordCount - 2 + 1 + 1 + (_myGPXData[0].Export2SYLEVO ? 0 : 2);
             myInfoBlock[1].BlockFingerprint = 2020;
             myInfoBlock[1].RecordSize = 8;
             myInfoBlock[1].BlockVersion = 100;
@@ -795,13 +795,7 @@ namespace SYLEVO_Workbench
                 {
                     // The command list goes to CmdList.txt in the folder of the saved file. A
                     // previous one is kept as CmdList.txt.bak.
-                    string[] p = newSYLEVOFileName.Split(new char[] { '\\' });
-                    string _CmdName = "";
-                    for (int i = 0; i < p.Length - 1; i++)
-                    {
-                        _CmdName = _CmdName + p[i] + '\\';
-                    }
-                    _CmdName = _CmdName + "CmdList.txt";
+                    string _CmdName = Path.Combine(Path.GetDirectoryName(newSYLEVOFileName), "CmdList.txt");
 
                     FileInfo fi = new FileInfo(_CmdName);
                     if (fi.Exists)
@@ -1033,17 +1027,18 @@ namespace SYLEVO_Workbench
             return (getFrameForDistance(myFDMapping, Distance));
         }
         /// <summary>
-        /// Walks the rows, summing each interval's frame span times the later row's dpf. It returns
-        /// the first row whose start lies beyond the given distance, or 0 when the distance is past
-        /// the table.
+        /// Walks the rows, summing each interval's frame span times its first row's dpf. It returns
+        /// the frame inside the interval that holds the given distance, or 0 when the distance is
+        /// past the table.
         /// </summary>
         public uint getFrameForDistance(Frame_Distance_Mapping[] FDMTable, float Distance)
         {
             double _distance = 0.0;
             for (int i = 1; i < FDMTable.Length; i++)
             {
-                if (Distance < _distance) return (FDMTable[i].FrameNummber);
-                _distance += (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i].DistancePerFrame;
+                double _span = (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i - 1].DistancePerFrame;
+                if (Distance < _distance + _span) return ((uint)Math.Round(FDMTable[i - 1].FrameNummber + (Distance - _distance) / FDMTable[i - 1].DistancePerFrame));
+                _distance += _span;
             }
             return (0);
         }
@@ -1057,12 +1052,12 @@ namespace SYLEVO_Workbench
                 if ((int)Frame >= (int)(FDMTable[i - 1].FrameNummber - 1) && Frame < FDMTable[i].FrameNummber)
                 {
                     // The distance inside the interval is frames since the interval's start times
-                    // this row's dpf.
+                    // the dpf of the interval's first row.
                     int _dInterval = (int)Frame - (int)FDMTable[i - 1].FrameNummber;
-                    double _dFrag = (double)FDMTable[i].DistancePerFrame * (double)_dInterval;
+                    double _dFrag = (double)FDMTable[i - 1].DistancePerFrame * (double)_dInterval;
                     return (_distance + _dFrag);
                 }
-                _distance += (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i].DistancePerFrame;
+                _distance += (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i - 1].DistancePerFrame;
             }
             // Frames past the last row return the full table distance.
             return (_distance);
@@ -1110,9 +1105,9 @@ namespace SYLEVO_Workbench
                 float dpf = float.Parse(_myFDMDataTable.Rows[lp]["dpf"].ToString());
 
                 float ftotal = 0;
-                // The total column holds kilometres, so the previous total is turned back into
+                // The total column holds the kilometres before the row, so it is turned back into
                 // metres here.
-                if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp - 1]["total"].ToString()) * 1000;
+                if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp]["total"].ToString()) * 1000;
                 uint nframe = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
 
                 // The time shown is whole seconds from the frame number. Example: frame 4500 at 25
@@ -1124,12 +1119,12 @@ namespace SYLEVO_Workbench
                 _myFDMDataTable.Rows[lp]["time"] = hour + ":" + min + ":" + s;
                 if (lp < myFDMapping.Length - 1)
                 {
-                    // This speed is distance per second (dpf times fps). _SmoothSpeed instead
-                    // stores km/h in the same column.
+                    // This speed is distance per second (dpf times fps), as in _SmoothSpeed. The
+                    // next row's total is this row's start plus its distance.
                     float speedkmh = (float)((dpf * this.myVideoInfo[0].FrameRate) * 1 * 1.0);
                     _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
                     ftotal = ftotal + (nframe - frame) * dpf;
-                    _myFDMDataTable.Rows[lp]["total"] = ftotal / 1000.0;
+                    _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
                 else
                 {
@@ -1142,8 +1137,8 @@ namespace SYLEVO_Workbench
                 double ftotal = Double.Parse(_myFDMDataTable.Rows[lp]["total"].ToString());
                 double nftotal = Double.Parse(_myFDMDataTable.Rows[lp + 1]["total"].ToString());
                 // Each distance is recomputed as the difference of neighbouring totals, which are
-                // in kilometres.
-                _myFDMDataTable.Rows[lp]["distance"] = nftotal - ftotal;
+                // in kilometres, turned into metres.
+                _myFDMDataTable.Rows[lp]["distance"] = (nftotal - ftotal) * 1000;
 
             }
             _myFDMDataTable.Columns["time"].ReadOnly = true;
@@ -1325,9 +1320,8 @@ namespace SYLEVO_Workbench
                 _myFDMDataTable.Rows[lp]["time"] = hour + ":" + min + ":" + s;
                 if (lp < myFDMapping.Length - 1)
                 {
-                    // km/h from metres per frame: dpf times fps gives m/s, times 3.6. Example: 0.4
-                    // m at 25 fps is 10 m/s, or 36 km/h.
-                    float speedkmh = (float)((_dec * this.myVideoInfo[0].FrameRate) * 3600 / 1000);
+                    // m/s from metres per frame: dpf times fps. Example: 0.4 m at 25 fps is 10 m/s.
+                    float speedkmh = (float)((_dec * this.myVideoInfo[0].FrameRate));
                     _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
                     ftotal = ftotal + (nmtotal - nr) * (float)_dec;
                     _myFDMDataTable.Rows[lp]["total"] = ftotal / 1000.0;
@@ -1342,7 +1336,7 @@ namespace SYLEVO_Workbench
             {
                 double ftot = Double.Parse(_myFDMDataTable.Rows[lp]["total"].ToString());
                 double nftot = Double.Parse(_myFDMDataTable.Rows[lp + 1]["total"].ToString());
-                _myFDMDataTable.Rows[lp]["distance"] = nftot - ftot;
+                _myFDMDataTable.Rows[lp]["distance"] = (nftot - ftot) * 1000;
 
             }
 

@@ -153,7 +153,7 @@ namespace SYLEVO_Workbench
                 }
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Interval = dist4Labels;
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Enabled = true;
-                SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, GpxFont);
+                SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, SylevoFont);
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.MinorGrid.Enabled = true;
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.MinorGrid.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Dot;
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisX.TitleFont = new Font("Curier New", SylevoFont);
@@ -174,7 +174,7 @@ namespace SYLEVO_Workbench
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Interval = maxY / 5;
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Format = "{###0.0}";
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, SylevoFont);
-                SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.TitleFont = new Font("Curier New", GpxFont);
+                SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.TitleFont = new Font("Curier New", SylevoFont);
                 SylevoSpeedFrameChart.ChartAreas["ChartArea1"].AxisY.TitleForeColor = SylevoSpeedFrameChart.Series[0].Color;
             }
         }
@@ -476,7 +476,7 @@ namespace SYLEVO_Workbench
                 {
                     lastMarkedSylevoSpeedFrameChartPoint.Color = SylevoSpeedFrameChart.Series[0].Points[rowNr].Color;
                     lastMarkedSylevoSpeedFrameChartPoint.MarkerSize = SylevoSpeedFrameChart.Series[0].Points[rowNr].MarkerSize;
-                    SylevoSpeedFrameChart.Series[0].Points[rowNr].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.None;
+                    lastMarkedSylevoSpeedFrameChartPoint.MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.None;
                 }
                 // Point index equals grid row index only while the chart has been rebuilt from the
                 // current table. Every edit path therefore redraws the chart.
@@ -551,7 +551,7 @@ namespace SYLEVO_Workbench
                     }
                     else
                     {
-                        MessageBox.Show(this.openSYLEVOFileDialog.FileName + " isn't a SYLEVO file!",
+                        MessageBox.Show(this.openEPMFileDialog.FileName + " isn't a SYLEVO file!",
                             "No data read!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -586,7 +586,7 @@ namespace SYLEVO_Workbench
                     if (SylevoVideo != null)
                     {
                         FrameRateSYLEVOTextBox.Text = SylevoVideo.getFrameRate().ToString();
-                        LastGpxFrameNumberTextBox.Text = SylevoVideo.getCountFrames().ToString();
+                        LastFrameNumberTextBox.Text = SylevoVideo.getCountFrames().ToString();
                     }
                 }
                 // A missing SYLEVO frame rate is taken from the GPX tab unless that tab also shows

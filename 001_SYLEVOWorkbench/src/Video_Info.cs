@@ -65,14 +65,12 @@ namespace SYLEVO_Workbench
         {
             if (SYLEVOAviPath == 2)
             {
-                string[] pathParts = VideoFileName.Split('\\');
-                _VideoName2Save = SYLEVO_WB_Tools.convertStr2CharArr(pathParts[pathParts.Length - 1], 522);
+                _VideoName2Save = SYLEVO_WB_Tools.convertStr2CharArr(Path.GetFileName(VideoFileName), 522);
             }
             else if (SYLEVOAviPath == 1)
                 _VideoName2Save = _videoFileName;
             else if (SYLEVOAviPath == 3)
             {
-                string[] pathParts = VideoFileName.Split('\\');
                 string tmpPath2Write = "";
                 
                 if (!string.IsNullOrEmpty(VideoPath2Save))
@@ -81,7 +79,7 @@ namespace SYLEVO_Workbench
                         VideoPath2Save += "\\";
                         
                     // For example, "D:\out" and "C:\v\a.avi" give "D:\out\a.avi".
-                    tmpPath2Write = VideoPath2Save + pathParts[pathParts.Length - 1];
+                    tmpPath2Write = VideoPath2Save + Path.GetFileName(VideoFileName);
                     _VideoName2Save = SYLEVO_WB_Tools.convertStr2CharArr(tmpPath2Write, 522);
                 }
                 else
