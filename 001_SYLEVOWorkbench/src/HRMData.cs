@@ -965,8 +965,8 @@ namespace SYLEVO_Workbench
             }
         }
         /// <summary>
-        /// Layout: seven flags, the sample count, each sample, then a closing false flag that the
-        /// reading constructor consumes. Settings are not written here.
+        /// Layout: seven flags, the sample count, each sample, then a true flag and the settings
+        /// ([Params]), which the reading constructor reads back.
         /// </summary>
         public void saveHRMData(FileStream fs)
         {
@@ -984,7 +984,8 @@ namespace SYLEVO_Workbench
                 ((ExtendedHRData)myHRData[i]).write(bw);
             }
 
-            bw.Write(false);    // Platzhalter für weitere Eigenschaften
+            bw.Write(true);    // Platzhalter für weitere Eigenschaften: the settings follow
+            myParameter.write(bw);
         }
 
         // restore serial data
@@ -1012,6 +1013,7 @@ namespace SYLEVO_Workbench
 
             // Must be read so the stream ends after this object's data.
             bool CONT_dummy = br.ReadBoolean();     // Platzhalter
+            if (CONT_dummy) this.myParameter = new GeneralParameter(br);
         }
 
         public TimeSpan getStartTime()

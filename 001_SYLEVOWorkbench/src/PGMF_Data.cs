@@ -560,13 +560,13 @@ namespace SYLEVO_Workbench
                 return;
 
             _pgmfchangingInProgress = true;
-            // This loop runs to Rows.Count - 1, so it leaves the final row unchanged.
-            for (int lp = 0; lp < _myProgramDataTable.Rows.Count - 1; lp++)
+            for (int lp = 0; lp < _myProgramDataTable.Rows.Count; lp++)
             {
                 float pswValue = float.Parse(_myProgramDataTable.Rows[Math.Max(0, lp)]["psw_value"].ToString());
 
                 _myProgramDataTable.Rows[lp]["psw_value"] = Math.Round(pswValue, digits).ToString();
             }
+            this.myProgrammData_AcceptChanges();
             _pgmfchangingInProgress = false;
         }
         public void setMinPSWValue(double MinValue)
@@ -594,7 +594,7 @@ namespace SYLEVO_Workbench
                 return;
 
             _pgmfchangingInProgress = true;
-            for (int lp = 0; lp < _myProgramDataTable.Rows.Count - 1; lp++)
+            for (int lp = 0; lp < _myProgramDataTable.Rows.Count; lp++)
             {
                 double pswValue = float.Parse(_myProgramDataTable.Rows[Math.Max(0, lp)]["psw_value"].ToString());
 
@@ -728,9 +728,9 @@ namespace SYLEVO_Workbench
             // locked again at the end.
             _myProgramDataTable.Columns["total"].ReadOnly = false;
             // The running total restarts from the total of the row just before the start row. For
-            // example, a start of 3 continues from the total in row 2.
-            float total = float.Parse(_myProgramDataTable.Rows[Math.Max(0,lp - 1)]["total"].ToString());
-            for (; lp < _myProgramDataTable.Rows.Count - 1; lp++)
+            // example, a start of 3 continues from the total in row 2; a start of 0 from 0.
+            float total = (lp == 0) ? 0 : float.Parse(_myProgramDataTable.Rows[Math.Max(0,lp - 1)]["total"].ToString());
+            for (; lp < _myProgramDataTable.Rows.Count; lp++)
             {
                 float pswValue = float.Parse(_myProgramDataTable.Rows[Math.Max(0, lp)]["psw_value"].ToString());
                 float duration = float.Parse(_myProgramDataTable.Rows[Math.Max(0, lp)]["duration"].ToString());
@@ -877,12 +877,8 @@ namespace SYLEVO_Workbench
                 double myNextEle = _myGPXData[number + 1].ele;
 
                 float nextSlope = 0.0f;
-                // The last segment keeps a slope of 0, because the slope is only computed while a
-                // following segment exists.
-                if (number + 1 < myInfoBlock[1].RecordCount)
-                {
-                    nextSlope = (float)Math.Round(SYLEVO_WB_Tools.getSlope(myEle, myNextEle, _myGPXData[number].distance),1);
-                }
+                // Every segment, the last one too, gets the slope to its following point.
+                nextSlope = (float)Math.Round(SYLEVO_WB_Tools.getSlope(myEle, myNextEle, _myGPXData[number].distance),1);
                 // The segment length comes from the point's own distance value, and the total is
                 // their sum.
                 this.myGeneralInformation[0].TotalTimeDist += _myGPXData[number].distance;
@@ -900,9 +896,9 @@ namespace SYLEVO_Workbench
 
         public void SmoothPgmfdata(int Factor, String pswValueTyp = "Slope")
         {
-            // Only the exact string "Altitude" selects altitude smoothing; every other value
-            // smooths the slope.
-            if (pswValueTyp == "Altitude")
+            // Only the exact string "Alitude" (the chart type combo's item) selects altitude
+            // smoothing; every other value smooths the slope.
+            if (pswValueTyp == "Alitude")
             {
                 SmoothAltitude(Factor);
             }

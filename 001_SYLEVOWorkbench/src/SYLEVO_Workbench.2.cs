@@ -23,6 +23,7 @@ namespace SYLEVO_Workbench
                     BrakeCategoryTextBox.Text = myPGMFData.BrakeCategory.ToString();
                     TimeOrDistanceComboBox.Text = myPGMFData.TimeDist;
                     WattSlopePulseComboBox.Text = myPGMFData.WattSlopePulse;
+                    StartAlitudeTextBox.Text = myPGMFData.AltitudeStart.ToString("###0.000 m");
                     enablePGMFKomponents(true);
                     myPGMFTable = myPGMFData.ProgramDataTable;
                     PGMFProgramDataGrid.SetDataBinding(myPGMFTable, "");
@@ -53,7 +54,7 @@ namespace SYLEVO_Workbench
                     FileInfo f = new FileInfo(FileName);
                     if (f.Exists)
                     {
-                        // Cancel aborts the save. No leaves the save to SaveAsSYLEVOFile. Only Yes
+                        // Cancel aborts the save. No leaves the save to Save As. Only Yes
                         // goes on to write this file.
                         switch (MessageBox.Show("Overwrite existing file!","File exist!",
                                     MessageBoxButtons.YesNoCancel,MessageBoxIcon.Exclamation))
@@ -61,7 +62,7 @@ namespace SYLEVO_Workbench
                             case DialogResult.Cancel:
                                  return;
                             case DialogResult.No:
-                                SaveAsSYLEVOFile();
+                                SaveAsPGMFFileMenuItem_Click(this, EventArgs.Empty);
                                 return;
                             case DialogResult.Yes:
                                 // copyFileAndDelete runs on the existing file before savePGMFFile
@@ -227,12 +228,12 @@ namespace SYLEVO_Workbench
                     int lp = int.Parse(row["lp"].ToString());
                     double Slope = (double)Double.Parse(row["psw_value"].ToString())  ;
                     double Duration = (double)Double.Parse(row["duration"].ToString());
-                    // In altitude mode psw_value is read as an angle in degrees, and the tangent
-                    // times the row's duration gives that row's rise. For example, 5° over 100
-                    // gives tan(5°)·100 ≈ 8.75, added to the running elevation that starts at
+                    // In altitude mode psw_value is read as a slope in percent, and the slope
+                    // times the row's duration gives that row's rise. For example, 5 % over 100
+                    // gives 5, added to the running elevation that starts at
                     // AltitudeStart.
-                    ElevationStart += (Math.Tan((double) Slope *
-                                            Math.PI / 180.0d) * Duration);
+                    ElevationStart += ((double) Slope /
+                                            100.0d * Duration);
                     maxY = Math.Max(maxY, ElevationStart);
                     minY = Math.Min(minY, ElevationStart);
                     PgmfSlopeChart.Series[0].Points.Add(ElevationStart);

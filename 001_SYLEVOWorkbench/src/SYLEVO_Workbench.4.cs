@@ -649,7 +649,7 @@ namespace SYLEVO_Workbench
           this.ProjectName = "";
 
           string fileName = saveProjectFileDialog.FileName;
-          string[] nameArray = fileName.Split('\\');
+          string[] nameArray = Path.GetFileName(fileName).Split('\\');
 
           if (nameArray.Length > 0)
           {

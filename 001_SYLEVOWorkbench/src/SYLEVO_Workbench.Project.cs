@@ -35,7 +35,7 @@ namespace SYLEVO_Workbench
                                 // overwrite existing file
                                 break;
                             case DialogResult.No:
-                                SaveAsSYLEVOFile();
+                                ProjSaveAsMenuItem_Click(this, EventArgs.Empty);
                                 return;
                             default:
                                 return;
