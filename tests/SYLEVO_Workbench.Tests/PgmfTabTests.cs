@@ -465,7 +465,7 @@ namespace SYLEVO_Workbench.Tests
             return path;
         }
 
-        private static void Name(BinaryWriter w, string text, int size)
+        internal static void Name(BinaryWriter w, string text, int size)
         {
             byte[] bytes = Encoding.Unicode.GetBytes(text);
             w.Write(bytes);

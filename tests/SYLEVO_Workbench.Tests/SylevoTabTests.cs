@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Win32;
 using Xunit;
+using static SYLEVO_Workbench.Tests.PgmfTabTests;
 using Workbench = global::SYLEVO_Workbench.SYLEVO_Workbench;
 
 namespace SYLEVO_Workbench.Tests
@@ -464,11 +465,6 @@ namespace SYLEVO_Workbench.Tests
             Get<Button>(form, button).PerformClick();
         }
 
-        private static T Get<T>(Workbench form, string field)
-        {
-            return (T)typeof(Workbench).GetField(field, Any).GetValue(form);
-        }
-
         private static DataTable Table(Workbench form, string grid)
         {
             return (DataTable)Get<DataGrid>(form, grid).DataSource;
@@ -489,23 +485,6 @@ namespace SYLEVO_Workbench.Tests
             return Get<Chart>(form, "SylevoSpeedFrameChart").Series[0].Points.Select(p => Math.Round(p.YValues[0], 3)).ToArray();
         }
 
-        /// <summary>Runs the action with these values under HKCU\Software\Sylevo-Workbench, then removes them.</summary>
-        private static void WithSettings(Action action, params string[] nameValues)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Sylevo-Workbench"))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2) key.SetValue(nameValues[i], nameValues[i + 1]);
-                try
-                {
-                    action();
-                }
-                finally
-                {
-                    for (int i = 0; i < nameValues.Length; i += 2) key.DeleteValue(nameValues[i], false);
-                }
-            }
-        }
-
         // ---- input files ----
 
         /// <summary>.sylevo: header, video (2010), frame/distance rows (2020), two info boxes (2030), one segment (2040).</summary>
@@ -524,13 +503,6 @@ namespace SYLEVO_Workbench.Tests
                 w.Write(0f); w.Write(500f); Name(w, "Valley loop", 66); Name(w, "", 522);
             }
             return path;
-        }
-
-        private static void Name(BinaryWriter w, string text, int size)
-        {
-            byte[] bytes = Encoding.Unicode.GetBytes(text);
-            w.Write(bytes);
-            w.Write(new byte[size - bytes.Length]);
         }
 
         /// <summary>EPM route of four mappings, one segment and two informations; or with no mappings.</summary>
