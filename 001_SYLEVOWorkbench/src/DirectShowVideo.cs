@@ -203,7 +203,8 @@ namespace SYLEVO_Workbench
                 VideoMediaPosition.CurrentPosition = VideoMediaPosition.Duration;
                 return;
             }
-            VideoMediaPosition.CurrentPosition = Math.Round((double)frame / fps ,4);
+            // Kept unrounded: at 30 fps frame 10 rounded to 0.3333 s would read back as 9.
+            VideoMediaPosition.CurrentPosition = (double)frame / fps;
         }
 
         public int getVideoPosition()

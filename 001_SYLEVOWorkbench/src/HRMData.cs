@@ -1069,19 +1069,21 @@ namespace SYLEVO_Workbench
         /// <summary>
         /// Linear interpolation between two neighbouring samples around the distance. Example:
         /// totDist 100, stepDist 40, dist 120 gives factor 0.5, so values fall halfway to the next
-        /// sample. Returns null if dist lies outside the covered range or fewer than two samples
-        /// exist.
+        /// sample. The last sample reaches over its own step (getTotalDistance) to one interval
+        /// later, keeping its values, and takes every distance from its start on. Returns null
+        /// if dist lies before the first sample or no sample exists.
         /// </summary>
         public ExtendedHRData getHRMData4Distance(double dist)
         {
-            for (int i = 0; i < (myHRData.Count - 1); ++i)
+            for (int i = 0; i < myHRData.Count; ++i)
             {
+                ExtendedHRData next = (i < myHRData.Count - 1) ? (ExtendedHRData)myHRData[i + 1]
+                    : new ExtendedHRData((ExtendedHRData)myHRData[i]) { totDist = getTotalDistance(), currTime = ((ExtendedHRData)myHRData[i]).currTime.Add(TimeSpan.FromSeconds(getInterval())) };
                 if ((((ExtendedHRData)myHRData[i]).totDist <= dist)
-                    && (((ExtendedHRData)myHRData[i + 1]).totDist >= dist))
+                    && (next.totDist >= dist || i == myHRData.Count - 1))
                 {
                     // Works on a copy so the stored sample is left unchanged.
                     ExtendedHRData current = new ExtendedHRData(((ExtendedHRData)myHRData[i]));
-                    ExtendedHRData next = (ExtendedHRData)myHRData[i + 1];
                     // A zero step (no speed) returns the sample unchanged, which avoids dividing
                     // by zero.
                     if (current.stepDist != 0)

@@ -335,6 +335,14 @@ namespace SYLEVO_Workbench
                         throw new Exception("unknown FINGER_PRINT");
                 }
             }
+            setRowDistances();
+        }
+
+        /// <summary>
+        /// Gives each mapping row its own length, as the .sylevo reader and the EPM import need it.
+        /// </summary>
+        private void setRowDistances()
+        {
             double nt=0;
             for (int i = 0; i < myFDMapping.Length-1; i++)
             {
@@ -606,6 +614,7 @@ namespace SYLEVO_Workbench
                                             break;
                                     }
                                 }
+                                SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, (double)(myCourseInformation[objCounter].End - myCourseInformation[objCounter].Start));
                                 objCounter++;
                             }
                             else if (reader.Name == "segments" && reader.NodeType == XmlNodeType.EndElement) break;
@@ -642,6 +651,9 @@ namespace SYLEVO_Workbench
                 // The end of that segment is the distance at the last mapped frame.
                 myCourseInformation[0].End = (float)getTotalDistanceForFrame(myFDMapping, myFDMapping[myFDMapping.Length - 1].FrameNummber);
             }
+            // The mappings' distances were the file's values (cumulative, or 0 with dpf); each row
+            // gets its own length instead.
+            setRowDistances();
             return true;
         }
         /// //////////////////// import GPX-File  /////////////////////////////////////////
@@ -1311,7 +1323,7 @@ namespace SYLEVO_Workbench
                 // Smoothed values feed the averages of later rows, because the loop runs forward
                 // over rows already changed.
                 _myFDMDataTable.Rows[lp]["dpf"] = _dec.ToString();
-                if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp - 1]["total"].ToString()) * 1000;
+                if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp]["total"].ToString()) * 1000;
                 uint nmtotal = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
                 int ts = (int)((float)nr / this.myVideoInfo[0].FrameRate);
                 int s = ts % 60;
@@ -1323,14 +1335,20 @@ namespace SYLEVO_Workbench
                     // m/s from metres per frame: dpf times fps. Example: 0.4 m at 25 fps is 10 m/s.
                     float speedkmh = (float)((_dec * this.myVideoInfo[0].FrameRate));
                     _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
+                    // The next row's total is this row's start plus its smoothed distance.
                     ftotal = ftotal + (nmtotal - nr) * (float)_dec;
-                    _myFDMDataTable.Rows[lp]["total"] = ftotal / 1000.0;
+                    _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
                 else
                 {
                     _myFDMDataTable.Rows[lp]["speed"] = 0;
                 }
             }
+            // The last row's total follows from the unsmoothed row before it.
+            int last = _myFDMDataTable.Rows.Count - 1;
+            if (last > 3) _myFDMDataTable.Rows[last]["total"] = float.Parse(_myFDMDataTable.Rows[last - 1]["total"].ToString())
+                + (uint.Parse(_myFDMDataTable.Rows[last]["frame"].ToString()) - uint.Parse(_myFDMDataTable.Rows[last - 1]["frame"].ToString()))
+                * float.Parse(_myFDMDataTable.Rows[last - 1]["dpf"].ToString()) / 1000.0;
             // Distances are rebuilt from the new totals for the whole table.
             for (int lp = 0; lp < _myFDMDataTable.Rows.Count - 1; lp++)
             {

@@ -101,13 +101,13 @@ namespace SYLEVO_Workbench.Tests
         [Fact]
         public void ImportHrm_MergesTheChosenColumns_AndSaveAsGpxHrmWritesThem()
         {
-            Open(GpxFiles.Ride());
+            Open(GpxFiles.Ride(28));
             string hrm = GpxFiles.Write(dir, "ride.hrm", GpxFiles.Hrm());
             bool power = true;
             Menu("ImportHRMFileMenuItem", FileAnswer(hrm), f =>
             {
                 power = Modal.Find<CheckBox>(f, c => c.Text == "Power").Enabled;  // no power column
-                Modal.Find<CheckBox>(f, c => c.Text == "Time and speed").Checked = false;
+                Modal.Find<CheckBox>(f, c => c.Text == "Time and speed").Checked = true;
                 Modal.Find<CheckBox>(f, c => c.Text == "Altitude").Checked = true;
                 Modal.Find<CheckBox>(f, c => c.Text == "Heart rate").Checked = true;
                 Modal.ClickButton(f, "OK");
@@ -115,15 +115,18 @@ namespace SYLEVO_Workbench.Tests
 
             Assert.False(power);
             Assert.Equal(410.0, double.Parse(Cell(0, Col.Ele)), 6);   // the HRM altitudes, by distance
-            Assert.InRange(double.Parse(Cell(15, Col.Ele)), 422.0, 428.0);
-            Assert.Equal("00:00:03.000", Cell(1, Col.TimeSpanTotal)); // the GPX times stay
+            Assert.InRange(double.Parse(Cell(15, Col.Ele)), 422.0, 429.0);
+            // The HRM times, by distance, rise to the end of the last sample's step (30 x 3 s).
+            string[] times = Enumerable.Range(0, 28).Select(i => Cell(i, Col.TimeSpanTotal)).ToArray();
+            Assert.InRange(TimeSpan.Parse(times[27]).TotalSeconds, 89.99, 90.0);
+            Assert.All(Enumerable.Range(1, 27), i => Assert.True(string.CompareOrdinal(times[i], times[i - 1]) > 0, times[i - 1] + " / " + times[i]));
 
             string both = Path.Combine(dir, "both.gpx");
             Menu("SaveAsGPX_HRMFileMenuItem", FileAnswer(both));
             string text = File.ReadAllText(both);
             Assert.Contains("<gpxtpx:hr>120</gpxtpx:hr>", text);
             Assert.DoesNotContain("<gpxtpx:cad>", text);
-            Assert.Equal(30, new GPX_Data(both, 25).Count);
+            Assert.Equal(28, new GPX_Data(both, 25).Count);
         }
 
         [Fact]

@@ -111,19 +111,28 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J38: the six step buttons move the video; it stops at frame 0.
+        // J38: the six step buttons move the video, at 25 fps and, after Search, at 30 fps; it
+        // stops at frame 0.
         [Fact]
         public void StepButtonsMoveVideoFrames()
         {
+            string other = Path.Combine(dir, "other.avi");
+            File.WriteAllBytes(other, GpxFiles.Avi(500, 30));
             using (Workbench form = NewForm())
             {
                 Open(form, course);
                 string[] steps = { "Inc100", "Inc10", "Inc1", "Dec10", "Dec1", "Dec100", "Dec1" };
                 string[] frames = { "100", "110", "111", "101", "100", "0", "0" };
-                for (int i = 0; i < steps.Length; i++)
+                for (int pass = 0; pass < 2; pass++)
                 {
-                    Press(form, steps[i] + "FramesSylevoButton");
-                    Assert.Equal("Frame: " + frames[i], Get<Label>(form, "CurrFrameSylevoLabel").Text);
+                    for (int i = 0; i < steps.Length; i++)
+                    {
+                        Press(form, steps[i] + "FramesSylevoButton");
+                        Assert.Equal("Frame: " + frames[i], Get<Label>(form, "CurrFrameSylevoLabel").Text);
+                    }
+                    Get<OpenFileDialog>(form, "openSylevoAviFileDialog").FileName = other;
+                    using (Modal.Click("Open"))
+                        Press(form, "SearchSylevoVideoFileButton");
                 }
             }
         }
@@ -147,7 +156,8 @@ namespace SYLEVO_Workbench.Tests
         }
 
         // J34: one smoothing pass averages the dpf of the row with the one before it; the speed
-        // stays in m/s.
+        // stays in m/s; totals are the km before each row, up to the last one, and distances
+        // each row's own metres.
         [Fact]
         public void SmoothSpeedAveragesDpfInMetresPerSecond()
         {
@@ -160,6 +170,8 @@ namespace SYLEVO_Workbench.Tests
                 DataTable fdm = Table(form, "FrameDistanceGrid");
                 Assert.Equal(new[] { 0.4, 0.5, 0.4, 0.45, 0.4 }, Column(fdm, "dpf", 3));
                 Assert.Equal(new[] { 10, 12.5, 10, 11.25, 10 }, Column(fdm, "speed", 3));
+                Assert.Equal(new[] { 0, 0.1, 0.225, 0.325, 0.3925 }, Column(fdm, "total", 4));
+                Assert.Equal(new[] { 100, 125, 100, 67.5, 132.5 }, Column(fdm, "distance", 3));
                 Assert.Equal(10, Speeds(form)[2]);
             }
         }
@@ -314,6 +326,8 @@ namespace SYLEVO_Workbench.Tests
                         Get<MenuItem>(form, "ImportEPMFileMenuItem").PerformClick();
 
                     Assert.Equal(new uint[] { 0, 250, 500, 750 }, Column(Table(form, "FrameDistanceGrid"), "frame").Select(Convert.ToUInt32));
+                    Assert.Equal(new double[] { 100, 125, 75, 100 }, Column(Table(form, "FrameDistanceGrid"), "distance", 3));   // the last: segment 400 less 300
+                    Assert.Equal(new[] { 0, 0.1, 0.225, 0.3 }, Column(Table(form, "FrameDistanceGrid"), "total", 4));
                     Assert.Equal(new object[] { 125, 750 }, Column(Table(form, "InfoBoxGrid"), "frame"));
                     Assert.Equal("Valley loop", Get<SYLEVO_Data>(form, "mySYLEVOData").myCourseInformation[0].CourseSegmantName);
                     Assert.Equal("1000", Get<TextBox>(form, "LastFrameNumberTextBox").Text);
@@ -384,6 +398,23 @@ namespace SYLEVO_Workbench.Tests
         public void DistanceToFrame(float distance, uint frame)
         {
             Assert.Equal(frame, new SYLEVO_Data(course).getFrameForDistance(distance));
+        }
+
+        // EPM mappings given by cumulative distance: each row gets its own length (the difference
+        // to the next row) and the dpf that makes it; totals are the km before each row.
+        [Fact]
+        public void EpmDistanceMappingsBecomeRowLengths()
+        {
+            string epm = Path.Combine(dir, "distances.epm");
+            File.WriteAllText(epm, "<roadmovie><video-file-path>" + avi + "</video-file-path><framerate>25.00</framerate><mappings>"
+                + "<mapping frame=\"0\" distance=\"0\"/><mapping frame=\"100\" distance=\"30\"/><mapping frame=\"200\" distance=\"80\"/>"
+                + "<mapping frame=\"400\" distance=\"160\"/></mappings></roadmovie>");
+            SYLEVO_Data data = new SYLEVO_Data();
+            Assert.True(data.importEPMFile(epm));
+
+            Assert.Equal(new double[] { 30, 50, 80, 100 }, Column(data.FrameDistanceMapingDataTable, "distance", 3));
+            Assert.Equal(new[] { 0.3, 0.5, 0.4 }, Column(data.FrameDistanceMapingDataTable, "dpf", 3).Take(3));
+            Assert.Equal(new[] { 0, 0.03, 0.08, 0.16 }, Column(data.FrameDistanceMapingDataTable, "total", 4));
         }
 
         // The video name a save writes, by the SylevoAviPath setting: 0/1 as read, 2 the file name
