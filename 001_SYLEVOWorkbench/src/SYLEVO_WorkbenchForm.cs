@@ -12,7 +12,8 @@ namespace SYLEVO_Workbench
         static void Main()
         {
             // Any exception escaping the form is shown as a message, after which the application
-            // ends.
+            // ends. One that leaves an event handler is shown the same way, and the form goes on.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             try
             {
                 Application.Run(new SYLEVO_Workbench());

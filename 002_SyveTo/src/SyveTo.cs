@@ -551,6 +551,8 @@ namespace SyveTo
 		[STAThread]
 		static void Main() 
 		{
+			// An exception that leaves an event handler is shown like the one below, and the form goes on.
+			Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message,"Error!",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			try {
 				Application.Run(new SyveTo());
 			}
