@@ -40,7 +40,8 @@ namespace SyveTo
 			_inclSubDir = inclSubdirectory;
 
 			_thread = new Thread(new ThreadStart(search)); 
-			_thread.Start();
+			// Started once the dialog shows, so its result and label reach a shown window.
+			Shown += (sender, e) => _thread.Start();
 		}
 
 		/// <summary>

@@ -15,7 +15,8 @@ namespace SyveTo.Tests
 	/// <summary>
 	/// The installer form as Main builds it, on a course and trainer-software folders made in a
 	/// temp folder. A timer answers the dialogs the form opens: file and folder dialogs get
-	/// NextPath, message boxes the queued Answers (else OK), the search dialog Cancel.
+	/// NextPath, message boxes the queued Answers (else OK), the search dialog Cancel (after
+	/// SearchWaitTicks).
 	/// </summary>
 	public abstract class InstallerFixture : IDisposable
 	{
@@ -30,6 +31,9 @@ namespace SyveTo.Tests
 		protected readonly Queue<string> Answers = new Queue<string>();
 		protected readonly List<string> Seen = new List<string>();
 		protected string NextPath;
+		/// <summary>Ticks a search dialog is left to end by itself before it gets Cancel.</summary>
+		protected int SearchWaitTicks;
+		readonly Dictionary<Form, int> waited = new Dictionary<Form, int>();
 		readonly Timer timer = new Timer { Interval = 100 };
 
 		protected InstallerFixture()
@@ -182,6 +186,9 @@ namespace SyveTo.Tests
 				string press;
 				if (f is SearchFileDlg)
 				{
+					waited.TryGetValue(f, out int ticks);
+					if ((waited[f] = ticks + 1) <= SearchWaitTicks)
+						continue;
 					Seen.Add("search");
 					press = "Cancel";
 				}

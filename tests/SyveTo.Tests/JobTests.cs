@@ -31,6 +31,18 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
+		public void J1_WithAnEmptyRegistry_TheSearchesFindTheTrainerProgramsAndEndByThemselves()
+		{
+			SearchWaitTicks = 30;
+			foreach (string exe in new[] { "Fortius/Fortius.exe", "TTS2/Tacx Trainer software.exe", "TTS3/TrainerSoftware.exe", "Player/TacxVideoPlayer.exe" })
+				Write(Root + "pf/Tacx/" + exe, "exe");
+			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
+			Assert.DoesNotContain("search", Seen);
+			Assert.Equal(new[] { Root + "pf/Tacx/Fortius/", Tts2, Tts3, Player },
+				new[] { "FortiusPathTextBox", "TTS2PathTextBox", "TTS3PathTextBox", "TacxVideoPlayerPathTextBox" }.Select(t => N(Text(t))));
+		}
+
+		[Fact]
 		public void J2_ChoosingThePgmf_FillsTheSiblings_AndALookupFindingNothingLeavesFortiusToTheUser()
 		{
 			ChooseFile("SearchPGMFButton", Src + "Alpe.pgmf");
