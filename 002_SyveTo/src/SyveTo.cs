@@ -1375,7 +1375,7 @@ namespace SyveTo
 				SearchFileDlg sfd3=new SearchFileDlg(Tools.ProgramFilesFolder,"TacxVideoPlayer.exe",true);
 				if(DialogResult.Cancel!=sfd3.ShowDialog()){
 					String tmp=getTacxVideoPlayerAllUserPath();
-					if(tmp!=null && tmp.Length!=0){
+					if(sfd3.retValue!=null && tmp!=null && tmp.Length!=0){
 						TacxVideoPlayerPathTextBox.Text=tmp;
 						saveTacxVideoPlayerAllUserPath(tmp);
 						String tmp1=sfd3.retValue;

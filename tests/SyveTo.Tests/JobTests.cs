@@ -34,6 +34,11 @@ namespace SyveTo.Tests
 		public void J1_WithAnEmptyRegistry_TheSearchesFindTheTrainerProgramsAndEndByThemselves()
 		{
 			SearchWaitTicks = 30;
+			// none installed: each search ends by itself, no box, the trainer targets stay empty
+			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
+			Assert.Empty(Seen);
+			Assert.All(new[] { "TTS2PathTextBox", "TTS3PathTextBox", "TacxVideoPlayerPathTextBox" }, t => Assert.Equal("", Text(t)));
+			Click("ClearButton");
 			foreach (string exe in new[] { "Fortius/Fortius.exe", "TTS2/Tacx Trainer software.exe", "TTS3/TrainerSoftware.exe", "Player/TacxVideoPlayer.exe" })
 				Write(Root + "pf/Tacx/" + exe, "exe");
 			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
