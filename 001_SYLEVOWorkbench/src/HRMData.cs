@@ -1078,7 +1078,11 @@ namespace SYLEVO_Workbench
             for (int i = 0; i < myHRData.Count; ++i)
             {
                 ExtendedHRData next = (i < myHRData.Count - 1) ? (ExtendedHRData)myHRData[i + 1]
-                    : new ExtendedHRData((ExtendedHRData)myHRData[i]) { totDist = getTotalDistance(), currTime = ((ExtendedHRData)myHRData[i]).currTime.Add(TimeSpan.FromSeconds(getInterval())) };
+                    : new ExtendedHRData((ExtendedHRData)myHRData[i])
+                    {
+                        totDist = getTotalDistance(),
+                        currTime = ((ExtendedHRData)myHRData[i]).currTime.Add(TimeSpan.FromSeconds(getInterval()))
+                    };
                 if ((((ExtendedHRData)myHRData[i]).totDist <= dist)
                     && (next.totDist >= dist || i == myHRData.Count - 1))
                 {
