@@ -38,6 +38,8 @@ namespace SyveTo.Tests
 
 		protected InstallerFixture()
 		{
+			// Mono's file dialogs open on the desktop folder and complain in a box when it is missing.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\SyveTo", false);
 			Directory.CreateDirectory(Root + "pf");
 			Environment.SetEnvironmentVariable("ProgramFiles", Root + "pf");
