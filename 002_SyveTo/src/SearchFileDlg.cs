@@ -20,6 +20,8 @@ namespace SyveTo
 		private bool _inclSubDir = true;
 		
 		private Thread _thread;
+		// Set by Cancel: the worker ends itself before its next folder.
+		private volatile bool _cancel;
 		private delegate void SetTextCallback(string text);
 
 		/// <summary>
@@ -57,6 +59,8 @@ namespace SyveTo
 				return;
 
 			_retValue = searchInDirectory(_spath, _sfile, _inclSubDir, SetText);
+			if (_cancel)
+				return;
 			if (_retValue == null) {
 				Close(DialogResult.OK);
 			}
@@ -71,6 +75,9 @@ namespace SyveTo
 		private void SetText(string text) {
 			//Falls aus anderem Thread aufgerufen wird muss ein Delegat den die Ausfhrung ans UI weiterleitet
 			if (this.CurrPathLabel.InvokeRequired ){
+				// After Cancel the worker ends here, between two folders, and leaves the dialog alone.
+				if (_cancel)
+					Thread.CurrentThread.Abort();
 				SetTextCallback d = new SetTextCallback(SetText);
 				// Invoke blocks the worker until the UI thread has set the label.
 				this.Invoke(d, new object[] {text});
@@ -139,7 +146,7 @@ namespace SyveTo
 		private void AbbruchButton_Click(object sender, EventArgs e)
 		{
 			_retValue = null;
-			_thread.Abort();
+			_cancel = true;
 			DialogResult = DialogResult.Cancel;
 			Close(DialogResult.Cancel);
 		}
