@@ -24,20 +24,24 @@ internal sealed class ConfigurationStore
             XmlSerializer Serializer = new XmlSerializer(typeof(test.Configuration));
             FileStream myFileStream     = new FileStream(fullFileName, FileMode.Open);
             TextReader myTextStreamReader = new StreamReader(myFileStream, new System.Text.UTF8Encoding());
-            XmlReaderSettings readerSettings = new XmlReaderSettings();
-            // DTDs are refused and no resolver is set, so the file cannot pull in external
-            // entities.
-            readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-            readerSettings.XmlResolver = null;
-            Configuration = (test.Configuration)Serializer.Deserialize(XmlReader.Create(myTextStreamReader, readerSettings));
-            myTextStreamReader.Close();
+            try {
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                // DTDs are refused and no resolver is set, so the file cannot pull in external
+                // entities.
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
+                Configuration = (test.Configuration)Serializer.Deserialize(XmlReader.Create(myTextStreamReader, readerSettings));
+            }
+            finally {
+                myTextStreamReader.Close();
+            }
 
         }
         catch { /*Non-existent file*/ }
         return Configuration;
     }
     /// <summary>
-    /// Always returns 0, even when writing fails, so callers cannot tell success from failure.
+    /// Returns 0 when the file was written and -1 when writing failed.
     /// </summary>
     public long SaveConfiguration( ){
         try{
@@ -46,10 +50,15 @@ internal sealed class ConfigurationStore
             // can leave it empty or partial.
             FileStream myFileStream  = new FileStream ( fullFileName, FileMode.Create );
             TextWriter myTextStreamWriter = new StreamWriter( myFileStream , new System.Text.UTF8Encoding( ) );
-            serializer.Serialize( myTextStreamWriter, Configuration );
-            myTextStreamWriter.Close( );
+            try {
+                serializer.Serialize( myTextStreamWriter, Configuration );
+            }
+            finally {
+                myTextStreamWriter.Close( );
+            }
         }
         catch {
+            return -1;
         }
         return 0;
     }

@@ -49,8 +49,8 @@ internal sealed class CutExporter
 	}
 
 	/// <summary>
-	/// Any failure, such as a bad path or a serialization error, is swallowed, and the method
-	/// always returns 0, so callers cannot tell whether the file was written.
+	/// Any failure, such as a bad path or a serialization error, is caught, and the method
+	/// returns -1 for it and 0 when the file was written.
 	/// </summary>
 	public long SaveXml(CutTable inCutTable)
 	{
@@ -59,12 +59,18 @@ internal sealed class CutExporter
 			XmlSerializer serializer = new XmlSerializer(typeof(CutTable));
 			FileStream writer = new FileStream(this.sCutXmlFilePath, FileMode.Create);
 			TextWriter tw = new System.IO.StreamWriter(writer, new System.Text.UTF8Encoding());
-			serializer.Serialize(tw, inCutTable);
-			// Close sits inside the try, so an exception from Serialize leaves the stream open.
-			tw.Close();
+			try
+			{
+				serializer.Serialize(tw, inCutTable);
+			}
+			finally
+			{
+				tw.Close();
+			}
 		}
 		catch
 		{
+			return -1L;
 		}
 		return 0L;
 	}
@@ -95,16 +101,19 @@ internal sealed class CutExporter
         writer.WriteLine("# Total number of video frames        ; {0}", inCutTable.CutInfo.OverallFrameCount);
         writer.WriteLine("#");
         writer.WriteLine("# ---------------------------------------------------");
-        // The frame-range block is written only when the list is non-empty and the first section
-        // does not start at frame 0, so a list starting at 0 produces a header-only report.
-        if (((inCutTable.CutInfo.CutSectionList.Count > 0) && (inCutTable.CutInfo.CutSectionList[0].StartFrame != 0)))
+        // The frame-range block is written only when the list is non-empty; a first section that
+        // starts at frame 0 leaves out only the leading kept range.
+        if ((inCutTable.CutInfo.CutSectionList.Count > 0))
         {
-            writer.WriteLine("# -------------------------");
-            writer.WriteLine("# #[CUT] 00000000");
-            // The leading kept range runs from frame 0 to one frame before the first cut; a first
-            // cut at 120 gives 0 to 119.
-            writer.WriteLine("# TO #[CUT2] {0:00000000}", (inCutTable.CutInfo.CutSectionList[0].StartFrame - 1));
-            writer.WriteLine("# -------------------------");
+            if ((inCutTable.CutInfo.CutSectionList[0].StartFrame != 0))
+            {
+                writer.WriteLine("# -------------------------");
+                writer.WriteLine("# #[CUT] 00000000");
+                // The leading kept range runs from frame 0 to one frame before the first cut; a
+                // first cut at 120 gives 0 to 119.
+                writer.WriteLine("# TO #[CUT2] {0:00000000}", (inCutTable.CutInfo.CutSectionList[0].StartFrame - 1));
+                writer.WriteLine("# -------------------------");
+            }
             for (int index = 0; (index < inCutTable.CutInfo.CutSectionList.Count); index++)
             {
                 writer.WriteLine("#");

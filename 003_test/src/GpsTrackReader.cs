@@ -203,19 +203,20 @@ internal sealed class GpsTrackReader
 
             _point.Label = sReader.ReadElementString();
 
-            if (!sReader.ReadToFollowing("LongitudeDegrees"))
+            // A TCX Position holds LatitudeDegrees before LongitudeDegrees.
+            if (!sReader.ReadToFollowing("LatitudeDegrees"))
             {
                 _point.FirstValue = -9999;
                 _point.SecondValue = -9999;
             }
             else
             {
-                _point.FirstValue = sReader.ReadElementContentAsDouble();
+                _point.SecondValue = sReader.ReadElementContentAsDouble();
 
                 if (sReader.Name == "")
-                    _xmlTCXReader.ReadToFollowing("LatitudeDegrees");
+                    sReader.ReadToFollowing("LongitudeDegrees");
 
-                _point.SecondValue = sReader.ReadElementContentAsDouble();
+                _point.FirstValue = sReader.ReadElementContentAsDouble();
             }
 
             if (!sReader.ReadToFollowing("AltitudeMeters"))
@@ -232,7 +233,7 @@ internal sealed class GpsTrackReader
                 _point.ThirdValue = sReader.ReadElementContentAsDouble();
 
                 if (sReader.Name == "")
-                    _xmlTCXReader.ReadToFollowing("DistanceMeters");
+                    sReader.ReadToFollowing("DistanceMeters");
 
                 _point.FourthValue = sReader.ReadElementContentAsDouble();
             }

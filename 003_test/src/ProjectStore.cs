@@ -20,41 +20,49 @@ public sealed class ProjectStore
     }
 
     /// <summary>
-    /// On any error the previous project is returned unchanged, so callers cannot tell whether the
-    /// file was read.
+    /// On any error null is returned and Project keeps the previous project, so callers can tell
+    /// that the file was not read.
     /// </summary>
     public test.ProjectData LoadProject(string file) {
         try {
             XmlSerializer Serializer = new XmlSerializer(typeof(test.ProjectData));
             FileStream myFileStream     = new  FileStream(file, FileMode.Open);
             TextReader myTextStreamReader = new  StreamReader(myFileStream ,new System.Text.UTF8Encoding());     
-            XmlReaderSettings readerSettings = new XmlReaderSettings();
-            // As with configuration loading, DTDs are refused and no external resources are
-            // resolved.
-            readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-            readerSettings.XmlResolver = null;
+            try {
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                // As with configuration loading, DTDs are refused and no external resources are
+                // resolved.
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
             
-            Project  = (test.ProjectData)Serializer.Deserialize(XmlReader.Create(myTextStreamReader, readerSettings));
-            
-            myTextStreamReader.Close();
-            
+                Project  = (test.ProjectData)Serializer.Deserialize(XmlReader.Create(myTextStreamReader, readerSettings));
+            }
+            finally {
+                myTextStreamReader.Close();
+            }
         }
-        catch{}
+        catch{ return null; }
         return Project;
     }
 
     /// <summary>
-    /// The result is always 0; errors are swallowed and a truncated file may be left behind.
+    /// The result is 0 when the file was written and -1 when writing failed; a failed write may
+    /// leave a truncated file behind.
     /// </summary>
     public long SaveProject ( string file ){
         try{
             XmlSerializer serializer = new XmlSerializer( typeof( test.ProjectData ) );
             FileStream myFileStream  = new  FileStream( file, FileMode.Create);
             TextWriter myTextStreamWriter = new StreamWriter(myFileStream ,new System.Text.UTF8Encoding());
-            serializer.Serialize(myTextStreamWriter, Project);
-            myTextStreamWriter.Close();
+            try{
+                serializer.Serialize(myTextStreamWriter, Project);
+            }
+            finally{
+                myTextStreamWriter.Close();
+            }
         }
         catch{
+            return -1;
         }
         return 0;
     }

@@ -60,6 +60,7 @@ public class CutRangeDialogTests
     [InlineData("", "1", "2")]
     [InlineData("Late", "x", "2")]
     [InlineData("Late", "20", "30")]
+    [InlineData("Late", "-5", "-3")]
     public void RefusedInput_KeepsTheDialogOpen(string name, string start, string end)
     {
         List<bool> open = new List<bool>();
