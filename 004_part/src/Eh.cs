@@ -245,8 +245,8 @@ public sealed class Eh
 		// and GetValue then throws NullReferenceException.
 		PropertyInfo Info = this.GetType().GetProperty(propertyToRead);
 
-		// Values become text through ToString under the current culture, so a decimal comma would
-		// change how the expression parses.
-		return Info.GetValue(obj, null).ToString();
+		// Values become text under the invariant culture, so a decimal point is written whatever
+		// the current culture.
+		return Convert.ToString(Info.GetValue(obj, null), System.Globalization.CultureInfo.InvariantCulture);
 	}
 }

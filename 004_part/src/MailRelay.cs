@@ -105,7 +105,7 @@ public sealed class MailRelay
     }
 
     /// <summary>
-    /// Appends atts to the message, then tries each MX answer in the order it was returned. The
+    /// Appends atts to the message, then tries each MX answer by ascending preference. The
     /// first host that accepts the message ends the loop with true. Any exception moves on to the
     /// next host, and false means no host accepted it.
     /// </summary>
@@ -121,7 +121,9 @@ public sealed class MailRelay
             QueryType.MX,
             QueryClass.ANY);
 
-        foreach (MxRecord en in entries.GetAnswers())
+        PacketRecord[] answers = entries.GetAnswers();
+        Array.Sort(answers);
+        foreach (MxRecord en in answers)
         {
 
 
@@ -131,9 +133,11 @@ public sealed class MailRelay
 
             try
             {
-                SmtpClient client = new SmtpClient(server, m_port);
-                client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                client.Send(msg);
+                using (SmtpClient client = new SmtpClient(server, m_port))
+                {
+                    client.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    client.Send(msg);
+                }
                 return true;
             }
             catch (SmtpException)

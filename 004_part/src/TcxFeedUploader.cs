@@ -20,14 +20,13 @@ public sealed class TcxFeedUploader
 
             client.Close();
 
-            ret = true;
             return ret;
         }
         catch (System.Exception)
         {
             try
             {
-                client.Close();
+                client.Abort();
             }
             catch (System.Exception) { }
 

@@ -1,6 +1,7 @@
 // Stand-in for the product's upload service (TcxCreatorService) that TcxFeedUploader sends its
 // data to: a WCF ServiceHost with the FeedDatabase contract on a basicHttpBinding address on
-// 127.0.0.1. It keeps every feed it receives with its version and answers true once stored.
+// 127.0.0.1. It keeps every feed it receives with its version and answers Answer: true, or false
+// as a service that refuses the feed would.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -16,6 +17,9 @@ namespace TcxCreatorServiceHost
         /// <summary>The feeds received so far, each with the version it was sent with.</summary>
         public readonly List<KeyValuePair<TcxData, Version>> Feeds = new List<KeyValuePair<TcxData, Version>>();
 
+        /// <summary>What FeedDatabase answers.</summary>
+        public bool Answer = true;
+
         /// <summary>Starts the service at the given address, e.g. http://127.0.0.1:8765/TcxCreatorService.</summary>
         public TcxCreatorServer(string address)
         {
@@ -28,7 +32,7 @@ namespace TcxCreatorServiceHost
         {
             lock (Feeds)
                 Feeds.Add(new KeyValuePair<TcxData, Version>(data, version));
-            return true;
+            return Answer;
         }
 
         public void Dispose()

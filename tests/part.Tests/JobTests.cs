@@ -162,7 +162,8 @@ namespace PartTests
             }
         }
 
-        // J6: the data reaches the service with the product version (App.config names the endpoint).
+        // J6: the data reaches the service with the product version (App.config names the endpoint);
+        // a feed the service refuses is reported as failed.
         [Fact]
         public void UploaderFeedsTheService()
         {
@@ -174,6 +175,9 @@ namespace PartTests
 
                 KeyValuePair<TcxCreatorService.TcxData, Version> feed = Assert.Single(server.Feeds);
                 Assert.Equal(new Version(System.Windows.Forms.Application.ProductVersion), feed.Value);
+
+                server.Answer = false;
+                Assert.False(TcxFeedUploader.Upload(data));
             }
         }
     }

@@ -69,7 +69,7 @@ namespace PartTests
         }
     }
 
-    /// <summary>Sections of a filter file, safe division, GPX objects of another kind.</summary>
+    /// <summary>Sections of a filter file, safe division, GPX objects of another kind, calorie values.</summary>
     public class SmallRuleTests
     {
         // A header matches case-insensitively; a section ends at an empty line, the next "[" or
@@ -104,6 +104,23 @@ namespace PartTests
         {
             Assert.Equal(0, new Gather().COUNT_TRACKPOINTS("not a track"));
             Assert.Null(new Gather().RETRIEVE_VALID_TRACKPOINTS("not a track", 1));
+        }
+
+        // The calorie formula gets the values with a decimal point, also under a decimal comma.
+        [Fact]
+        public void EhValuesKeepTheDecimalPoint()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Eh eh = new Eh(45, 72.5, 40, 130.5, TimeSpan.FromHours(1));
+                Assert.Equal("72.5", eh.INVOKE_GET("WEIGHT", eh));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 
