@@ -228,141 +228,143 @@ namespace SyveTo
         // read the data from the given file
         public bool readSYLEVOFile(string newSYLEVOFileName)
         {
-            FileStream writer = new FileStream(newSYLEVOFileName,
-                        FileMode.Open, FileAccess.Read);
-
-            BinaryReader bReader  = new BinaryReader(writer);
-
-            myHeaderBlock   = new Header_Block(bReader);
-            // A wrong header ends the read with only myHeaderBlock replaced.
-            if(!myHeaderBlock.isSYLEVOBlock())
+            using(FileStream writer = new FileStream(newSYLEVOFileName,
+                        FileMode.Open, FileAccess.Read))
             {
-                writer.Close();
-                return false;
-            }
-                
-            // Each block is an Info_Block header followed directly by RecordCount records of its
-            // type, so blocks must be parsed in file order.
-            myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
-            for(int i=0; i<myHeaderBlock.BlockCount; i++)
-            {
-                myInfoBlock[i] = new Info_Block(bReader);
-                switch((FINGER_PRINT)myInfoBlock[i].BlockFingerprint)
+                BinaryReader bReader  = new BinaryReader(writer);
+
+                myHeaderBlock   = new Header_Block(bReader);
+                // A wrong header ends the read with only myHeaderBlock replaced.
+                if(!myHeaderBlock.isSYLEVOBlock())
                 {
-                case FINGER_PRINT.SYLEVO_VIDEO_INFO:
-                    // A second block of the same type replaces the array from the first.
-                    myVideoInfo = new Video_Info[myInfoBlock[i].RecordCount];
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myVideoInfo[j] = new Video_Info(bReader);
-                    }
-                    break;
-
-                case FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING:
-                    myFDMapping = new Frame_Distance_Mapping[myInfoBlock[i].RecordCount];
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myFDMapping[j] = new Frame_Distance_Mapping(bReader);
-                    }
-                    break;
-
-                case FINGER_PRINT.SYLEVO_INFOBOX_INFO:
-                    myInfoBox = new InfoBox[myInfoBlock[i].RecordCount];
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myInfoBox[j] = new InfoBox(bReader);
-                    }
-                    break;
-
-                case FINGER_PRINT.SYLEVO_COURSE_INFO:
-                    myCourseInformation = new Course_Information[myInfoBlock[i].RecordCount];
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myCourseInformation[j] = new Course_Information(bReader);
-                    }
-                    break;
-
-                // An unknown fingerprint stops reading, because its record size is unknown and the
-                // rest of the stream cannot be located. Arrays filled by earlier blocks stay in
-                // place.
-                default:
                     writer.Close();
                     return false;
                 }
+                
+                // Each block is an Info_Block header followed directly by RecordCount records of its
+                // type, so blocks must be parsed in file order.
+                myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
+                for(int i=0; i<myHeaderBlock.BlockCount; i++)
+                {
+                    myInfoBlock[i] = new Info_Block(bReader);
+                    switch((FINGER_PRINT)myInfoBlock[i].BlockFingerprint)
+                    {
+                    case FINGER_PRINT.SYLEVO_VIDEO_INFO:
+                        // A second block of the same type replaces the array from the first.
+                        myVideoInfo = new Video_Info[myInfoBlock[i].RecordCount];
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myVideoInfo[j] = new Video_Info(bReader);
+                        }
+                        break;
+
+                    case FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING:
+                        myFDMapping = new Frame_Distance_Mapping[myInfoBlock[i].RecordCount];
+                        for(int j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myFDMapping[j] = new Frame_Distance_Mapping(bReader);
+                        }
+                        break;
+
+                    case FINGER_PRINT.SYLEVO_INFOBOX_INFO:
+                        myInfoBox = new InfoBox[myInfoBlock[i].RecordCount];
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myInfoBox[j] = new InfoBox(bReader);
+                        }
+                        break;
+
+                    case FINGER_PRINT.SYLEVO_COURSE_INFO:
+                        myCourseInformation = new Course_Information[myInfoBlock[i].RecordCount];
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myCourseInformation[j] = new Course_Information(bReader);
+                        }
+                        break;
+
+                    // An unknown fingerprint stops reading, because its record size is unknown and the
+                    // rest of the stream cannot be located. Arrays filled by earlier blocks stay in
+                    // place.
+                    default:
+                        writer.Close();
+                        return false;
+                    }
+                }
+                // The file name is updated only after every block was read.
+                SYLEVOFileName = newSYLEVOFileName;
+                writer.Close();
+                return true;
             }
-            // The file name is updated only after every block was read.
-            SYLEVOFileName = newSYLEVOFileName;
-            writer.Close();
-            return true;
         }   // end readSYLEVOFile
 
         bool saveSYLEVOData(string newSYLEVOFileName)
         {
             // FileMode.Create truncates an existing file, so a failed save can leave it partly
             // written.
-            FileStream writer = new FileStream(newSYLEVOFileName,
-                     FileMode.Create, FileAccess.Write);
-
-            BinaryWriter bWriter = new BinaryWriter(writer);
-
-            // The header's BlockCount is written unchanged; the loop below writes exactly that
-            // many blocks, in the order they were read.
-            myHeaderBlock.write(bWriter);
-
-            for(int i=0; i<myHeaderBlock.BlockCount; i++)
+            using(FileStream writer = new FileStream(newSYLEVOFileName,
+                     FileMode.Create, FileAccess.Write))
             {
-                switch((FINGER_PRINT)myInfoBlock[i].BlockFingerprint)
+                BinaryWriter bWriter = new BinaryWriter(writer);
+
+                // The header's BlockCount is written unchanged; the loop below writes exactly that
+                // many blocks, in the order they were read.
+                myHeaderBlock.write(bWriter);
+
+                for(int i=0; i<myHeaderBlock.BlockCount; i++)
                 {
-                case FINGER_PRINT.SYLEVO_VIDEO_INFO:
-                    // we can only have and use one.
-                    myInfoBlock[i].RecordCount = 1;
-                    myInfoBlock[i].write(bWriter);
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                    switch((FINGER_PRINT)myInfoBlock[i].BlockFingerprint)
                     {
-                        myVideoInfo[j].write(bWriter);
-                    }
-                    break;
+                    case FINGER_PRINT.SYLEVO_VIDEO_INFO:
+                        // we can only have and use one.
+                        myInfoBlock[i].RecordCount = 1;
+                        myInfoBlock[i].write(bWriter);
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myVideoInfo[j].write(bWriter);
+                        }
+                        break;
 
-                case FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING:
-                    // Counts are taken from the array lengths before the block header is written,
-                    // so edits that resize an array still produce a consistent header; 10 mappings
-                    // give RecordCount 10 and 10 records of 8 bytes.
-                    myInfoBlock[i].RecordCount = myFDMapping.Length;
-                    myInfoBlock[i].write(bWriter);
-                    for(short j=0; j<myFDMapping.Length; j++)
-                    {
-                        myFDMapping[j].write(bWriter);
-                    }
-                    break;
+                    case FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING:
+                        // Counts are taken from the array lengths before the block header is written,
+                        // so edits that resize an array still produce a consistent header; 10 mappings
+                        // give RecordCount 10 and 10 records of 8 bytes.
+                        myInfoBlock[i].RecordCount = myFDMapping.Length;
+                        myInfoBlock[i].write(bWriter);
+                        for(int j=0; j<myFDMapping.Length; j++)
+                        {
+                            myFDMapping[j].write(bWriter);
+                        }
+                        break;
 
-                case FINGER_PRINT.SYLEVO_INFOBOX_INFO:
-                    myInfoBlock[i].RecordCount = myInfoBox.Length;
-                    myInfoBlock[i].write(bWriter);
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myInfoBox[j].write(bWriter);
-                    }
-                    break;
+                    case FINGER_PRINT.SYLEVO_INFOBOX_INFO:
+                        myInfoBlock[i].RecordCount = myInfoBox.Length;
+                        myInfoBlock[i].write(bWriter);
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myInfoBox[j].write(bWriter);
+                        }
+                        break;
 
-                case FINGER_PRINT.SYLEVO_COURSE_INFO:
-                    myInfoBlock[i].RecordCount = myCourseInformation.Length;
-                    myInfoBlock[i].write(bWriter);
-                    for(short j=0; j<myInfoBlock[i].RecordCount; j++)
-                    {
-                        myCourseInformation[j].write(bWriter);
-                    }
-                    break;
+                    case FINGER_PRINT.SYLEVO_COURSE_INFO:
+                        myInfoBlock[i].RecordCount = myCourseInformation.Length;
+                        myInfoBlock[i].write(bWriter);
+                        for(short j=0; j<myInfoBlock[i].RecordCount; j++)
+                        {
+                            myCourseInformation[j].write(bWriter);
+                        }
+                        break;
 
-                // A block type with no writer ends the save, leaving the file cut off after the
-                // blocks already written.
-                default:
-                    writer.Close();
-                    return false;
+                    // A block type with no writer ends the save, leaving the file cut off after the
+                    // blocks already written.
+                    default:
+                        writer.Close();
+                        return false;
+                    }
                 }
+                SYLEVOFileName = newSYLEVOFileName;
+                writer.Close();
+                return true;
             }
-            SYLEVOFileName = newSYLEVOFileName;
-            writer.Close();
-            return true;
         }   // end saveSYLEVOData
     }   // end class SYLEVO_Data
 }   // end namespace SyveTo

@@ -152,10 +152,14 @@ namespace SyveTo
 		}
 
 		/// <summary>
-		/// Setting DialogResult on a modal form hides it and ends ShowDialog.
+		/// Setting DialogResult on a modal form hides it and ends ShowDialog. The worker's call is
+		/// passed to the UI thread without waiting, so the worker ends at once.
 		/// </summary>
 		public void Close(DialogResult setResult) {
-			this.DialogResult = setResult;
+			if (InvokeRequired)
+				BeginInvoke(new Action<DialogResult>(Close), setResult);
+			else
+				this.DialogResult = setResult;
 		}
 
 	}

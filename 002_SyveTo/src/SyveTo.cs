@@ -636,14 +636,15 @@ namespace SyveTo
 		private String readPathFromRegistry(String TacxProgramm)
 		{
 			try{
-				RegistryKey baseKey = Registry.CurrentUser.OpenSubKey("Software\\SyveTo");
-				if(baseKey!=null){
-					String tmp=baseKey.GetValue(TacxProgramm).ToString();
-					DirectoryInfo directionInfo=new DirectoryInfo(tmp);
-					if(directionInfo.Exists)
-						return tmp;
-					else
-						baseKey.DeleteValue(TacxProgramm);
+				using(RegistryKey baseKey = Registry.CurrentUser.OpenSubKey("Software\\SyveTo")){
+					if(baseKey!=null){
+						String tmp=baseKey.GetValue(TacxProgramm).ToString();
+						DirectoryInfo directionInfo=new DirectoryInfo(tmp);
+						if(directionInfo.Exists)
+							return tmp;
+						else
+							baseKey.DeleteValue(TacxProgramm);
+					}
 				}
 			}
 			catch{}
@@ -684,11 +685,13 @@ namespace SyveTo
 		private void savePathToRegistry(String newDstPath,String TacxProgram)
 		{
 			try{
-				RegistryKey baseKey = Registry.CurrentUser.CreateSubKey("Software");
-				if(baseKey!=null){
-					RegistryKey subKey=baseKey.CreateSubKey("SyveTo");
-					if(subKey!=null){
-						subKey.SetValue(TacxProgram,newDstPath);
+				using(RegistryKey baseKey = Registry.CurrentUser.CreateSubKey("Software")){
+					if(baseKey!=null){
+						using(RegistryKey subKey=baseKey.CreateSubKey("SyveTo")){
+							if(subKey!=null){
+								subKey.SetValue(TacxProgram,newDstPath);
+							}
+						}
 					}
 				}
 			}
@@ -1334,6 +1337,7 @@ namespace SyveTo
 			TacxVideoPlayerCheckBox.Enabled=(TTSFileNameTextBox.Text.Length!=0);
 			TacxVideoPlayerPathTextBox.Enabled=enable;
 			SearchPath4TacxVideoPlayerButton.Enabled=enable;
+			checkInstallButton();
 		}
 
 		private void TacxVideoPlayerCheckBox_CheckedChanged(object sender, System.EventArgs e)

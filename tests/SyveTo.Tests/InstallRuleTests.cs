@@ -21,6 +21,17 @@ namespace SyveTo.Tests
 			Assert.Equal(@"D:\Videos\Alpe\Alpe.avi", new SYLEVO_Data(Root + "new.sylevo").VideoFileName);
 		}
 
+		[Fact]
+		public void SylevoRewrite_KeepsMoreThan32767Mappings()
+		{
+			SYLEVO_Data data = new SYLEVO_Data(Src + "Alpe.sylevo");
+			data.myFDMapping = Enumerable.Range(0, 40000).Select(i => new Frame_Distance_Mapping { FrameNummber = (uint)i, DistancePerFrame = 0.5f }).ToArray();
+			Assert.True(data.saveData(Root + "new.sylevo"));
+			Frame_Distance_Mapping[] read = new SYLEVO_Data(Root + "new.sylevo").myFDMapping;
+			Assert.Equal(40000, read.Length);
+			Assert.Equal(39999u, read[39999].FrameNummber);
+		}
+
 		[Theory]
 		[InlineData(1999, 2010)]
 		[InlineData(2000, 2099)]
