@@ -16,7 +16,7 @@ namespace SYLEVO_Workbench
 	{
 		/// <summary>
 		/// Callers read these after an OK result. A flag is true only if its box was edited, and
-		/// the matching value then holds the parsed text.
+		/// the matching value then holds the last text of it that parsed as a number.
 		/// </summary>
 		public bool SpeedChanged;
 		public bool AltitudeChanged;
@@ -83,16 +83,18 @@ namespace SYLEVO_Workbench
 
 		private void AltitudeEaGPTextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			// An unedited box keeps the value parsed when the dialog opened. Double.Parse throws
-			// on empty or non-numeric text.
-			if (AltitudeChanged)
-				Altitude = Double.Parse(AltitudeEaGPTextBox.Text);
+			// An unedited box keeps the value parsed when the dialog opened. Empty or non-numeric
+			// text keeps the value parsed before it.
+			double value;
+			if (AltitudeChanged && Double.TryParse(AltitudeEaGPTextBox.Text, out value))
+				Altitude = value;
 		}
 
 		private void SlopelEaGPTextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			if (SlopeChanged)
-				Slope = Double.Parse(SlopelEaGPTextBox.Text);
+			double value;
+			if (SlopeChanged && Double.TryParse(SlopelEaGPTextBox.Text, out value))
+				Slope = value;
 		}
 
 		private void SpeedlEaGPTextBox_TextChanged(object sender, System.EventArgs e)
@@ -102,8 +104,9 @@ namespace SYLEVO_Workbench
 
 		private void SpeedlEaGPTextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			if (SpeedChanged)
-				Speed = Double.Parse(SpeedlEaGPTextBox.Text);
+			double value;
+			if (SpeedChanged && Double.TryParse(SpeedlEaGPTextBox.Text, out value))
+				Speed = value;
 		}
 
 		/// <summary>

@@ -31,15 +31,15 @@ namespace SYLEVO_Workbench {
             }
             i += 2;
 
-            // Decodes the UTF-8 bytes of the chars as UTF-16, keeping at most value.Length bytes
+            // Decodes the chars, one byte each, as UTF-16, keeping at most value.Length bytes
             // or up to one byte past the last non-NUL char (i + 2), whichever is smaller.
-            String result = Encoding.Unicode.GetString( new UTF8Encoding( true ).GetBytes( value ), 0, Math.Min( value.Length, i ) );
+            String result = Encoding.Unicode.GetString( Encoding.GetEncoding( 28591 ).GetBytes( value ), 0, Math.Min( value.Length, i ) );
             return ( result.Trim() );
         }
 
         public static char[] convertStr2CharArr( String value, int count ) {
 
-            Encoding ascii = Encoding.ASCII;
+            Encoding utf8 = Encoding.UTF8;
             Encoding unicode = Encoding.Unicode;
 
             // Result length is fixed at count; chars the decode does not reach stay '\0'.
@@ -47,15 +47,15 @@ namespace SYLEVO_Workbench {
 
             Byte[] utf8bytes = new UTF8Encoding( true ).GetBytes( value );
 
-            // Treats the UTF-8 bytes as ASCII and widens each to two UTF-16 bytes before filling
-            // the buffer.
-            Byte[] unicodeBytes = Encoding.Convert( ascii, unicode, utf8bytes );
+            // Turns the UTF-8 bytes into UTF-16 ones; only the first count of them fit the
+            // buffer, so a longer text is cut to count / 2 chars.
+            Byte[] unicodeBytes = Encoding.Convert( utf8, unicode, utf8bytes );
 
-            Encoding.Unicode.GetChars( unicodeBytes, 0, unicodeBytes.Length, result, 0 );
+            Encoding.Unicode.GetChars( unicodeBytes, 0, Math.Min( unicodeBytes.Length, count ), result, 0 );
 
             // Runs after the Unicode decode and writes over the same chars from index 0, so this
-            // second result is the one returned.
-            Encoding.UTF8.GetChars( unicodeBytes, 0, unicodeBytes.Length, result, 0 );
+            // second result, one char per UTF-16 byte (Latin-1), is the one returned.
+            Encoding.GetEncoding( 28591 ).GetChars( unicodeBytes, 0, Math.Min( unicodeBytes.Length, count ), result, 0 );
 
             return ( result );
         }
@@ -199,19 +199,19 @@ namespace SYLEVO_Workbench {
             String[] splitTime;
             String[] splitMiSec;
 
-            // Expects "HH:MM:SS.mmm"; the fraction is parsed as an integer count of milliseconds,
-            // so ".5" means 5 ms, not 500 ms.
+            // Expects "HH:MM:SS.mmm" or "HH:MM:SS"; the fraction is parsed as an integer count of
+            // milliseconds, so ".5" means 5 ms, not 500 ms.
             splitTime = TimeSpanStr.Split( ':' );
 
             if ( splitTime.Length != 3 )
                 throw new System.Exception( "cannot convert TimeSpanStr to TimeSpan!" );
 
             splitMiSec = splitTime[2].Split( '.' );
-            if ( splitMiSec.Length != 2 )
+            if ( splitMiSec.Length > 2 )
                 throw new System.Exception( "cannot convert TimeSpanStr to TimeSpan!" );
 
             // Days are always 0; the hours field can exceed 23 and TimeSpan normalises it.
-            return ( new TimeSpan( 0, int.Parse( splitTime[0] ), int.Parse( splitTime[1] ), int.Parse( splitMiSec[0] ), int.Parse( splitMiSec[1] ) ) );
+            return ( new TimeSpan( 0, int.Parse( splitTime[0] ), int.Parse( splitTime[1] ), int.Parse( splitMiSec[0] ), ( splitMiSec.Length == 2 ) ? int.Parse( splitMiSec[1] ) : 0 ) );
         }
 
         public static String ConvertTimeSpan2String( TimeSpan iTimeSpan ) {

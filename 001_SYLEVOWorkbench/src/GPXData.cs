@@ -119,7 +119,7 @@ namespace SYLEVO_Workbench
 
         public GPX_Data (String FileName)
         {
-            if (0 > Read_gpx(FileName, 25.0))
+            if (0 >= Read_gpx(FileName, 25.0))
                 throw new FileNotFoundException("Cannot read a gpx-File: " + FileName, new Exception("Cannot read a gpx-File"));
         }
 

@@ -419,8 +419,8 @@ namespace SYLEVO_Workbench
                 return 0;
 
             // GetPrevKeyIndex checks the given item first, so this is the point itself when the
-            // point is a key. With no key at or before the point it yields -1.
-            ListViewItem PrevKeyItem = this.Items[this.GetPrevKeyIndex(Item2Synchro)];
+            // point is a key. With no key at or before the point (-1) the first point is the anchor.
+            ListViewItem PrevKeyItem = this.Items[Math.Max(this.GetPrevKeyIndex(Item2Synchro), 0)];
             double frame1 = System.Double.Parse(getItemValue(PrevKeyItem, Column.Frame));
             int NextKeyItemIndex = getNextItemFromType(Item2Synchro.Index, ItemType.Key);
             double frame2 = double.Parse(getItemValue(Item2Synchro, Column.Frame)); //synchro-frame

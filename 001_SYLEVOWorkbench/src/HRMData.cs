@@ -52,8 +52,8 @@ namespace SYLEVO_Workbench
         /// <summary>
         /// Scans line by line for an exact match and returns the stream position taken before that
         /// line was read, or -1 at end of stream. Because the reader buffers, that position is
-        /// where the underlying stream stood, not the byte offset of the line, and the rewind does
-        /// not affect sr, so the caller's next sr.ReadLine() yields the line after the match.
+        /// where the underlying stream stood, not the byte offset of the line. The stream is left
+        /// where sr has it, so the caller's next sr.ReadLine() yields the line after the match.
         /// </summary>
         public static long searchElement(FileStream fs, StreamReader sr, String searchStr)
         {
@@ -63,7 +63,6 @@ namespace SYLEVO_Workbench
                 String fileLine = sr.ReadLine();
                 if (fileLine == searchStr)
                 {
-                    fs.Position = currPos;
                     return currPos;
                 }
             }
@@ -295,10 +294,10 @@ namespace SYLEVO_Workbench
                     _PowerIndex = index++;
                 }
 
-                // Date needs at least 8 characters (yyyyMMdd) and StartTime at least 9 (hh:mm:ss
-                // plus more); a plain "09:56:22" has 8 and falls through to the default DateTime.
+                // Date needs at least 8 characters (yyyyMMdd) and StartTime at least 8 (hh:mm:ss,
+                // as "09:56:22", or more); shorter ones fall through to the default DateTime.
                 // Date or StartTime missing from [Params] stays null and throws here.
-                if ((7 < Date.Length) && (8 < StartTime.Length))
+                if ((7 < Date.Length) && (7 < StartTime.Length))
                 {
                     int year = Int32.Parse(Date.Substring(0, 4));
                     int month = Int32.Parse(Date.Substring(4, 2));

@@ -197,6 +197,27 @@ namespace SYLEVO_Workbench
             setItemValue(Item, Column, value.ToString());
         }
 
+        /// <summary>
+        /// Binds only the types a project file holds: its texts and numbers, and the item list
+        /// saveItems writes with its sub-items, colours and fonts. Any other type stops the read
+        /// before an object of it is built.
+        /// </summary>
+        public class ItemsBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] Admitted = { typeof(String), typeof(Int32), typeof(Single), typeof(Boolean), typeof(ArrayList),
+                typeof(ListViewItem), typeof(ListViewItem.ListViewSubItem), typeof(ListViewItem.ListViewSubItem).GetNestedType("SubItemStyle", System.Reflection.BindingFlags.NonPublic),
+                typeof(Color), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in Admitted)
+                {
+                    if (type != null && type.FullName == typeName) return type;
+                }
+                throw new System.Runtime.Serialization.SerializationException("Type not admitted in a project file: " + typeName);
+            }
+        }
+
         public void saveItems(FileStream fs, BinaryFormatter bf)
         {
             try
@@ -213,6 +234,7 @@ namespace SYLEVO_Workbench
         {
             try
             {
+                bf.Binder = new ItemsBinder();
                 ArrayList ImportList = (ArrayList)bf.Deserialize(fs);
 
                 for (int i = 0; i < ImportList.Count; i++)

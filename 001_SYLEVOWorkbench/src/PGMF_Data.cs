@@ -258,7 +258,7 @@ namespace SYLEVO_Workbench
             try
             {
                 this.myFileName = FileName;
-                fs = new FileStream(FileName, FileMode.OpenOrCreate, FileAccess.Write);
+                fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
                 this.saveProgrammData(fs);
             }
             catch (Exception ex)
@@ -432,7 +432,7 @@ namespace SYLEVO_Workbench
             // types may appear in either order; any other fingerprint aborts the read.
             try
             {
-                BinaryReader bReader = new BinaryReader(fs);
+                BinaryReader bReader = new BinaryReader(fs, Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
                 myHeaderBlock = new Header_Block(bReader);
                 // A header that identifies itself as an SYLEVO block is rejected here, so SYLEVO files
@@ -518,7 +518,7 @@ namespace SYLEVO_Workbench
             // the records are written.
             this.AcceptChanges();
 
-            BinaryWriter bWriter = new BinaryWriter(fs);
+            BinaryWriter bWriter = new BinaryWriter(fs, Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
             this.myGeneralInformation[0].CheckSum = this.getCheckSum(myProgram);
             myHeaderBlock.write(bWriter);
             // The write order mirrors the read order: header, then each info block followed by its

@@ -283,7 +283,7 @@ namespace SYLEVO_Workbench
         }
         public void readSYLEVOData(System.IO.FileStream fs)
         {
-            BinaryReader br = new BinaryReader(fs);
+            BinaryReader br = new BinaryReader(fs, Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
             myHeaderBlock = new Header_Block(br);
             if (!myHeaderBlock.isSYLEVOBlock()) throw new Exception("SYLEVO Header_Block corrupt!");
@@ -832,7 +832,7 @@ namespace SYLEVO_Workbench
         {
             BinaryWriter br = null;
             AcceptChanges();
-            br = new BinaryWriter(fs);
+            br = new BinaryWriter(fs, Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
             // The header is written first. The blocks follow in the order of myInfoBlock.
             myHeaderBlock.write(br);

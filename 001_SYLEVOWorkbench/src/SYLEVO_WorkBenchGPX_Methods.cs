@@ -82,12 +82,12 @@ namespace SYLEVO_Workbench
 		 }
 		
 		/// <summary>
-		/// Enables or disables every tool strip in the collection whose Text equals ToolStripText;
-		/// strips with other text are left as they are.
+		/// Enables or disables every tool strip item in the collection whose Text equals
+		/// ToolStripText; items with other text are left as they are.
 		/// </summary>
 		private void enableToolStrip(ToolStripItemCollection tsic, String ToolStripText, bool enable)
 		{
-				foreach (ToolStrip ts in tsic)
+				foreach (ToolStripItem ts in tsic)
 				{
 						if (ts.Text == ToolStripText) ts.Enabled = enable;
 				}

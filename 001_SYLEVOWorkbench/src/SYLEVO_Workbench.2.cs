@@ -325,9 +325,9 @@ namespace SYLEVO_Workbench
 
         private void PGMFCourseNameTextBox_TextChanged(object sender, EventArgs e)
         {
-             // The name is copied only when the text is not being typed in the box, that is, when
-             // it is set from code or after focus has left.
-             if (!String.IsNullOrEmpty(PGMFCourseNameTextBox.Text)  && !PGMFCourseNameTextBox.Focused)
+             // The name is copied on each change, typed or set from code, and again when focus
+             // leaves the box.
+             if (!String.IsNullOrEmpty(PGMFCourseNameTextBox.Text))
                 {
                     if (myPGMFData != null)
                     {

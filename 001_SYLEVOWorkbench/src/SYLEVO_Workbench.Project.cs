@@ -130,7 +130,9 @@ namespace SYLEVO_Workbench
             }
             catch (Exception ex)
             {
+                // a failed save leaves the project marked changed
                 MessageBox.Show(ex.Message);
+                return;
             }
             finally
             {
@@ -157,9 +159,7 @@ namespace SYLEVO_Workbench
                     setWaitCursor();
                     fs = new FileStream(openProjectFileDialog.FileName, FileMode.Open, FileAccess.Read);
                     BinaryFormatter bf = new BinaryFormatter();
-
-                    // save project file name
-                    ProjectFileName = openProjectFileDialog.FileName;
+                    bf.Binder = new ListViewEx.ItemsBinder();
 
                     // set project name
                     ProjectName = (string)bf.Deserialize(fs);
@@ -242,6 +242,8 @@ namespace SYLEVO_Workbench
                             throw new Exception("Project file corrupt (HRM data!)");
                     }
 
+                    // save project file name, once the whole file is read
+                    ProjectFileName = openProjectFileDialog.FileName;
 
                     setProjectChanged(false);
                 }

@@ -457,9 +457,10 @@ namespace SYLEVO_Workbench
         {
             if (mySYLEVOData != null)
             {
-                // A negative index means no row is current, so nothing is selected or moved.
+                // A negative index means no row is current, and the row for a new record (index
+                // equal to the row count) has no data, so nothing is selected or moved.
                 int rowNr = this.FrameDistanceGrid.CurrentRowIndex;
-                if (rowNr < 0) return;
+                if (rowNr < 0 || rowNr >= mySYLEVOTable.Rows.Count) return;
                 if (SylevoVideo != null)
                 {
                     try

@@ -33,7 +33,7 @@ namespace SYLEVO_Workbench
 
 		private void OKButtonTS_Click(object sender, System.EventArgs e)
 		{
-			// ConvertStringToTimeSpan throws on text that is not "HH:MM:SS.mmm".
+			// ConvertStringToTimeSpan throws on text that is not "HH:MM:SS.mmm" or "HH:MM:SS".
 			newTimeSpan = SYLEVO_WB_Tools.ConvertStringToTimeSpan(TimeStepTSTextBox.Text);
 			DialogResult = DialogResult.OK;
 			this.Close();

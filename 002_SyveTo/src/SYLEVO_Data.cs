@@ -231,7 +231,7 @@ namespace SyveTo
             FileStream writer = new FileStream(newSYLEVOFileName,
                         FileMode.Open, FileAccess.Read);
 
-            BinaryReader bReader  = new BinaryReader(writer);
+            BinaryReader bReader  = new BinaryReader(writer, System.Text.Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
             myHeaderBlock   = new Header_Block(bReader);
             // A wrong header ends the read with only myHeaderBlock replaced.
@@ -303,7 +303,7 @@ namespace SyveTo
             FileStream writer = new FileStream(newSYLEVOFileName,
                      FileMode.Create, FileAccess.Write);
 
-            BinaryWriter bWriter = new BinaryWriter(writer);
+            BinaryWriter bWriter = new BinaryWriter(writer, System.Text.Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
             // The header's BlockCount is written unchanged; the loop below writes exactly that
             // many blocks, in the order they were read.

@@ -73,6 +73,17 @@ namespace SYLEVO_Workbench.Tests
         }
 
         [Fact]
+        public void OpenGpx_MissingFileIsRejectedByEitherConstructor()
+        {
+            string missing = Path.Combine(dir, "missing.gpx");
+            foreach (Func<GPX_Data> read in new Func<GPX_Data>[] { () => new GPX_Data(missing, 25), () => new GPX_Data(missing) })
+            {
+                List<string> boxes = Answered(() => Assert.Throws<FileNotFoundException>(() => read()), new[] { Ok });
+                Assert.Contains("GPX-Error!", boxes.Single());
+            }
+        }
+
+        [Fact]
         public void NewSaveAndSaveAs_WriteFilesThatReadBackWithTheSamePoints()
         {
             Open(GpxFiles.Ride());
@@ -127,6 +138,25 @@ namespace SYLEVO_Workbench.Tests
             Assert.Contains("<gpxtpx:hr>120</gpxtpx:hr>", text);
             Assert.DoesNotContain("<gpxtpx:cad>", text);
             Assert.Equal(28, new GPX_Data(both, 25).Count);
+        }
+
+        [Fact]
+        public void ImportHrm_HeaderOfTheSamplesAcrossAReadBlockReadsTheSameSamples()
+        {
+            string text = GpxFiles.Hrm();
+            string plain = GpxFiles.Write(dir, "plain.hrm", text);
+            string note = "ride" + new string('.', 4090 - text.IndexOf("[HRData]"));   // "[HRData]" from byte 4090 on
+            string padded = GpxFiles.Write(dir, "padded.hrm", text.Replace("\r\nride\r\n", "\r\n" + note + "\r\n"));
+
+            Assert.Equal(new HRMData(plain).getTotalDistance(), new HRMData(padded).getTotalDistance(), 6);
+        }
+
+        [Fact]
+        public void ImportHrm_StartTimeWithoutTenthsGivesTheRecordTime()
+        {
+            HRMData hrm = new HRMData(GpxFiles.Write(dir, "ride.hrm", GpxFiles.Hrm().Replace("StartTime=10:00:00.0", "StartTime=10:00:00")));
+            Assert.Equal(new DateTime(2020, 6, 1, 10, 0, 0), hrm.getRecordTime());
+            Assert.Equal(new TimeSpan(10, 0, 0), hrm.getStartTime());
         }
 
         [Fact]
@@ -186,6 +216,19 @@ namespace SYLEVO_Workbench.Tests
         }
 
         [Fact]
+        public void ListMenu_EnableToolStripSwitchesTheItemOfThatText()
+        {
+            MethodInfo enable = typeof(Workbench).GetMethod("enableToolStrip", BindingFlags.Instance | BindingFlags.NonPublic);
+            ToolStripItemCollection items = F<ContextMenuStrip>("GPXListViewContextMenu").Items;
+            bool delete = F<ToolStripMenuItem>("deleteToolStripMenuItem").Enabled;
+            enable.Invoke(form, new object[] { items, "Edit...", true });
+            Assert.True(F<ToolStripMenuItem>("editToolStripMenuItem").Enabled);
+            enable.Invoke(form, new object[] { items, "Edit...", false });
+            Assert.False(F<ToolStripMenuItem>("editToolStripMenuItem").Enabled);
+            Assert.Equal(delete, F<ToolStripMenuItem>("deleteToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
         public void ListMenu_EditOnePointAndSeveralPoints()
         {
             Open(GpxFiles.Ride());
@@ -208,6 +251,23 @@ namespace SYLEVO_Workbench.Tests
             }, Ok);
             Assert.Equal("2.00000", Cell(7, Col.Slope));
             Assert.Equal(double.Parse(Cell(7, Col.Ele)) + 0.02 * double.Parse(Cell(7, Col.DistStep)), double.Parse(Cell(8, Col.Ele)), 6);
+        }
+
+        [Fact]
+        public void EditOnePoint_ABoxLeftEmptyOrNoNumberKeepsItsValue()
+        {
+            GPX_ListView list = Load(GpxFiles.Ride(5));
+            using (EditGPXpoint dialog = new EditGPXpoint(list, list.Items[3]))
+            {
+                TextBox altitude = Modal.Find<TextBox>(dialog, t => t.Name == "AltitudeEaGPTextBox");
+                altitude.Text = "";
+                Raise(altitude, "OnLostFocus");
+                Assert.Equal(double.Parse(list.getItemValue(3, Col.Ele)), dialog.Altitude, 6);
+                TextBox speed = Modal.Find<TextBox>(dialog, t => t.Name == "SpeedlEaGPTextBox");
+                speed.Text = "fast";
+                Raise(speed, "OnLostFocus");
+                Assert.Equal(double.Parse(list.getItemValue(3, Col.Speed)), dialog.Speed, 6);
+            }
         }
 
         [Fact]
@@ -465,6 +525,17 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal(400 + 75 * 350.0 / 375, double.Parse(list.getItemValue(6, Col.Frame)), 4);
             Assert.Equal(750, double.Parse(list.getItemValue(10, Col.Frame)), 4);
             Assert.Equal("00:00:16.000", list.getItemValue(5, Col.TimeSpanTotal));
+        }
+
+        [Fact]
+        public void Synchronize_WithoutAnEarlierKey_StretchesFromTheFirstPoint()
+        {
+            GPX_ListView list = Load(GpxFiles.Ride(11));
+
+            Assert.Equal(26, list.Synchronize(list.Items[5], 400));
+            Assert.Equal(75 * 400.0 / 375, double.Parse(list.getItemValue(1, Col.Frame)), 4);
+            Assert.Equal("400", list.getItemValue(5, Col.Frame));
+            Assert.Equal("0.00000", list.getItemValue(0, Col.Frame));
         }
 
         [Fact]

@@ -95,6 +95,30 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
+        // J41, J53: a name typed into the box (which has the focus while typing) is saved, its
+        // umlauts too; a save over a longer file leaves none of that file's bytes behind.
+        [Fact]
+        public void SaveWritesTheTypedNameAndNoMore()
+        {
+            using (Workbench form = NewForm())
+            {
+                OpenPgmf(form, course);
+                TextBox name = Get<TextBox>(form, "PGMFCourseNameTextBox");
+                name.Focus();
+                Application.DoEvents();
+                Assert.True(name.Focused);
+                name.Text = "Bergstraße Zürich";
+                Run(form, "SavePGMFFileMenuItem", "Yes");
+                Assert.Equal("Bergstraße Zürich", new PGMF_Data(course).CourseName);
+                Assert.Equal(Encoding.Unicode.GetBytes("Bergstraße Zürich"), File.ReadAllBytes(course).Skip(24).Take(34));
+            }
+
+            string longer = Path.Combine(dir, "longer.pgmf");
+            File.WriteAllBytes(longer, new byte[1000]);
+            new PGMF_Data(course).savePGMFFile(longer);
+            Assert.Equal(File.ReadAllBytes(course), File.ReadAllBytes(longer));
+        }
+
         // J39: Clear drops the program, the table and the chart and disables the tools.
         [Fact]
         public void ClearDropsProgram()

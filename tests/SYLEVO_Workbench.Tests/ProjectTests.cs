@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -60,6 +63,37 @@ namespace SYLEVO_Workbench.Tests
                 Assert.Equal("SYLEVO-Workbench : Alpentour", form.Text);
                 Assert.Equal(shown, Shown(form));
                 Assert.Contains("HRM: 10:00:00 00:00:36.0 3 ", shown.Last());
+            }
+        }
+
+        // J4: a file holding objects of other types than a project's is refused before they are
+        // built, also by the GPX list's own read.
+        [Fact]
+        public void FileOfOtherTypesIsRefused()
+        {
+            string prj = Path.Combine(dir, "other.prj");
+            using (FileStream fs = File.Create(prj))
+                new BinaryFormatter().Serialize(fs, new Version(1, 0));
+            using (Workbench form = NewForm(0))
+                Assert.Contains("not admitted", OpenProject(form, prj).Last());
+
+            using (FileStream fs = File.Create(prj))
+                new BinaryFormatter().Serialize(fs, new ArrayList { new Version(1, 0) });
+            using (FileStream fs = File.OpenRead(prj))
+                Assert.Throws<SerializationException>(() => new ListViewEx().loadItems(fs, new BinaryFormatter()));
+        }
+
+        // J2: a save that fails (here: no such folder) leaves the project marked changed.
+        [Fact]
+        public void FailedSaveKeepsTheProjectChanged()
+        {
+            using (Workbench form = NewForm(0))
+            {
+                OpenGpx(form, GpxFiles.Write(dir, "ride.gpx", GpxFiles.Gpx(GpxFiles.Ride(12))));
+                Run(form, "MarkDelAndCorruptItemsButton");
+                typeof(Workbench).GetField("ProjectFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, Path.Combine(dir, "gone", "tour.prj"));
+                Assert.Single(Run(form, "ProjSaveMenuItem", "OK"));
+                Assert.EndsWith("*", form.Text);
             }
         }
 

@@ -111,6 +111,26 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
+        // J33: a click on the grid's row for a new record (after the last) seeks nothing and
+        // leaves the mark where it is.
+        [Fact]
+        public void ClickOnTheNewRecordRowChangesNothing()
+        {
+            using (Workbench form = NewForm())
+            {
+                Open(form, course);
+                ClickRow(form, 2);
+                using (Modal modal = Modal.Click("OK"))
+                {
+                    ClickRow(form, Table(form, "FrameDistanceGrid").Rows.Count);
+                    Application.DoEvents();
+                    Assert.Empty(modal.Texts);
+                }
+                Assert.Equal("Frame: 500", Get<Label>(form, "CurrFrameSylevoLabel").Text);
+                Assert.Equal(MarkerStyle.Circle, Get<Chart>(form, "SylevoSpeedFrameChart").Series[0].Points[2].MarkerStyle);
+            }
+        }
+
         // J38: the six step buttons move the video, at 25 fps and, after Search, at 30 fps; it
         // stops at frame 0.
         [Fact]
@@ -437,6 +457,15 @@ namespace SYLEVO_Workbench.Tests
             }, "SylevoAviPath", mode, "SylevoAviPathManualy", "/videos", "SylevoFont", "8");
 
             Assert.Equal(written ?? avi, new SYLEVO_Data(copy).VideoFileName);
+        }
+
+        // A video name longer than its 522-byte field (261 characters) keeps what fits.
+        [Fact]
+        public void LongVideoNameIsCutToItsField()
+        {
+            string name = "/" + new string('v', 299);
+            Video_Info video = new Video_Info { VideoFileName = name };
+            Assert.Equal(name.Substring(0, 261), video.VideoFileName);
         }
 
         // GPX into SYLEVO: row 0 at frame 0, then per exported point its frame and the frame after,
