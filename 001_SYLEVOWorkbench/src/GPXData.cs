@@ -57,9 +57,9 @@ namespace SYLEVO_Workbench
         {
             try
             {
-                // sometimes the time string is: "2009-02-09T15:09:26Z"!
+                // sometimes the time string is: "2009-02-09T15:09:26Z" or "2009-02-09T15:09:26+01:00"!
                 String strMillisec = "000";
-                if (_time.Length>=23)
+                if (_time.Length>=23 && _time[19] == '.')
                 {
                     strMillisec = _time.Substring(20, 3);
                     if (String.IsNullOrEmpty(strMillisec))
@@ -460,7 +460,7 @@ namespace SYLEVO_Workbench
 
                     if (impHRM.ImportDateFromHRM)
                     {
-                        gpxTextWriter.WriteElementString("gpxtpx:speed", (currData.Speed * 3.6).ToString());                    // write element v1:speed
+                        gpxTextWriter.WriteElementString("gpxtpx:speed", (currData.Speed * 3.6).ToString(culture));                    // write element v1:speed
                         gpxTextWriter.WriteWhitespace("\n");
                     }
                     
@@ -472,13 +472,13 @@ namespace SYLEVO_Workbench
 
                     if (impHRM.ImportAirPressure)
                     {
-                        gpxTextWriter.WriteElementString("gpxtpx:Airpressure", currData.AirPresure.ToString());                        // write element v1:Airpressure
+                        gpxTextWriter.WriteElementString("gpxtpx:Airpressure", currData.AirPresure.ToString(culture));                        // write element v1:Airpressure
                         gpxTextWriter.WriteWhitespace("\n");
                     }
 
                     if (impHRM.ImportPower)
                     {
-                        gpxTextWriter.WriteElementString("gpxtpx:power", currData.Power.ToString());                        // write element v1:power
+                        gpxTextWriter.WriteElementString("gpxtpx:power", currData.Power.ToString(culture));                        // write element v1:power
                         gpxTextWriter.WriteWhitespace("\n");
                     }
 

@@ -646,9 +646,8 @@ namespace SYLEVO_Workbench
                             double DeltaTimeK = System.Math.Abs(SYLEVO_WB_Tools.SubTimeSpan(timespanB, timespanA).TotalSeconds);
 
                             double DeltaDistanceK = double.Parse(getItemValue(i, Column.DistStep));
-                            // A zero time difference divides by zero here. No infinity or NaN
-                            // check guards this branch.
-                            double Speed = DeltaDistanceK / ((double)DeltaTimeK);
+                            // A zero time difference gives speed 0, as equal frames do above.
+                            double Speed = (DeltaTimeK != 0.0) ? DeltaDistanceK / ((double)DeltaTimeK) : 0d;
                             setItemValue(i, Column.Speed, System.Math.Round(Speed, 6));
                         }
                         setItemValue(Items.Count - 1, Column.Speed, this.getItemValue(Items.Count - 2, Column.Speed));
@@ -1610,7 +1609,7 @@ namespace SYLEVO_Workbench
             double dst = 0;
             for (int i = 1; i < Items.Count; i++)
             {
-                dst += double.Parse(getItemValue(i, GPX_ListView.Column.DistStep));
+                dst += double.Parse(getItemValue(i - 1, GPX_ListView.Column.DistStep));
                 if (dst > dist)
                 {
                     return getItemValue(i - 1, Column);

@@ -1043,9 +1043,9 @@ namespace SYLEVO_Workbench
 
         /// <summary>
         /// Returns the sample for a time of day. Times at or before the start give the first
-        /// sample; otherwise the index is elapsed seconds / Interval minus one, clamped to the
-        /// list. For example, start 09:56:22, search 09:57:22, Interval 5: 60 / 5 - 1 = 11. An
-        /// empty list throws.
+        /// sample; otherwise the index is elapsed seconds / Interval (sample i starts i intervals
+        /// after the start), clamped to the list. For example, start 09:56:22, search 09:57:22,
+        /// Interval 5: 60 / 5 = 12. An empty list throws.
         /// </summary>
         public ExtendedHRData getHRMData4Time(TimeSpan searchTime)
         {
@@ -1060,7 +1060,7 @@ namespace SYLEVO_Workbench
             else
             {
                 double diffSec = SYLEVO_WB_Tools.SubTimeSpan(searchTime, tsRecordTime).TotalSeconds;
-                int idx = Math.Max(0, (int)(diffSec / getInterval()) - 1);
+                int idx = Math.Max(0, (int)(diffSec / getInterval()));
 
                 return (ExtendedHRData)this.myHRData[Math.Min(this.myHRData.Count - 1, idx)];
             }

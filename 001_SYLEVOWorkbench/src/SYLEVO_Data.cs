@@ -238,7 +238,7 @@ namespace SYLEVO_Workbench
         public SYLEVO_Data(String newSYLEVOFileName, PGMF_Data newOwnPGMFData = null)
         {
             readSYLEVOFile(newSYLEVOFileName);
-            _ownPGMFData = newOwnPGMFData;
+            if (newOwnPGMFData != null) ownPGMFData = newOwnPGMFData;
         }
         /// <summary>
         /// The arrays are rebuilt from the edit tables only after a table change was flagged. That
@@ -899,9 +899,8 @@ namespace SYLEVO_Workbench
             if (_ownPGMFData.myGeneralInformation[0].TimeDist != 0)   // is program based on distance ?
                 throw new System.ArgumentException("Add function only for time based programs!");
             // Frame offset at which the added course starts: the first program's length times its
-            // frame rate. Example: 600 s at 25 fps gives 15000. The product must stay within the
-            // range of a short.
-            short objCounter = (short)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
+            // frame rate. Example: 600 s at 25 fps gives 15000.
+            int objCounter = (int)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
             if (PGMFTimeDist != addSYLEVOData.PGMFTimeDist)
             {
                 throw new System.ArgumentException("unequal type of program for addition!");
@@ -1614,6 +1613,7 @@ namespace SYLEVO_Workbench
                         if (myInfoBox.Length > j) lvi_IB.SubItems.Add(this.myInfoBox[j].Frame.ToString());
                         lvi_IB.SubItems.Add(_Hide);
                         lvi_IB.SubItems.Add(_Text);
+                        ib_LV.Items.Add(lvi_IB);
                         j = j + 1;
                         _str = Cmd_File_Stream.ReadLine();
                     }

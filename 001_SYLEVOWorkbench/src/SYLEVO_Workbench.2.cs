@@ -105,12 +105,13 @@ namespace SYLEVO_Workbench
         {
             try
             {
-                // A new data object replaces the current one before the import result is known.
-                myPGMFData = new PGMF_Data();
-                // The total must be integer text here. A parse failure goes to the catch below and
-                // no import takes place.
-                if (myPGMFData.importAlitudeFile(Mode, FileName, PGMFCourseNameTextBox.Text, Int32.Parse(TotalTimeDistTextBox.Text)))
+                // A new data object replaces the current one only when the import succeeds.
+                PGMF_Data newPGMFData = new PGMF_Data();
+                // The total may have decimals, as the caller's check allows. A parse failure goes
+                // to the catch below and no import takes place.
+                if (newPGMFData.importAlitudeFile(Mode, FileName, PGMFCourseNameTextBox.Text, double.Parse(TotalTimeDistTextBox.Text)))
                 {
+                    myPGMFData = newPGMFData;
                     PGMFCourseNameTextBox.Text = myPGMFData.CourseName;
                     TotalTimeDistTextBox.Text = myPGMFData.TotalTimeDist.ToString();
                     CheckSumTextBox.Text = myPGMFData.CheckSum.ToString();

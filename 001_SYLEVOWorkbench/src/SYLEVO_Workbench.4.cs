@@ -331,7 +331,8 @@ namespace SYLEVO_Workbench
         {
           mySYLEVOTable = mySYLEVOData.FrameDistanceMapingDataTable;
 
-          LastFrameNumberTextBox.Text = SylevoVideo.getCountFrames().ToString();
+          if (SylevoVideo != null)
+            LastFrameNumberTextBox.Text = SylevoVideo.getCountFrames().ToString();
 
           if (this.mySYLEVOTable != null)
           {
@@ -373,6 +374,9 @@ namespace SYLEVO_Workbench
       {
         return;
       }
+      // Cleared before the check, so a rate typed after a refused one is taken, not overwritten.
+      FrameRateSYLEVOTextBoxChanged = false;
+      FrameRateGPXTextBoxChanged = false;
 
       if (string.IsNullOrEmpty(FrameRateGPXTextBox.Text) || string.IsNullOrEmpty(FrameRateSYLEVOTextBox.Text) || double.Parse(FrameRateSYLEVOTextBox.Text) <= 0 || double.Parse(FrameRateGPXTextBox.Text) <= 0)
       {
@@ -380,8 +384,6 @@ namespace SYLEVO_Workbench
       }
 
       ChangeFrameRate(FrameRateGPXTextBox.Text);
-      FrameRateSYLEVOTextBoxChanged = false;
-      FrameRateGPXTextBoxChanged = false;
     }
 
     #endregion

@@ -130,10 +130,39 @@ namespace SYLEVO_Workbench.Tests
         }
 
         [Fact]
+        public void SaveAsGpxHrm_WritesDecimalPointsInAnyCulture()
+        {
+            GPX_Data track = new GPX_Data(GpxFiles.Write(dir, "ride.gpx", GpxFiles.Gpx(GpxFiles.Ride(28))), 25);
+            HRMData hrm = new HRMData(GpxFiles.Write(dir, "ride.hrm", GpxFiles.Hrm()));
+            hrm.ImportHR = hrm.ImportDateFromHRM = true;
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Contains("<gpxtpx:speed>15.5</gpxtpx:speed>", track.createXMLString(hrm));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void HrmSampleForATime_IsTheOneStartedLast()
+        {
+            HRMData hrm = new HRMData(GpxFiles.Write(dir, "ride.hrm", GpxFiles.Hrm(30, 5)));
+            HRMData.ExtendedHRData sample = hrm.getHRMData4Time(GpxFiles.Start.AddMinutes(1));
+            Assert.Equal(new TimeSpan(10, 1, 0), sample.currTime);          // sample 12: 12 x 5 s
+            Assert.Equal(132, sample.HR);
+        }
+
+        [Fact]
         public void Video_FrameRateAttachAviStepAndPlay()
         {
             Open(GpxFiles.Ride());
             TextBox rate = F<TextBox>("FrameRateGPXTextBox");
+            rate.Text = "abc";
+            Assert.ThrowsAny<Exception>(() => Raise(rate, "OnLostFocus"));   // Main shows it; the rate typed next counts
             rate.Text = "50";
             Raise(rate, "OnLostFocus");
             Assert.Equal("150.00000", Cell(1, Col.Frame));
@@ -160,6 +189,18 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal("Play", F<Button>("PlayButton").Text);
             Assert.InRange(int.Parse(F<TextBox>("FrameNumberTextBox").Text), 1510, 1570);
             Assert.True(F<ListViewItem>("SelectGpxItem").Index >= 20);
+        }
+
+        [Fact]
+        public void Video_AttachAviWhileACourseWithoutVideoIsLoaded_FramesFollowTheVideo()
+        {
+            Open(GpxFiles.Ride());
+            Menu("ImportGPXFileMenuItem");                            // the course, no video yet
+            string avi = Path.Combine(dir, "ride.avi");
+            File.WriteAllBytes(avi, GpxFiles.Avi(4500, 50));
+            Assert.Single(Button("SearchAviFile4GPX", FileAnswer(avi), Ok));   // the file dialog only
+            Assert.Equal("150.00000", Cell(1, Col.Frame));           // 3 s at 50 fps
+            Assert.Equal(avi, F<TextBox>("AviFileName4GPXTextBox").Text);
         }
 
         [Fact]
@@ -420,6 +461,13 @@ namespace SYLEVO_Workbench.Tests
         }
 
         [Fact]
+        public void Reading_TimesWithAnOffset()
+        {
+            Assert.Equal(new DateTime(2020, 6, 1, 10, 0, 3), GPX_Line.getDateTime("2020-06-01T10:00:03+02:00"));
+            Assert.Equal(new DateTime(2020, 6, 1, 10, 0, 3, 250), GPX_Line.getDateTime("2020-06-01T10:00:03.250+02:00"));
+        }
+
+        [Fact]
         public void TimeShift_MovesTheFollowingTimesAndFrames()
         {
             GPX_ListView list = Load(GpxFiles.Ride());
@@ -430,6 +478,24 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal("00:01:29.000", list.getItemValue(29, Col.TimeSpanTotal));
             Assert.Equal("425.00000", list.getItemValue(5, Col.Frame));
             Assert.Equal(double.Parse(list.getItemValue(4, Col.DistStep)) / 5, double.Parse(list.getItemValue(4, Col.Speed)), 5);
+        }
+
+        [Fact]
+        public void SpeedFromTotalTimes_IsZeroForAStepOfNoTime()
+        {
+            GPX_ListView list = Load(GpxFiles.Ride());
+            list.timeShift(list.Items[4], TimeSpan.Zero);
+
+            Assert.Equal(0, double.Parse(list.getItemValue(4, Col.Speed)));
+            Assert.Equal(double.Parse(list.getItemValue(5, Col.DistStep)) / 3, double.Parse(list.getItemValue(5, Col.Speed)), 5);
+        }
+
+        [Fact]
+        public void ValueAtDistance_IsTheRowWhoseStepHoldsIt()
+        {
+            GPX_ListView list = Load(GpxFiles.Ride(30, 1));         // the first step only 2.3 m
+            Assert.Equal("1", list.getItemValueAtDistance(2, Col.Lp));
+            Assert.Equal("2", list.getItemValueAtDistance(5, Col.Lp));
         }
 
         [Fact]

@@ -305,6 +305,13 @@ namespace SYLEVO_Workbench.Tests
                     Assert.Equal(new double[] { 100, 200, 300, 400, 500 }, Column(form, "total"));
                     Assert.Equal(new double[] { 2, 3, -1, 4, 2 }, Column(form, "psw_value"));
                     Assert.Equal(new double[] { 2, 3, -1, 4, 2 }, Chart(form));
+
+                    // A file too short for an EPP is refused in a box; the imported program stays.
+                    PGMF_Data program = Get<PGMF_Data>(form, "myPGMFData");
+                    Get<OpenFileDialog>(form, "openEPPFileDialog").FileName = GpxFiles.Write(dir, "short.epp", "no heights");
+                    Assert.Single(Run(form, "ImportEppFileMenuItem", "Open", "OK").Skip(1));
+                    Assert.Same(program, Get<PGMF_Data>(form, "myPGMFData"));
+                    Assert.Equal("Epp climb", Get<PGMF_Data>(form, "myPGMFData").CourseName);
                 }
             }, "EnableEP", "true");
         }

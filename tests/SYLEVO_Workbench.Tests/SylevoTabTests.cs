@@ -400,6 +400,21 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal(frame, new SYLEVO_Data(course).getFrameForDistance(distance));
         }
 
+        // A course opened with its time program takes another one after its end: 1800 s at
+        // 25 fps moves the added frames by 45000, past the range of a short.
+        [Fact]
+        public void AppendedCourseStartsAfterTheProgramsFrames()
+        {
+            PGMF_Data program = new PGMF_Data(WritePgmf(Path.Combine(dir, "time.pgmf")));
+            program.TimeDist = "Time";
+            program.TotalTimeDist = 1800;
+            SYLEVO_Data data = new SYLEVO_Data(course, program);
+
+            Assert.True(data.addSYLEVOData(new SYLEVO_Data(course, program)));
+            Assert.Equal(Frames.Concat(Frames.Select(f => f + 45000u)), data.myFDMapping.Select(m => m.FrameNummber));
+            Assert.Equal(new[] { 100, 600, 45100, 45600 }, data.myInfoBox.Select(b => b.Frame));
+        }
+
         // EPM mappings given by cumulative distance: each row gets its own length (the difference
         // to the next row) and the dpf that makes it; totals are the km before each row.
         [Fact]
@@ -415,6 +430,17 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal(new double[] { 30, 50, 80, 100 }, Column(data.FrameDistanceMapingDataTable, "distance", 3));
             Assert.Equal(new[] { 0.3, 0.5, 0.4 }, Column(data.FrameDistanceMapingDataTable, "dpf", 3).Take(3));
             Assert.Equal(new[] { 0, 0.03, 0.08, 0.16 }, Column(data.FrameDistanceMapingDataTable, "total", 4));
+        }
+
+        // The command list into a list view: a row per info box with its frame, hide time and text.
+        [Fact]
+        public void CmdListFillsInfoBoxListView()
+        {
+            IBox_ListView view = new IBox_ListView();
+            new SYLEVO_Data(course).insertText2InfoBoxListView(view, cmdList);
+
+            Assert.Equal(new[] { "1 100 12 Start climb", "2 600 3 Summit ahead" },
+                view.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
         }
 
         // The video name a save writes, by the SylevoAviPath setting: 0/1 as read, 2 the file name
