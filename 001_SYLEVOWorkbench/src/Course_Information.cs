@@ -47,8 +47,11 @@ namespace SYLEVO_Workbench
         {
             Start = copyCI.Start;
             End = copyCI.End;
-            CourseSegmantName = copyCI.CourseSegmantName;
-            TextFile = copyCI.TextFile;
+            // A name or text file that was never set stays unset in the copy.
+            if (copyCI._courseSegmantName != null)
+                CourseSegmantName = copyCI.CourseSegmantName;
+            if (copyCI._textFile != null)
+                TextFile = copyCI.TextFile;
         }
 
         public Course_Information(BinaryReader bReader)

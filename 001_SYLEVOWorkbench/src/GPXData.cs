@@ -507,13 +507,11 @@ namespace SYLEVO_Workbench
         {
             if (_FileName == null) return;
 
-            FileStream exportGPXfs = new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-            StreamWriter exportGPXsw = new StreamWriter(exportGPXfs, Encoding.UTF8);
-
-            exportGPXsw.Write(this.createXMLString(impHRM));
-
-            exportGPXsw.Close();
-            exportGPXfs.Close();
+            using (FileStream exportGPXfs = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+            using (StreamWriter exportGPXsw = new StreamWriter(exportGPXfs, Encoding.UTF8))
+            {
+                exportGPXsw.Write(this.createXMLString(impHRM));
+            }
         }
 
         public void exportGPXData2ListView(GPX_ListView my_listView, double framePerSec = 25.0)

@@ -1643,6 +1643,7 @@ namespace SYLEVO_Workbench
             if (string.IsNullOrEmpty(FileName))
                 return;
 
+            StreamWriter m_streamWriter = null;
             try
             {
                 FileInfo myFile = new FileInfo(FileName);
@@ -1655,7 +1656,7 @@ namespace SYLEVO_Workbench
                 }
 
                 FileStream fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
-                StreamWriter m_streamWriter = new StreamWriter(fs);
+                m_streamWriter = new StreamWriter(fs);
 
                 m_streamWriter.Write("\n########################");
                 if (this.SelectedItems.Count > 1)
@@ -1728,8 +1729,15 @@ namespace SYLEVO_Workbench
                 m_streamWriter.Close();
                 fs.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                // The writer also closes its stream when writing stopped on an error.
+                if (m_streamWriter != null)
+                    m_streamWriter.Close();
             }
         }        // exportSelectedData2File
         public void timeShift(ListViewItem startItem, System.TimeSpan newTimeSpan)

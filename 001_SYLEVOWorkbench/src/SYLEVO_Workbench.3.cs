@@ -361,8 +361,7 @@ namespace SYLEVO_Workbench {
                     setWaitCursor();
 
                     // An entry that isn't a whole number makes Parse throw, and the catch then
-                    // shows the message. In that case the wait cursor stays set, because the reset
-                    // only runs on success.
+                    // resets the wait cursor and shows the message.
                     gpxlistView.SmoothData(gpxlistView, Int32.Parse(SmoothGpxChartTextBox.Text), GpxViewTypeComboBox.Text);
                     if ( GpxViewTypeComboBox.Text == "Speed" && gpxlistView.RemarkKeyItems()) {
                         MessageBox.Show("Key items are disabled!");
@@ -382,6 +381,7 @@ namespace SYLEVO_Workbench {
                     resetWaitCursor();
                 }
                 catch (Exception ex) {
+                    resetWaitCursor();
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
@@ -616,6 +616,11 @@ namespace SYLEVO_Workbench {
                     gpxType gpx = gMapCtrl.Manager.DeserializeGPX(gpxText);
 
                     if (gpx != null && gpx.trk.Length > 0) {
+                        // Routes of an earlier call are cleared once, so every track of the file
+                        // is drawn.
+                        if (routes.Routes.Count > 0) {
+                            routes.Routes.Clear();
+                        }
                         foreach (trkType track in gpx.trk) {
                             List<PointLatLng> list = new List<PointLatLng>();
                             foreach (trksegType seg in track.trkseg)
@@ -630,11 +635,6 @@ namespace SYLEVO_Workbench {
                             r.Stroke.Width = 4;
                             r.Stroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
-                            // Routes are cleared for each track, so only the last track of the
-                            // file remains drawn.
-                            if (routes.Routes.Count > 0) {
-                                routes.Routes.Clear();
-                            }
                             routes.Routes.Add(r);
                         }
 

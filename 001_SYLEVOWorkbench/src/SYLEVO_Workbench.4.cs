@@ -513,6 +513,8 @@ namespace SYLEVO_Workbench
         this.SylevoFont = 8;
         this.SYLEVOAviPath = 0;
       }
+      if (rk != null)
+        rk.Close();
 
       if (mySYLEVOData != null)
       {
@@ -810,7 +812,7 @@ namespace SYLEVO_Workbench
       // read the name of the aviFile if exist
       string aviFileName = (string)bf.Deserialize(fs);
       // check if filename valid
-      if (string.IsNullOrEmpty(aviFileName) || "NoName" == aviFileName || (mySYLEVOData != null && mySYLEVOData.VideoFileName.Length <= 1))
+      if (string.IsNullOrEmpty(aviFileName) || "NoName" == aviFileName || aviFileName.Length <= 1)
       {
         aviFileName = "";
       }

@@ -1740,6 +1740,7 @@ namespace SYLEVO_Workbench
 			this.CourseNamelabel.Name = "CourseNamelabel";
 			this.CourseNamelabel.Size = new System.Drawing.Size(80, 16);
 			this.CourseNamelabel.TabIndex = 2;
+			this.CourseNamelabel.Text = "Course name";
 			// 
 			// WattSlopePulseComboBox
 			// 

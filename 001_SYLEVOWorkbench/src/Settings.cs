@@ -50,8 +50,7 @@ namespace SYLEVO_Workbench
                 // The key is opened read-only. On first run it does not exist yet, so rk is null
                 // and every control keeps its designer value. For example, the interval stays 15
                 // rather than the fallback of 30 used below.
-                RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Sylevo-Workbench");
-
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Sylevo-Workbench"))
                 if (rk != null)
                 {
                     // === read autoSafe-Settings ====
@@ -199,12 +198,10 @@ namespace SYLEVO_Workbench
                 // CreateSubKey opens the key if it exists or creates it, and returns it writable.
                 // The second call creates "Sylevo-Workbench" beneath it, the same path that
                 // readRegistry opens.
-                RegistryKey sk1 = Registry.CurrentUser.CreateSubKey("Software");
-
+                using (RegistryKey sk1 = Registry.CurrentUser.CreateSubKey("Software"))
                 if (sk1 != null)
                 {
-                    RegistryKey sk2 = sk1.CreateSubKey("Sylevo-Workbench");
-
+                    using (RegistryKey sk2 = sk1.CreateSubKey("Sylevo-Workbench"))
                     if (sk2 != null)
                     {
                         // === write autoSafe-Settings ===
