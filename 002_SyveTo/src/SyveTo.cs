@@ -636,15 +636,14 @@ namespace SyveTo
 		private String readPathFromRegistry(String TacxProgramm)
 		{
 			try{
-				using(RegistryKey baseKey = Registry.CurrentUser.OpenSubKey("Software\\SyveTo")){
-					if(baseKey!=null){
-						String tmp=baseKey.GetValue(TacxProgramm).ToString();
-						DirectoryInfo directionInfo=new DirectoryInfo(tmp);
-						if(directionInfo.Exists)
-							return tmp;
-						else
-							baseKey.DeleteValue(TacxProgramm);
-					}
+				using RegistryKey baseKey = Registry.CurrentUser.OpenSubKey("Software\\SyveTo");
+				if(baseKey!=null){
+					String tmp=baseKey.GetValue(TacxProgramm).ToString();
+					DirectoryInfo directionInfo=new DirectoryInfo(tmp);
+					if(directionInfo.Exists)
+						return tmp;
+					else
+						baseKey.DeleteValue(TacxProgramm);
 				}
 			}
 			catch{}
@@ -685,13 +684,11 @@ namespace SyveTo
 		private void savePathToRegistry(String newDstPath,String TacxProgram)
 		{
 			try{
-				using(RegistryKey baseKey = Registry.CurrentUser.CreateSubKey("Software")){
-					if(baseKey!=null){
-						using(RegistryKey subKey=baseKey.CreateSubKey("SyveTo")){
-							if(subKey!=null){
-								subKey.SetValue(TacxProgram,newDstPath);
-							}
-						}
+				using RegistryKey baseKey = Registry.CurrentUser.CreateSubKey("Software");
+				if(baseKey!=null){
+					using RegistryKey subKey=baseKey.CreateSubKey("SyveTo");
+					if(subKey!=null){
+						subKey.SetValue(TacxProgram,newDstPath);
 					}
 				}
 			}
