@@ -34,7 +34,7 @@ namespace PartTests
             return p;
         }
 
-        // J3, J3b: Berlin to Paris.
+        // Berlin to Paris.
         [Fact]
         public void DistanceBearingAndCompassPoint()
         {
@@ -46,7 +46,7 @@ namespace PartTests
             Assert.Equal(HDI_Direction.SW, Haversine.GET_BEARING(berlin, paris).GET_DIRECTION());
         }
 
-        // J4, GPX 1.0: the points of the track's segment.
+        // GPX 1.0: the points of the track's segment.
         [Fact]
         public void GatherReadsGpx10Track()
         {
@@ -65,7 +65,7 @@ namespace PartTests
             Assert.Equal(new object[] { new DateTime(2024, 5, 1, 8, 1, 0, DateTimeKind.Utc), 52.51, 13.41, null }, rows[1]);
         }
 
-        // J4, GPX 1.1: the points of all segments of the track, in order.
+        // GPX 1.1: the points of all segments of the track, in order.
         [Fact]
         public void GatherReadsGpx11Track()
         {
@@ -85,7 +85,7 @@ namespace PartTests
             Assert.Equal(new object[] { new DateTime(2024, 6, 2, 11, 0, 0, DateTimeKind.Utc), 48.8584, 2.2945 }, rows[2]);
         }
 
-        // J2: the eight section lists of a filter file.
+        // The eight section lists of a filter file.
         [Fact]
         public void FilterFileGivesSectionLists()
         {
@@ -103,7 +103,6 @@ namespace PartTests
             Assert.Equal(new[] { "u1" }, DataFilter_Strs.DataFilters_DiuStr());
         }
 
-        // J8
         [Fact]
         public void DivisionDivides()
         {
@@ -116,7 +115,7 @@ namespace PartTests
             public Node Next;
         }
 
-        // J7: the copy is a new graph with the cycle kept.
+        // The copy is a new graph with the cycle kept.
         [Fact]
         public void ClonerCopiesDeepKeepingCycles()
         {
@@ -130,7 +129,7 @@ namespace PartTests
             Assert.Same(copy, copy.Next.Next);
         }
 
-        // J7b: the same wall-clock time labelled UTC, without sub-millisecond ticks.
+        // The same wall-clock time labelled UTC, without sub-millisecond ticks.
         [Fact]
         public void UtcRelabelKeepsTheWallClockTime()
         {
@@ -142,7 +141,7 @@ namespace PartTests
             Assert.Equal(DateTimeKind.Utc, utc.Kind);
         }
 
-        // J5: the mail goes to the mail host that the DNS names for the recipient's domain.
+        // The mail goes to the mail host that the DNS names for the recipient's domain.
         [Fact]
         public void MailRelaySendsToTheDomainsMailHost()
         {
@@ -162,7 +161,7 @@ namespace PartTests
             }
         }
 
-        // J6: the data reaches the service with the product version (App.config names the endpoint);
+        // The data reaches the service with the product version (App.config names the endpoint);
         // a feed the service refuses is reported as failed.
         [Fact]
         public void UploaderFeedsTheService()
