@@ -1,7 +1,7 @@
 // The keys of the strings this code base hides (the error messages of Trkpt2 and Haversine, the
-// formula tags of Eh, the resource names of LocalizedResources). Their text is not in the
+// formula tags of CalorieCalculator, the resource names of LocalizedResources). Their text is not in the
 // repository and is not made up here: every member reads as null and Decode gives null, so the
-// paths that need the text (Eh, LocalizedResources) stay blocked.
+// paths that need the text (CalorieCalculator, LocalizedResources) stay blocked.
 using System;
 
 /// <summary>

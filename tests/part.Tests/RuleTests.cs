@@ -108,14 +108,14 @@ namespace PartTests
 
         // The calorie formula gets the values with a decimal point, also under a decimal comma.
         [Fact]
-        public void EhValuesKeepTheDecimalPoint()
+        public void CalorieCalculatorValuesKeepTheDecimalPoint()
         {
             System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             try
             {
-                Eh eh = new Eh(45, 72.5, 40, 130.5, TimeSpan.FromHours(1));
-                Assert.Equal("72.5", eh.INVOKE_GET("WEIGHT", eh));
+                CalorieCalculator calculator = new CalorieCalculator(45, 72.5, 40, 130.5, TimeSpan.FromHours(1));
+                Assert.Equal("72.5", calculator.INVOKE_GET("WEIGHT", calculator));
             }
             finally
             {

@@ -7,7 +7,7 @@ using Flee.PublicTypes;
 /// <summary>
 /// Class that calculates the calories of an activity from a user defined function.
 /// </summary>
-public sealed class Eh
+public sealed class CalorieCalculator
 {
 	private readonly int age;
 	private readonly double vo2Max;
@@ -26,7 +26,7 @@ public sealed class Eh
 	/// <param name="AGE">Age</param>
 	/// <param name="AVERAGEHEARTRATE">The average heart rate</param>
 	/// <param name="LENGTH">The active length</param>
-	public Eh(Double VO2MAX, Double WEIGHT, Int32 AGE, Double AVERAGEHEARTRATE, TimeSpan LENGTH)
+	public CalorieCalculator(Double VO2MAX, Double WEIGHT, Int32 AGE, Double AVERAGEHEARTRATE, TimeSpan LENGTH)
 	{
 		this.vo2Max = VO2MAX;
 		this.weight = WEIGHT;
