@@ -98,8 +98,6 @@ public sealed class CalorieCalculator
 		ExpressionContext Context = null;
 		IGenericExpression<Double> Expression = null;
 
-		Double Evaluated = 0, ReturnDouble = 0;
-
 		try
 		{
 			Context = new ExpressionContext();
@@ -111,16 +109,13 @@ public sealed class CalorieCalculator
 			Expression = Context.CompileGeneric<Double>(this.expression);
 
 			// Evaluate!
-			Evaluated = Expression.Evaluate();
-
-			return Evaluated;
+			return Expression.Evaluate();
 		}
 		catch (ExpressionCompileException)
 		{
 			// A compile failure yields 0 calories instead of an exception; errors thrown during
 			// evaluation are not caught here.
-			ReturnDouble = 0;
-			return ReturnDouble;
+			return 0;
 		}
 	}
 
@@ -211,7 +206,7 @@ public sealed class CalorieCalculator
 		{
 			// Duplicate tags are kept as separate entries; replacing them again finds nothing left
 			// to change.
-			Matched[i] = RexMatches[i].Value.ToString();
+			Matched[i] = RexMatches[i].Value;
 		}
 
 		return Matched;
@@ -227,9 +222,7 @@ public sealed class CalorieCalculator
 	{
 		propertyToRead = propertyToRead.Replace(ResourceKeys.StTrkptChar, String.Empty);
 
-		String ReturnStr = INVOKE_GET(propertyToRead, this);
-
-		return ReturnStr;
+		return INVOKE_GET(propertyToRead, this);
 	}
 
 	/// <summary>

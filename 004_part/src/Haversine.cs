@@ -31,7 +31,7 @@ public static partial class Haversine
 
 		// 6371 is the mean Earth radius in kilometers, so the result is in km before any unit
 		// conversion.
-		Distance = (Double)(6371.0 * ReturnCalc_1);
+		Distance = 6371.0 * ReturnCalc_1;
 
 		if (lengthUnit == HDI_LengthUnits.m)
 		{
@@ -96,9 +96,7 @@ public static partial class Haversine
 
 		// Each range includes its lower bound only; the final N range ends at 360.1 so that
 		// exactly 360 still matches. Example: 22.5 gives NE.
-		HDI_Direction hdiDirection = Directions.Find(delegate(AnguloDirection item) { return (angle >= item.MinValue && angle < item.MaxValue); }).Direction;
-
-		return hdiDirection;
+		return Directions.Find(delegate(AnguloDirection item) { return (angle >= item.MinValue && angle < item.MaxValue); }).Direction;
 	}
 
 	/// <summary>

@@ -73,9 +73,7 @@ public sealed class MailRelay
 
             // Returns whether the connect attempt completed within waitPeriod milliseconds. The
             // socket is closed in every case, so no connection outlives this call.
-            bool success = result.AsyncWaitHandle.WaitOne(waitPeriod, true);
-
-            return success;
+            return result.AsyncWaitHandle.WaitOne(waitPeriod, true);
         }
         catch (Exception) { return false; }
         finally { s.Close(); }
@@ -99,8 +97,7 @@ public sealed class MailRelay
     public bool Send3(MailMessage msg)
     {
 
-        Attachment[] dummyAtts = new Attachment[0];
-        return Send2(msg, dummyAtts);
+        return Send2(msg, new Attachment[0]);
 
     }
 
