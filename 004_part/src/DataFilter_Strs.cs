@@ -66,55 +66,55 @@ public static class DataFilter_Strs
 	/// <summary>
 	/// Loads all the section lists from the given file.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
-	public static void DataFilters_Set(String embeddedResourceStr)
+	/// <param name="fileName">The file name.</param>
+	public static void DataFilters_Set(String fileName)
 	{
 		// Each loader opens and scans the whole file once more, so the file is read eight times.
-		DataFilters_Lib(embeddedResourceStr);
-		DataFilters_Mod(embeddedResourceStr);
-		DataFilters_DOs(embeddedResourceStr);
-		DataFilters_Di2(embeddedResourceStr);
-		DataFilters_Dic(embeddedResourceStr);
-		DataFilters_Diz(embeddedResourceStr);
-		DataFilters_Dir(embeddedResourceStr);
-		DataFilters_Diu(embeddedResourceStr);
+		DataFilters_Lib(fileName);
+		DataFilters_Mod(fileName);
+		DataFilters_DOs(fileName);
+		DataFilters_Di2(fileName);
+		DataFilters_Dic(fileName);
+		DataFilters_Diz(fileName);
+		DataFilters_Dir(fileName);
+		DataFilters_Diu(fileName);
 	}
 
 	/// <summary>
 	/// Loads the lib. section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Lib(String embeddedResourceStr)
+	public static List<String> DataFilters_Lib(String fileName)
 	{
 		// The new empty list is replaced by the result straight away; if the read throws, the
 		// getter returns an empty list rather than the earlier one.
 		GlobLibStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobLibStr = liDF.FILTER_LIB("lib");
 	}
 
 	/// <summary>
 	/// Loads the mod. section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Mod(String embeddedResourceStr)
+	public static List<String> DataFilters_Mod(String fileName)
 	{
 		GlobModStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobModStr = liDF.FILTER_LIB("mod");
 	}
 
 	/// <summary>
 	/// Loads the dos section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_DOs(String embeddedResourceStr)
+	public static List<String> DataFilters_DOs(String fileName)
 	{
 		GlobDOsStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		// The section name is matched case-insensitively, so "dOS" finds [DOS] as well as [dos].
 		return GlobDOsStr = liDF.FILTER_LIB("dOS");
 	}
@@ -122,60 +122,60 @@ public static class DataFilter_Strs
 	/// <summary>
 	/// Loads the di2 section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Di2(String embeddedResourceStr)
+	public static List<String> DataFilters_Di2(String fileName)
 	{
 		GlobDi2Str = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobDi2Str = liDF.FILTER_LIB("di2");
 	}
 
 	/// <summary>
 	/// Loads the dic section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Dic(String embeddedResourceStr)
+	public static List<String> DataFilters_Dic(String fileName)
 	{
 		GlobDicStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobDicStr = liDF.FILTER_LIB("dic");
 	}
 
 	/// <summary>
 	/// Loads the diz section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Diz(String embeddedResourceStr)
+	public static List<String> DataFilters_Diz(String fileName)
 	{
 		GlobDizStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobDizStr = liDF.FILTER_LIB("diz");
 	}
 
 	/// <summary>
 	/// Loads the dir section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Dir(String embeddedResourceStr)
+	public static List<String> DataFilters_Dir(String fileName)
 	{
 		GlobDirStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobDirStr = liDF.FILTER_LIB("dir");
 	}
 
 	/// <summary>
 	/// Loads the diu section.
 	/// </summary>
-	/// <param name="embeddedResourceStr">The file name.</param>
+	/// <param name="fileName">The file name.</param>
 	/// <returns>The lines of the section.</returns>
-	public static List<String> DataFilters_Diu(String embeddedResourceStr)
+	public static List<String> DataFilters_Diu(String fileName)
 	{
 		GlobDiuStr = new List<String>();
-		DataFilter liDF = new DataFilter(embeddedResourceStr);
+		DataFilter liDF = new DataFilter(fileName);
 		return GlobDiuStr = liDF.FILTER_LIB("diu");
 	}
 }

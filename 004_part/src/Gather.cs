@@ -19,24 +19,24 @@ internal sealed class Gather
 	/// <summary>
 	/// Gets the amount of trackpoints in the GPX file.
 	/// </summary>
-	/// <param name="gpxFile">The GPX type.</param>
+	/// <param name="gpxTrack">The GPX track.</param>
 	/// <returns>The amount of trackpoints.</returns>
-	public Int32 COUNT_TRACKPOINTS(Object gpxFile)
+	public Int32 COUNT_TRACKPOINTS(Object gpxTrack)
 	{
 		Int32 Trkpnts = 0;
-		if (gpxFile is gpxTrk)
+		if (gpxTrack is gpxTrk)
 		{
 			// For GPX 1.0 the trkseg array is treated as flat points, so its length is the point
 			// count.
-			Trkpnts = (from trkpt in ((gpxTrk)gpxFile).trkseg select trkpt).Count();
+			Trkpnts = (from trkpt in ((gpxTrk)gpxTrack).trkseg select trkpt).Count();
 		}
-		else if (gpxFile is trkType)
+		else if (gpxTrack is trkType)
 		{
 			// For GPX 1.1 the points are summed across every segment; a null trkseg or trkpt array
 			// throws.
-			for (Int32 i = 0; i < ((trkType)gpxFile).trkseg.Length; i++)
+			for (Int32 i = 0; i < ((trkType)gpxTrack).trkseg.Length; i++)
 			{
-				Trkpnts += (from trkpt in ((trkType)gpxFile).trkseg[i].trkpt select trkpt).Count();
+				Trkpnts += (from trkpt in ((trkType)gpxTrack).trkseg[i].trkpt select trkpt).Count();
 			}
 		}
 
@@ -47,17 +47,17 @@ internal sealed class Gather
 	/// Method that retrieve's the total of trackpoints that a GPX file contains in order
 	/// to make a valid TCX trackpoint collection later. Can apply to GPX 1.0 and 1.1.
 	/// </summary>
-	/// <param name="gpxFile">The gpx file xml object.</param>
+	/// <param name="gpxTrack">The gpx track xml object.</param>
 	/// <param name="Trkpnts">The total of trackpoints in the xml.</param>
-	public Object[][] RETRIEVE_VALID_TRACKPOINTS(Object gpxFile, Int32 Trkpnts)
+	public Object[][] RETRIEVE_VALID_TRACKPOINTS(Object gpxTrack, Int32 Trkpnts)
 	{
-		if (gpxFile is gpxTrk)
+		if (gpxTrack is gpxTrk)
 		{
-			return RETRIEVE_10(gpxFile, Trkpnts);
+			return RETRIEVE_10(gpxTrack, Trkpnts);
 		}
-		else if(gpxFile is trkType)
+		else if(gpxTrack is trkType)
 		{
-			return RETRIEVE_11(gpxFile, Trkpnts);
+			return RETRIEVE_11(gpxTrack, Trkpnts);
 		}
 
 		// Any other type gives null, whereas COUNT_TRACKPOINTS returns 0 for it.
@@ -68,9 +68,9 @@ internal sealed class Gather
 	/// Method that retrieve's the total of trackpoints that a GPX file contains in order
 	/// to make a valid TCX trackpoint collection later. Applies to GPX 1.0.
 	/// </summary>
-	/// <param name="gpxFile">The gpx file xml object.</param>
+	/// <param name="gpxTrack">The gpx track xml object.</param>
 	/// <param name="Trkpnts">The total of trackpoints in the xml.</param>
-	private Object[][] RETRIEVE_10(Object gpxFile, Int32 Trkpnts)
+	private Object[][] RETRIEVE_10(Object gpxTrack, Int32 Trkpnts)
 	{
 		// Trkpnts must not exceed the segment count or indexing throws; a smaller value truncates
 		// the track.
@@ -82,9 +82,9 @@ internal sealed class Gather
 		{
 			// Rows have four slots, but only the first three are filled here.
 			Trackpoints[i] = new Object[4];
-			DateTimeVar = ((gpxTrk)gpxFile).trkseg[i].time;
-			Latitude = Convert.ToDouble(((gpxTrk)gpxFile).trkseg[i].lat);
-			Longitude = Convert.ToDouble(((gpxTrk)gpxFile).trkseg[i].lon);
+			DateTimeVar = ((gpxTrk)gpxTrack).trkseg[i].time;
+			Latitude = Convert.ToDouble(((gpxTrk)gpxTrack).trkseg[i].lat);
+			Longitude = Convert.ToDouble(((gpxTrk)gpxTrack).trkseg[i].lon);
 
 			Trackpoints[i][0] = DateTimeVar;
 			Trackpoints[i][1] = Latitude;
@@ -98,9 +98,9 @@ internal sealed class Gather
 	/// Method that retrieve's the total of trackpoints that a GPX file contains in order
 	/// to make a valid TCX trackpoint collection later. Applies to GPX 1.1.
 	/// </summary>
-	/// <param name="gpxFile">The gpx file xml object.</param>
+	/// <param name="gpxTrack">The gpx track xml object.</param>
 	/// <param name="Trkpnts">The total of trackpoints in the xml.</param>
-	private Object[][] RETRIEVE_11(Object gpxFile, Int32 Trkpnts)
+	private Object[][] RETRIEVE_11(Object gpxTrack, Int32 Trkpnts)
 	{
 		// Trkpnts must be at least the total across all segments, or StoreItem overruns the array;
 		// extra rows stay null.
@@ -109,16 +109,16 @@ internal sealed class Gather
 		Double Latitude = 0, Longitude = 0;
 		Int32 i = 0, StoreItem = 0;
 
-		for (; i < ((trkType)gpxFile).trkseg.Length; i++)
+		for (; i < ((trkType)gpxTrack).trkseg.Length; i++)
 		{
-			for (Int32 j = 0; j < ((trkType)gpxFile).trkseg[i].trkpt.Length; j++)
+			for (Int32 j = 0; j < ((trkType)gpxTrack).trkseg[i].trkpt.Length; j++)
 			{
 				// Rows hold [time, latitude, longitude], three slots, unlike the four-slot rows of
 				// the 1.0 path.
 				Trackpoints[StoreItem] = new Object[3];
-				DateTimeVar = ((trkType)gpxFile).trkseg[i].trkpt[j].time;
-				Latitude = Convert.ToDouble(((trkType)gpxFile).trkseg[i].trkpt[j].lat);
-				Longitude = Convert.ToDouble(((trkType)gpxFile).trkseg[i].trkpt[j].lon);
+				DateTimeVar = ((trkType)gpxTrack).trkseg[i].trkpt[j].time;
+				Latitude = Convert.ToDouble(((trkType)gpxTrack).trkseg[i].trkpt[j].lat);
+				Longitude = Convert.ToDouble(((trkType)gpxTrack).trkseg[i].trkpt[j].lon);
 
 				Trackpoints[StoreItem][0] = DateTimeVar;
 				Trackpoints[StoreItem][1] = Latitude;
