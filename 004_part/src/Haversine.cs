@@ -23,15 +23,15 @@ public static partial class Haversine
 
 		// Haversine term a = sin²(Δlat/2) + cos(lat0)·cos(lat1)·sin²(Δlon/2), within 0..1 for
 		// valid inputs.
-		Double ReturnCalc_0 = Math.Pow(Math.Sin(DeltaLatitude / 2), 2) + Math.Pow(Math.Sin(DeltaLongitude / 2), 2) *
+		Double HaversineTerm = Math.Pow(Math.Sin(DeltaLatitude / 2), 2) + Math.Pow(Math.Sin(DeltaLongitude / 2), 2) *
 			Math.Cos(trkpt0.GET_LATITUDE().GET_RADIANS()) * Math.Cos(trkpt1.GET_LATITUDE().GET_RADIANS());
 		// Central angle c = 2·asin(√a). For 1 degree of latitude c ≈ 0.01745 rad, giving about
 		// 111.2 km.
-		Double ReturnCalc_1 = 2 * Math.Asin(Math.Sqrt(ReturnCalc_0));
+		Double CentralAngle = 2 * Math.Asin(Math.Sqrt(HaversineTerm));
 
 		// 6371 is the mean Earth radius in kilometers, so the result is in km before any unit
 		// conversion.
-		Distance = 6371.0 * ReturnCalc_1;
+		Distance = 6371.0 * CentralAngle;
 
 		if (lengthUnit == HDI_LengthUnits.m)
 		{
