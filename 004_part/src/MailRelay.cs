@@ -81,7 +81,7 @@ public sealed class MailRelay
 
     public bool SendMail(string destination, string source, string subject, string body)
     {
-        return this.Send3(new MailMessage(source, destination, subject, body));
+        return this.Send(new MailMessage(source, destination, subject, body));
     }
 
     public bool SendMail(string destination, string source, string subject, string body, Attachment[] attachments)
@@ -91,13 +91,13 @@ public sealed class MailRelay
         foreach (Attachment att in attachments)
             msg.Attachments.Add(att);
 
-        return Send3(msg);
+        return Send(msg);
     }
 
-    public bool Send3(MailMessage msg)
+    public bool Send(MailMessage msg)
     {
 
-        return Send2(msg, new Attachment[0]);
+        return Send(msg, new Attachment[0]);
 
     }
 
@@ -106,7 +106,7 @@ public sealed class MailRelay
     /// first host that accepts the message ends the loop with true. Any exception moves on to the
     /// next host, and false means no host accepted it.
     /// </summary>
-    public bool Send2(MailMessage msg, Attachment[] atts)
+    public bool Send(MailMessage msg, Attachment[] atts)
     {
         foreach (Attachment att in atts)
             msg.Attachments.Add(att);
