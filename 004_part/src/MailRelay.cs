@@ -73,9 +73,7 @@ public sealed class MailRelay
 
             // Returns whether the connect attempt completed within waitPeriod milliseconds. The
             // socket is closed in every case, so no connection outlives this call.
-            bool success = result.AsyncWaitHandle.WaitOne(waitPeriod, true);
-
-            return success;
+            return result.AsyncWaitHandle.WaitOne(waitPeriod, true);
         }
         catch (Exception) { return false; }
         finally { s.Close(); }
@@ -83,7 +81,7 @@ public sealed class MailRelay
 
     public bool SendMail(string destination, string source, string subject, string body)
     {
-        return this.Send3(new MailMessage(source, destination, subject, body));
+        return this.Send(new MailMessage(source, destination, subject, body));
     }
 
     public bool SendMail(string destination, string source, string subject, string body, Attachment[] attachments)
@@ -93,14 +91,13 @@ public sealed class MailRelay
         foreach (Attachment att in attachments)
             msg.Attachments.Add(att);
 
-        return Send3(msg);
+        return Send(msg);
     }
 
-    public bool Send3(MailMessage msg)
+    public bool Send(MailMessage msg)
     {
 
-        Attachment[] dummyAtts = new Attachment[0];
-        return Send2(msg, dummyAtts);
+        return Send(msg, new Attachment[0]);
 
     }
 
@@ -109,7 +106,7 @@ public sealed class MailRelay
     /// first host that accepts the message ends the loop with true. Any exception moves on to the
     /// next host, and false means no host accepted it.
     /// </summary>
-    public bool Send2(MailMessage msg, Attachment[] atts)
+    public bool Send(MailMessage msg, Attachment[] atts)
     {
         foreach (Attachment att in atts)
             msg.Attachments.Add(att);

@@ -7,7 +7,7 @@ using Flee.PublicTypes;
 /// <summary>
 /// Class that calculates the calories of an activity from a user defined function.
 /// </summary>
-public sealed class Eh
+public sealed class CalorieCalculator
 {
 	private readonly int age;
 	private readonly double vo2Max;
@@ -26,7 +26,7 @@ public sealed class Eh
 	/// <param name="AGE">Age</param>
 	/// <param name="AVERAGEHEARTRATE">The average heart rate</param>
 	/// <param name="LENGTH">The active length</param>
-	public Eh(Double VO2MAX, Double WEIGHT, Int32 AGE, Double AVERAGEHEARTRATE, TimeSpan LENGTH)
+	public CalorieCalculator(Double VO2MAX, Double WEIGHT, Int32 AGE, Double AVERAGEHEARTRATE, TimeSpan LENGTH)
 	{
 		this.vo2Max = VO2MAX;
 		this.weight = WEIGHT;
@@ -98,8 +98,6 @@ public sealed class Eh
 		ExpressionContext Context = null;
 		IGenericExpression<Double> Expression = null;
 
-		Double Evaluated = 0, ReturnDouble = 0;
-
 		try
 		{
 			Context = new ExpressionContext();
@@ -111,16 +109,13 @@ public sealed class Eh
 			Expression = Context.CompileGeneric<Double>(this.expression);
 
 			// Evaluate!
-			Evaluated = Expression.Evaluate();
-
-			return Evaluated;
+			return Expression.Evaluate();
 		}
 		catch (ExpressionCompileException)
 		{
 			// A compile failure yields 0 calories instead of an exception; errors thrown during
 			// evaluation are not caught here.
-			ReturnDouble = 0;
-			return ReturnDouble;
+			return 0;
 		}
 	}
 
@@ -211,7 +206,7 @@ public sealed class Eh
 		{
 			// Duplicate tags are kept as separate entries; replacing them again finds nothing left
 			// to change.
-			Matched[i] = RexMatches[i].Value.ToString();
+			Matched[i] = RexMatches[i].Value;
 		}
 
 		return Matched;
@@ -227,9 +222,7 @@ public sealed class Eh
 	{
 		propertyToRead = propertyToRead.Replace(ResourceKeys.StTrkptChar, String.Empty);
 
-		String ReturnStr = INVOKE_GET(propertyToRead, this);
-
-		return ReturnStr;
+		return INVOKE_GET(propertyToRead, this);
 	}
 
 	/// <summary>
