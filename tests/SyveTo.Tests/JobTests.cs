@@ -7,7 +7,7 @@ using InstallerForm = global::SyveTo.SyveTo;
 
 namespace SyveTo.Tests
 {
-	/// <summary>One test a job of the installer form (J12 Manual and J13 web link open outside programs).</summary>
+	/// <summary>One test a job of the installer form (Manual and the web link open outside programs).</summary>
 	public class JobTests : InstallerFixture
 	{
 		void RememberAllTargets()
@@ -16,7 +16,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J1_ChoosingTheVideo_FillsTheSiblingsAndTheRememberedTargets()
+		public void ChoosingTheVideo_FillsTheSiblingsAndTheRememberedTargets()
 		{
 			RememberAllTargets();
 			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
@@ -31,7 +31,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J1_WithAnEmptyRegistry_TheSearchesFindTheTrainerProgramsAndEndByThemselves()
+		public void WithAnEmptyRegistry_TheSearchesFindTheTrainerProgramsAndEndByThemselves()
 		{
 			SearchWaitTicks = 30;
 			// none installed: each search ends by itself, no box, the trainer targets stay empty
@@ -48,7 +48,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J2_ChoosingThePgmf_FillsTheSiblings_AndALookupFindingNothingLeavesFortiusToTheUser()
+		public void ChoosingThePgmf_FillsTheSiblings_AndALookupFindingNothingLeavesFortiusToTheUser()
 		{
 			ChooseFile("SearchPGMFButton", Src + "Alpe.pgmf");
 			Assert.Equal(Src + "Alpe.sylevo", N(Text("SYLEVOFileNameTextBox")));
@@ -59,7 +59,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J3_ChoosingTheSylevo_FillsTheSiblingsAndTheRememberedFortiusFolder()
+		public void ChoosingTheSylevo_FillsTheSiblingsAndTheRememberedFortiusFolder()
 		{
 			Remember("FortiusInstall", Fortius);
 			ChooseFile("SearchSYLEVOButton", Src + "Alpe.sylevo");
@@ -71,7 +71,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J4_ChoosingTheTts_FindsTheAllUserFoldersOfTheRememberedPrograms()
+		public void ChoosingTheTts_FindsTheAllUserFoldersOfTheRememberedPrograms()
 		{
 			Remember("FortiusInstall", Fortius, "TTS2Install", Root + "pf/", "TTS3Install", Root + "pf/", "TacxVideoPlayerInstall", Root + "pf/");
 			ChooseFile("SearchTTSButton", Src + "Alpe.tts");
@@ -83,7 +83,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J5_TheVideoDestinationIsChosenAndRemembered()
+		public void TheVideoDestinationIsChosenAndRemembered()
 		{
 			Remember("TTS2AllUser", Tts2, "TTS3AllUser", Tts3, "TacxVideoPlayerAllUser", Player);
 			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
@@ -94,7 +94,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J6_TheFortiusFolderIsChosenAndRemembered()
+		public void TheFortiusFolderIsChosenAndRemembered()
 		{
 			ChooseFile("SearchSYLEVOButton", Src + "Alpe.sylevo");
 			Tick("FortiusCheckBox", true);
@@ -108,7 +108,7 @@ namespace SyveTo.Tests
 		[InlineData("TTS2CheckBox", "SearchPath4TTS2xButton", "TTS2PathTextBox", "pd/Tacx/TTS2", "TTS2AllUser")]
 		[InlineData("TTS3CheckBox", "SearchPath4TTS3xButton", "TTS3PathTextBox", "pd/Tacx/TrainerSoftware/TTS3", "TTS3AllUser")]
 		[InlineData("TacxVideoPlayerCheckBox", "SearchPath4TacxVideoPlayerButton", "TacxVideoPlayerPathTextBox", "pd/Tacx/TrainerSoftware/TacxVideoPlayer", "TacxVideoPlayerAllUser")]
-		public void J7_J8_J9_ATrainerFolderHoldingTheVideoListIsChosenAndRemembered(string checkBox, string button, string textBox, string folder, string value)
+		public void ATrainerFolderHoldingTheVideoListIsChosenAndRemembered(string checkBox, string button, string textBox, string folder, string value)
 		{
 			// the targets become selectable once the .tts is known (here as a sibling)
 			ChooseFile("SearchPGMFButton", Src + "Alpe.pgmf");
@@ -120,7 +120,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J10_Install_CopiesTheCourseAndRegistersTheVideo()
+		public void Install_CopiesTheCourseAndRegistersTheVideo()
 		{
 			RememberAllTargets();
 			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
@@ -141,7 +141,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J11_Clear_EmptiesTheFormAndUnchecksTheTargets()
+		public void Clear_EmptiesTheFormAndUnchecksTheTargets()
 		{
 			RememberAllTargets();
 			ChooseFile("SearchAVIButton", Src + "Alpe.avi");
@@ -153,7 +153,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J14_Exit_EndsTheProgram()
+		public void Exit_EndsTheProgram()
 		{
 			InstallerForm main = new InstallerForm();
 			main.Shown += (s, e) => ((Button)typeof(InstallerForm).GetField("ExitButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main)).PerformClick();
@@ -162,7 +162,7 @@ namespace SyveTo.Tests
 		}
 
 		[Fact]
-		public void J15_CancelEndsASearchThatCannotFinish()
+		public void CancelEndsASearchThatCannotFinish()
 		{
 			// with no program files folder the search never ends by itself
 			Environment.SetEnvironmentVariable("ProgramFiles", null);
