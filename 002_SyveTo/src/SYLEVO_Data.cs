@@ -228,16 +228,16 @@ namespace SyveTo
         // read the data from the given file
         public bool readSYLEVOFile(string newSYLEVOFileName)
         {
-            using FileStream writer = new FileStream(newSYLEVOFileName,
+            using FileStream reader = new FileStream(newSYLEVOFileName,
                         FileMode.Open, FileAccess.Read);
 
-            BinaryReader bReader  = new BinaryReader(writer, System.Text.Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
+            BinaryReader bReader  = new BinaryReader(reader, System.Text.Encoding.GetEncoding(28591));   // Latin-1: a name's chars are its bytes
 
             myHeaderBlock   = new Header_Block(bReader);
             // A wrong header ends the read with only myHeaderBlock replaced.
             if(!myHeaderBlock.isSYLEVOBlock())
             {
-                writer.Close();
+                reader.Close();
                 return false;
             }
                 
@@ -286,13 +286,13 @@ namespace SyveTo
                 // rest of the stream cannot be located. Arrays filled by earlier blocks stay in
                 // place.
                 default:
-                    writer.Close();
+                    reader.Close();
                     return false;
                 }
             }
             // The file name is updated only after every block was read.
             SYLEVOFileName = newSYLEVOFileName;
-            writer.Close();
+            reader.Close();
             return true;
         }   // end readSYLEVOFile
 
