@@ -971,13 +971,13 @@ namespace SyveTo
 		private void checkFortiusSourceFiles()
 		{
 			if(FortiusPathTextBox.Text.Length==0){
-				String tmp=PGMFFileNameTextBox.Text.ToString();
-				if(tmp.Length!=0){
-					FileInfo fileInfo=new FileInfo(tmp);
-					String tmp1=SYLEVOFileNameTextBox.Text.ToString();
-					if(tmp1.Length!=0){
-						FileInfo fileInfo1=new FileInfo(tmp1);
-						if(fileInfo.Exists && fileInfo1.Exists){
+				String pgmfFileName=PGMFFileNameTextBox.Text.ToString();
+				if(pgmfFileName.Length!=0){
+					FileInfo pgmfFileInfo=new FileInfo(pgmfFileName);
+					String sylevoFileName=SYLEVOFileNameTextBox.Text.ToString();
+					if(sylevoFileName.Length!=0){
+						FileInfo sylevoFileInfo=new FileInfo(sylevoFileName);
+						if(pgmfFileInfo.Exists && sylevoFileInfo.Exists){
 							FortiusEnable(true);
 							searchFortiusInstalltationPath();
 						}
@@ -1133,10 +1133,10 @@ namespace SyveTo
 				}
 				if(readTTS2InstallationPath()!=null){
 					if(getTTS2AllUserPath().Length!=0){
-						String tmp=getTTS2AllUserPath();
-						if(tmp!=null){
-							TTS2PathTextBox.Text=tmp;
-							saveTTS2AllUserPath(tmp);
+						String allUserPath=getTTS2AllUserPath();
+						if(allUserPath!=null){
+							TTS2PathTextBox.Text=allUserPath;
+							saveTTS2AllUserPath(allUserPath);
 							return;
 						}
 					}
@@ -1144,13 +1144,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd2=new SearchFileDlg(Tools.ProgramFilesFolder,"Tacx Trainer software.exe",true);
 				if(DialogResult.Cancel!=sfd2.ShowDialog()){
-					String tmp=getTTS2AllUserPath();
-					if(sfd2.retValue!=null && tmp!=null && tmp.Length!=0){
-						TTS2PathTextBox.Text=tmp;
-						saveTTS2AllUserPath(tmp);
-						String tmp1=sfd2.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTTS2InstallationPath(tmp1);
+					String allUserPath=getTTS2AllUserPath();
+					if(sfd2.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TTS2PathTextBox.Text=allUserPath;
+						saveTTS2AllUserPath(allUserPath);
+						String installPath=sfd2.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTTS2InstallationPath(installPath);
 						return;
 					}
 				}
@@ -1272,13 +1272,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd3=new SearchFileDlg(Tools.ProgramFilesFolder,"TrainerSoftware.exe",true);
 				if(DialogResult.Cancel!=sfd3.ShowDialog()){
-					String tmp=getTTS3AllUserPath();
-					if(sfd3.retValue!=null && tmp!=null && tmp.Length!=0){
-						TTS3PathTextBox.Text=tmp;
-						saveTTS3AllUserPath(tmp);
-						String tmp1=sfd3.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTTS3InstallationPath(tmp1);
+					String allUserPath=getTTS3AllUserPath();
+					if(sfd3.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TTS3PathTextBox.Text=allUserPath;
+						saveTTS3AllUserPath(allUserPath);
+						String installPath=sfd3.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTTS3InstallationPath(installPath);
 						return;
 					}
 				}
@@ -1375,13 +1375,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd3=new SearchFileDlg(Tools.ProgramFilesFolder,"TacxVideoPlayer.exe",true);
 				if(DialogResult.Cancel!=sfd3.ShowDialog()){
-					String tmp=getTacxVideoPlayerAllUserPath();
-					if(sfd3.retValue!=null && tmp!=null && tmp.Length!=0){
-						TacxVideoPlayerPathTextBox.Text=tmp;
-						saveTacxVideoPlayerAllUserPath(tmp);
-						String tmp1=sfd3.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTacxVideoPlayerInstallationPath(tmp1);
+					String allUserPath=getTacxVideoPlayerAllUserPath();
+					if(sfd3.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TacxVideoPlayerPathTextBox.Text=allUserPath;
+						saveTacxVideoPlayerAllUserPath(allUserPath);
+						String installPath=sfd3.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTacxVideoPlayerInstallationPath(installPath);
 						return;
 					}
 				}
