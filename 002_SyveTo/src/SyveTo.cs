@@ -587,7 +587,7 @@ namespace SyveTo
 			else
 				openTTSFileDialog.FileName=null;
 			if(openTTSFileDialog.ShowDialog() == DialogResult.OK){
-				TTSFileNameTextBox.Text=openTTSFileDialog.FileName.ToString();
+				TTSFileNameTextBox.Text=openTTSFileDialog.FileName;
 				String Path=getPathFromFilename(TTSFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(TTSFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -603,7 +603,7 @@ namespace SyveTo
 		/// </summary>
 		private void TTSFileNameTextBox_TextChanged(object sender, System.EventArgs e)
 		{
-			String s=TTSFileNameTextBox.Text.ToString();
+			String s=TTSFileNameTextBox.Text;
 			if(s.Length!=0){
 				FileInfo fileInfo=new FileInfo(s);
 				if(fileInfo.Exists){
@@ -837,7 +837,7 @@ namespace SyveTo
 			if(AVIFileNameTextBox.Text.Length!=0)
 				openAVIFileDialog.FileName=AVIFileNameTextBox.Text;
 			if(openAVIFileDialog.ShowDialog() == DialogResult.OK){
-				AVIFileNameTextBox.Text=openAVIFileDialog.FileName.ToString();
+				AVIFileNameTextBox.Text=openAVIFileDialog.FileName;
 			}
 		}
 
@@ -920,7 +920,7 @@ namespace SyveTo
 			else
 				openPGMFFileDialog.FileName=null;
 			if(openPGMFFileDialog.ShowDialog() == DialogResult.OK){
-				PGMFFileNameTextBox.Text=openPGMFFileDialog.FileName.ToString();
+				PGMFFileNameTextBox.Text=openPGMFFileDialog.FileName;
 				String Path=getPathFromFilename(PGMFFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(PGMFFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -937,7 +937,7 @@ namespace SyveTo
 			else
 				openSYLEVOFileDialog.FileName=null;
 			if(openSYLEVOFileDialog.ShowDialog() == DialogResult.OK){
-				SYLEVOFileNameTextBox.Text=openSYLEVOFileDialog.FileName.ToString();
+				SYLEVOFileNameTextBox.Text=openSYLEVOFileDialog.FileName;
 				String Path=getPathFromFilename(SYLEVOFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(SYLEVOFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -971,10 +971,10 @@ namespace SyveTo
 		private void checkFortiusSourceFiles()
 		{
 			if(FortiusPathTextBox.Text.Length==0){
-				String pgmfFileName=PGMFFileNameTextBox.Text.ToString();
+				String pgmfFileName=PGMFFileNameTextBox.Text;
 				if(pgmfFileName.Length!=0){
 					FileInfo pgmfFileInfo=new FileInfo(pgmfFileName);
-					String sylevoFileName=SYLEVOFileNameTextBox.Text.ToString();
+					String sylevoFileName=SYLEVOFileNameTextBox.Text;
 					if(sylevoFileName.Length!=0){
 						FileInfo sylevoFileInfo=new FileInfo(sylevoFileName);
 						if(pgmfFileInfo.Exists && sylevoFileInfo.Exists){
