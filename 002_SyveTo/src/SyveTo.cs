@@ -814,10 +814,9 @@ namespace SyveTo
 					NewDst4AviFileCheckBox.Enabled=true;
 					if(readDst4AviFile()!=null) NewDst4AviFileTextBox.Text=readDst4AviFile();
 					NewDst4AviFileCheckBox.Checked=(NewDst4AviFileTextBox.Text.Length!=0);
-					string tmp=fileInfo.Name;
 					// Only the last extension is dropped. Example: "Alpe.v2.avi" gives project
 					// "Alpe.v2".
-					string[] splitStr=tmp.Split('.');
+					string[] splitStr=fileInfo.Name.Split('.');
 					string SYLEVOProject=null;
 					for(int i=0;i<splitStr.Length-1;i++){
 						if(i>0)
