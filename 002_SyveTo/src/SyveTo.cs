@@ -587,7 +587,7 @@ namespace SyveTo
 			else
 				openTTSFileDialog.FileName=null;
 			if(openTTSFileDialog.ShowDialog() == DialogResult.OK){
-				TTSFileNameTextBox.Text=openTTSFileDialog.FileName.ToString();
+				TTSFileNameTextBox.Text=openTTSFileDialog.FileName;
 				String Path=getPathFromFilename(TTSFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(TTSFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -603,7 +603,7 @@ namespace SyveTo
 		/// </summary>
 		private void TTSFileNameTextBox_TextChanged(object sender, System.EventArgs e)
 		{
-			String s=TTSFileNameTextBox.Text.ToString();
+			String s=TTSFileNameTextBox.Text;
 			if(s.Length!=0){
 				FileInfo fileInfo=new FileInfo(s);
 				if(fileInfo.Exists){
@@ -814,10 +814,9 @@ namespace SyveTo
 					NewDst4AviFileCheckBox.Enabled=true;
 					if(readDst4AviFile()!=null) NewDst4AviFileTextBox.Text=readDst4AviFile();
 					NewDst4AviFileCheckBox.Checked=(NewDst4AviFileTextBox.Text.Length!=0);
-					string tmp=fileInfo.Name;
 					// Only the last extension is dropped. Example: "Alpe.v2.avi" gives project
 					// "Alpe.v2".
-					string[] splitStr=tmp.Split('.');
+					string[] splitStr=fileInfo.Name.Split('.');
 					string SYLEVOProject=null;
 					for(int i=0;i<splitStr.Length-1;i++){
 						if(i>0)
@@ -837,7 +836,7 @@ namespace SyveTo
 			if(AVIFileNameTextBox.Text.Length!=0)
 				openAVIFileDialog.FileName=AVIFileNameTextBox.Text;
 			if(openAVIFileDialog.ShowDialog() == DialogResult.OK){
-				AVIFileNameTextBox.Text=openAVIFileDialog.FileName.ToString();
+				AVIFileNameTextBox.Text=openAVIFileDialog.FileName;
 			}
 		}
 
@@ -920,7 +919,7 @@ namespace SyveTo
 			else
 				openPGMFFileDialog.FileName=null;
 			if(openPGMFFileDialog.ShowDialog() == DialogResult.OK){
-				PGMFFileNameTextBox.Text=openPGMFFileDialog.FileName.ToString();
+				PGMFFileNameTextBox.Text=openPGMFFileDialog.FileName;
 				String Path=getPathFromFilename(PGMFFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(PGMFFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -937,7 +936,7 @@ namespace SyveTo
 			else
 				openSYLEVOFileDialog.FileName=null;
 			if(openSYLEVOFileDialog.ShowDialog() == DialogResult.OK){
-				SYLEVOFileNameTextBox.Text=openSYLEVOFileDialog.FileName.ToString();
+				SYLEVOFileNameTextBox.Text=openSYLEVOFileDialog.FileName;
 				String Path=getPathFromFilename(SYLEVOFileNameTextBox.Text);
 				String SYLEVOProject=getSYLEVOProjectFromFilename(SYLEVOFileNameTextBox.Text);
 				if(Path!=null && SYLEVOProject!=null){
@@ -971,13 +970,13 @@ namespace SyveTo
 		private void checkFortiusSourceFiles()
 		{
 			if(FortiusPathTextBox.Text.Length==0){
-				String tmp=PGMFFileNameTextBox.Text.ToString();
-				if(tmp.Length!=0){
-					FileInfo fileInfo=new FileInfo(tmp);
-					String tmp1=SYLEVOFileNameTextBox.Text.ToString();
-					if(tmp1.Length!=0){
-						FileInfo fileInfo1=new FileInfo(tmp1);
-						if(fileInfo.Exists && fileInfo1.Exists){
+				String pgmfFileName=PGMFFileNameTextBox.Text;
+				if(pgmfFileName.Length!=0){
+					FileInfo pgmfFileInfo=new FileInfo(pgmfFileName);
+					String sylevoFileName=SYLEVOFileNameTextBox.Text;
+					if(sylevoFileName.Length!=0){
+						FileInfo sylevoFileInfo=new FileInfo(sylevoFileName);
+						if(pgmfFileInfo.Exists && sylevoFileInfo.Exists){
 							FortiusEnable(true);
 							searchFortiusInstalltationPath();
 						}
@@ -1133,10 +1132,10 @@ namespace SyveTo
 				}
 				if(readTTS2InstallationPath()!=null){
 					if(getTTS2AllUserPath().Length!=0){
-						String tmp=getTTS2AllUserPath();
-						if(tmp!=null){
-							TTS2PathTextBox.Text=tmp;
-							saveTTS2AllUserPath(tmp);
+						String allUserPath=getTTS2AllUserPath();
+						if(allUserPath!=null){
+							TTS2PathTextBox.Text=allUserPath;
+							saveTTS2AllUserPath(allUserPath);
 							return;
 						}
 					}
@@ -1144,13 +1143,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd2=new SearchFileDlg(Tools.ProgramFilesFolder,"Tacx Trainer software.exe",true);
 				if(DialogResult.Cancel!=sfd2.ShowDialog()){
-					String tmp=getTTS2AllUserPath();
-					if(sfd2.retValue!=null && tmp!=null && tmp.Length!=0){
-						TTS2PathTextBox.Text=tmp;
-						saveTTS2AllUserPath(tmp);
-						String tmp1=sfd2.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTTS2InstallationPath(tmp1);
+					String allUserPath=getTTS2AllUserPath();
+					if(sfd2.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TTS2PathTextBox.Text=allUserPath;
+						saveTTS2AllUserPath(allUserPath);
+						String installPath=sfd2.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTTS2InstallationPath(installPath);
 						return;
 					}
 				}
@@ -1272,13 +1271,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd3=new SearchFileDlg(Tools.ProgramFilesFolder,"TrainerSoftware.exe",true);
 				if(DialogResult.Cancel!=sfd3.ShowDialog()){
-					String tmp=getTTS3AllUserPath();
-					if(sfd3.retValue!=null && tmp!=null && tmp.Length!=0){
-						TTS3PathTextBox.Text=tmp;
-						saveTTS3AllUserPath(tmp);
-						String tmp1=sfd3.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTTS3InstallationPath(tmp1);
+					String allUserPath=getTTS3AllUserPath();
+					if(sfd3.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TTS3PathTextBox.Text=allUserPath;
+						saveTTS3AllUserPath(allUserPath);
+						String installPath=sfd3.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTTS3InstallationPath(installPath);
 						return;
 					}
 				}
@@ -1375,13 +1374,13 @@ namespace SyveTo
 				}
 				SearchFileDlg sfd3=new SearchFileDlg(Tools.ProgramFilesFolder,"TacxVideoPlayer.exe",true);
 				if(DialogResult.Cancel!=sfd3.ShowDialog()){
-					String tmp=getTacxVideoPlayerAllUserPath();
-					if(sfd3.retValue!=null && tmp!=null && tmp.Length!=0){
-						TacxVideoPlayerPathTextBox.Text=tmp;
-						saveTacxVideoPlayerAllUserPath(tmp);
-						String tmp1=sfd3.retValue;
-						if(tmp1[tmp1.Length-1]!='\\') tmp1+='\\';
-						saveTacxVideoPlayerInstallationPath(tmp1);
+					String allUserPath=getTacxVideoPlayerAllUserPath();
+					if(sfd3.retValue!=null && allUserPath!=null && allUserPath.Length!=0){
+						TacxVideoPlayerPathTextBox.Text=allUserPath;
+						saveTacxVideoPlayerAllUserPath(allUserPath);
+						String installPath=sfd3.retValue;
+						if(installPath[installPath.Length-1]!='\\') installPath+='\\';
+						saveTacxVideoPlayerInstallationPath(installPath);
 						return;
 					}
 				}
