@@ -17,7 +17,7 @@ internal sealed class Crc32
             uint temp = i;
             for (int j = 8; j > 0; --j) {
                 if ((temp & 1) == 1) {
-                    temp = (uint)((temp >> 1) ^ poly);
+                    temp = (temp >> 1) ^ poly;
                     continue;
                 }
                 temp >>= 1;
@@ -34,7 +34,7 @@ internal sealed class Crc32
             // The low byte of the running value, XORed with the input byte, picks the table entry;
             // an empty array gives zero.
             byte index = (byte)(((crc) & 0xff) ^ bytes[i]);
-            crc = (uint)((crc >> 8) ^ crcTable[index]);
+            crc = (crc >> 8) ^ crcTable[index];
         }
         return ~crc; // return one's complement
     }
