@@ -13,10 +13,10 @@ public sealed class ProjectStore
     /// Both tables are added to the new project's data sets; a table that already belongs to
     /// another data set makes Add throw.
     /// </summary>
-    public ProjectStore(DataTable dataTable, DataTable ss3dataTable) {
+    public ProjectStore(DataTable dataTable, DataTable courseDataTable) {
         Project = new test.ProjectData();
         Project.SYLEVODataSet.Tables.Add(dataTable);
-        Project.CourseSegmentDataSet.Tables.Add(ss3dataTable);
+        Project.CourseSegmentDataSet.Tables.Add(courseDataTable);
     }
 
     /// <summary>
