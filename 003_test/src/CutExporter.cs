@@ -11,7 +11,7 @@ using test;
 internal sealed class CutExporter
 {
     private string sCutXmlFilePath;
-    private string sCVSFilePath;
+    private string sCsvFilePath;
 	public ExportSettings Settings = new ExportSettings();
 
 	public CutExporter()
@@ -25,7 +25,7 @@ internal sealed class CutExporter
 	public CutExporter(string  file)
 	{
 		sCutXmlFilePath = this.Settings.FilePrefix + file + ".cut.xml";
-		sCVSFilePath = this.Settings.FilePrefix + file + ".cut.csv";
+		sCsvFilePath = this.Settings.FilePrefix + file + ".cut.csv";
 	}
 
 	public string XmlPath()
@@ -40,12 +40,12 @@ internal sealed class CutExporter
 
 	public string TextPath()
 	{
-		return sCVSFilePath;
+		return sCsvFilePath;
 	}
 
 	public void TextPath(string newPath)
 	{
-		sCVSFilePath = newPath;
+		sCsvFilePath = newPath;
 	}
 
 	/// <summary>
@@ -81,7 +81,7 @@ internal sealed class CutExporter
 	/// </summary>
 	public long SaveText(CutTable inCutTable)
 	{
-        System.IO.StreamWriter writer = new System.IO.StreamWriter(this.sCVSFilePath);
+        System.IO.StreamWriter writer = new System.IO.StreamWriter(this.sCsvFilePath);
         writer.WriteLine("#");
         writer.WriteLine("#");
         writer.WriteLine("# =============================");
