@@ -29,31 +29,31 @@ class LogFileBase{
 }
 sealed class DeviceInitializer : LogFileBase
 {
-    private PacketHeader sh;
-    private FrameBuilder sc;
-    private FrameTrailer ssa;
+    private PacketHeader header;
+    private FrameBuilder frameBuilder;
+    private FrameTrailer frameTrailer;
     private FrameHeader setCourseCmd;
     public DeviceInitializer ( ) : base ( )
     {
         // The channel id is cast from a plain integer, so any value fits whether or not the enum
         // names it.
-        sh            = new PacketHeader ( (ChannelId)1000 );
-        sh.Length ( 2 );
-        sh.Code ( 100 );
-        sc            = new FrameBuilder ( );
+        header        = new PacketHeader ( (ChannelId)1000 );
+        header.Length ( 2 );
+        header.Code ( 100 );
+        frameBuilder  = new FrameBuilder ( );
         // Each of these paired calls writes a value and then overwrites it, so only the second
         // value of each pair is kept: zero and a size of 70.
-        sc.SetZero ( sc.Zero ( ) );
-        sc.SetSize ( (short)sc.StructSize ( ) );
-        sc.SetZero ( 0 );
+        frameBuilder.SetZero ( frameBuilder.Zero ( ) );
+        frameBuilder.SetSize ( (short)frameBuilder.StructSize ( ) );
+        frameBuilder.SetZero ( 0 );
         // The size is fixed at 70 here, not taken from StructSize, so a layout change needs this
         // number updated too.
-        sc.SetSize ( 70 );
-        sc.SetSampleSeconds ( 1 );
-        sc.SetPttStatus ( 1 );
-        sc.SetGainPerTick ( 0d );
-        sc.SetOffset ( 0f );
-        sc.SetFlags ( 0 );
+        frameBuilder.SetSize ( 70 );
+        frameBuilder.SetSampleSeconds ( 1 );
+        frameBuilder.SetPttStatus ( 1 );
+        frameBuilder.SetGainPerTick ( 0d );
+        frameBuilder.SetOffset ( 0f );
+        frameBuilder.SetFlags ( 0 );
         setCourseCmd  = new FrameHeader ( );
         setCourseCmd.SetZero ( setCourseCmd.Zero ( ) );
         // As with the frame builder, the computed size is replaced below by the fixed value 12.
