@@ -100,7 +100,7 @@ sealed partial class GpsRouteAnalyzer : ProcessingBase {
     private double reverseStepWidth = 0.6;
     private test.GPSFORMAT gpsformat = test.GPSFORMAT.eTCX;
     private string inputFile = String.Empty;
-    private ExportSettings hw = new ExportSettings();
+    private ExportSettings exportSettings = new ExportSettings();
 
     private string gpxPrefix;
     private string gpxSuffix;
@@ -130,8 +130,8 @@ sealed partial class GpsRouteAnalyzer : ProcessingBase {
             ) {
             // The prefix and suffix are copied once, so changes to the settings after construction
             // are not seen here.
-            gpxPrefix    = hw.GpxPrefix;
-            gpxSuffix    = hw.GpxSuffix;
+            gpxPrefix    = exportSettings.GpxPrefix;
+            gpxSuffix    = exportSettings.GpxSuffix;
             setDataTable ( uploadDataTable );
             selectSampleDataTable = new DataTable ( StringResources.GetString ( 148055591 ) );
             this.listViewCards = listViewCards;
