@@ -12,9 +12,9 @@ public sealed class FrameRange
 		EndFrame = 0;
 	}
 
-	public FrameRange(int f, int l)
+	public FrameRange(int startFrame, int endFrame)
 	{
-		StartFrame = f;
-		EndFrame = l;
+		StartFrame = startFrame;
+		EndFrame = endFrame;
 	}
 }
