@@ -79,7 +79,7 @@ static class Program
         }
         else if (job == "image")
         {
-            System.Drawing.Bitmap image = Resources2.LoadImage();
+            System.Drawing.Bitmap image = Resources.LoadImage();
             Console.WriteLine("noThumb {0}x{1} {2}", image.Width, image.Height, image.PixelFormat);
         }
         else

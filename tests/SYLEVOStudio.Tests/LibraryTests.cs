@@ -68,8 +68,8 @@ public class LibraryTests
     }
 
     [Fact]
-    public void Resources2_LoadsTheNoThumbImage()
+    public void Resources_LoadsTheNoThumbImage()
     {
-        Assert.True(Resources2.LoadImage().Width > 0);
+        Assert.True(Resources.LoadImage().Width > 0);
     }
 }

@@ -1,13 +1,13 @@
 [System.Diagnostics.DebuggerNonUserCode()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
-internal sealed class Resources2
+internal sealed class Resources
 {
     private static global::System.Resources.ResourceManager resourceMan;
     private static global::System.Globalization.CultureInfo resourceCulture;
 
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
-    internal Resources2()
+    internal Resources()
     {
     }
 
@@ -15,7 +15,7 @@ internal sealed class Resources2
     {
         if (object.ReferenceEquals(resourceMan, null))
         {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SYLEVOStudio.Resources.RelieveLauncherLanguages", typeof(Resources2).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SYLEVOStudio.Resources.RelieveLauncherLanguages", typeof(Resources).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
