@@ -62,29 +62,29 @@ internal class SectionBounds
 /// </summary>
 internal class CutInfo : SectionBounds
 {
-    private short _gpsLength;
-    private List<ChannelId> _listGPS;
+    private short _headerCode;
+    private List<ChannelId> _sections;
     private CutMode _type = CutMode.eLLVVV;
 
     public CutInfo()
     {
-        _listGPS = new List<ChannelId>();
+        _sections = new List<ChannelId>();
     }
 
     public CutInfo(CutMode inType)
     {
-        _listGPS = new List<ChannelId>();
+        _sections = new List<ChannelId>();
         _type = inType;
     }
 
     public short HeaderCode()
     {
-        return _gpsLength;
+        return _headerCode;
     }
 
     public List<ChannelId> Sections()
     {
-        return _listGPS;
+        return _sections;
     }
 
     public CutMode Mode()
@@ -95,9 +95,9 @@ internal class CutInfo : SectionBounds
     /// <summary>
     /// The enum value is narrowed to short, so a value outside the short range wraps silently.
     /// </summary>
-    protected long SetHeaderCode(CutHeaderKind inSize)
+    protected long SetHeaderCode(CutHeaderKind inCode)
     {
-        _gpsLength = (short)inSize;
+        _headerCode = (short)inCode;
         return 0;
     }
 
@@ -106,13 +106,13 @@ internal class CutInfo : SectionBounds
     /// </summary>
     protected long AddSection(ChannelId inEntry)
     {
-        _listGPS.Add(inEntry);
+        _sections.Add(inEntry);
         return 0;
     }
 
     protected long ClearSections()
     {
-        _listGPS.Clear();
+        _sections.Clear();
         return 0;
     }
 }
