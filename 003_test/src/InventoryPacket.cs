@@ -6,27 +6,27 @@ using System.Collections.Generic;
 /// </summary>
 class InventoryPacket : CutInfo
 {
-    System.Collections.Generic.List<InventoryItem> parameters;
+    System.Collections.Generic.List<InventoryItem> items;
 
     public InventoryPacket()
     {
         this.AddSection(ChannelId.id_2000);
         this.SetHeaderCode(CutHeaderKind.id_2030);
-        parameters = new System.Collections.Generic.List<InventoryItem>();
+        items = new System.Collections.Generic.List<InventoryItem>();
     }
 
     public System.Collections.Generic.List<InventoryItem> Items()
     {
-        return parameters;
+        return items;
     }
 
     /// <summary>
     /// The list is stored as given with no copy, and null is accepted, after which Items returns
     /// null.
     /// </summary>
-    public void Items(System.Collections.Generic.List<InventoryItem> parameters)
+    public void Items(System.Collections.Generic.List<InventoryItem> items)
     {
-        this.parameters = parameters;
+        this.items = items;
     }
 }
 
@@ -35,9 +35,9 @@ class InventoryPacket : CutInfo
 /// </summary>
 class InventoryItem
 {
-    int value_1;
+    int quantity;
 
-    int value_2;
+    int position;
 
     public InventoryItem()
     {
@@ -45,21 +45,21 @@ class InventoryItem
 
     public int Quantity()
     {
-        return value_1;
+        return quantity;
     }
 
-    public void Quantity(int value_1)
+    public void Quantity(int quantity)
     {
-        this.value_1 = value_1;
+        this.quantity = quantity;
     }
 
     public int Position()
     {
-        return value_2;
+        return position;
     }
 
-    public void Position(int value_2)
+    public void Position(int position)
     {
-        this.value_2 = value_2;
+        this.position = position;
     }
 }
