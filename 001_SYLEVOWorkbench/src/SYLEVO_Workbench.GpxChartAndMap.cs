@@ -180,10 +180,10 @@ namespace SYLEVO_Workbench {
 
                 GpxChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Interval = GpxChart.ChartAreas["ChartArea1"].AxisX.Maximum / 5;
                 GpxChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Enabled = true;
-                GpxChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, (float)GpxFont);
+                GpxChart.ChartAreas["ChartArea1"].AxisX.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, GpxFont);
                 GpxChart.ChartAreas["ChartArea1"].AxisX.MinorGrid.Enabled = true; // vertical lines
                 GpxChart.ChartAreas["ChartArea1"].AxisX.MinorGrid.LineDashStyle = ChartDashStyle.Dot;
-                GpxChart.ChartAreas["ChartArea1"].AxisX.TitleFont = new Font("Curier New", (float)GpxFont);
+                GpxChart.ChartAreas["ChartArea1"].AxisX.TitleFont = new Font("Curier New", GpxFont);
                 GpxChart.ChartAreas["ChartArea1"].AxisX.TitleForeColor = GpxChart.Series[0].Color;
 
                 GpxChart.ChartAreas["ChartArea1"].CursorX.IsUserSelectionEnabled = true;
@@ -207,8 +207,8 @@ namespace SYLEVO_Workbench {
                 GpxChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Interval = max/5;
                 GpxChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Format = "{###0.0}";
 
-                GpxChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, (float)GpxFont);
-                GpxChart.ChartAreas["ChartArea1"].AxisY.TitleFont = new Font("Curier New", (float)GpxFont);
+                GpxChart.ChartAreas["ChartArea1"].AxisY.LabelStyle.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, GpxFont);
+                GpxChart.ChartAreas["ChartArea1"].AxisY.TitleFont = new Font("Curier New", GpxFont);
                 GpxChart.ChartAreas["ChartArea1"].AxisY.TitleForeColor = GpxChart.Series[0].Color;
 
                 enableGPXVideoControls(true);
@@ -743,7 +743,7 @@ namespace SYLEVO_Workbench {
         }
 
         private void MaxZoomToolStripMenuItem_Click(object sender, EventArgs e) {
-            ZoomNumericUpDown.Value = (decimal) gMapCtrl.MaxZoom;
+            ZoomNumericUpDown.Value = gMapCtrl.MaxZoom;
         }
 
         private void DecZoomToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -213,8 +213,8 @@ namespace SYLEVO_Workbench
                     float PSW_Value = float.Parse(row["psw_value"].ToString());
 
                     PgmfSlopeChart.Series[0].Points.Add(PSW_Value);
-                    maxY = Math.Max(maxY, (double)PSW_Value);
-                    minY = Math.Min(minY, (double)PSW_Value);
+                    maxY = Math.Max(maxY, PSW_Value);
+                    minY = Math.Min(minY, PSW_Value);
                 }
                 this.PgmfSlopeChart.ChartAreas["ChartArea1"].AxisY.Title = PgmfChartTypeComboBox.Text + " (%)";
                 this.PgmfSlopeChart.Series[0].Color = Color.Magenta;
@@ -227,13 +227,13 @@ namespace SYLEVO_Workbench
                 foreach (DataRow row in myPGMFTable.Rows)
                 {
                     int lp = int.Parse(row["lp"].ToString());
-                    double Slope = (double)Double.Parse(row["psw_value"].ToString())  ;
-                    double Duration = (double)Double.Parse(row["duration"].ToString());
+                    double Slope = Double.Parse(row["psw_value"].ToString())  ;
+                    double Duration = Double.Parse(row["duration"].ToString());
                     // In altitude mode psw_value is read as a slope in percent, and the slope
                     // times the row's duration gives that row's rise. For example, 5 % over 100
                     // gives 5, added to the running elevation that starts at
                     // AltitudeStart.
-                    ElevationStart += ((double) Slope /
+                    ElevationStart += (Slope /
                                             100.0d * Duration);
                     maxY = Math.Max(maxY, ElevationStart);
                     minY = Math.Min(minY, ElevationStart);
