@@ -286,8 +286,7 @@ namespace SYLEVO_Workbench
         {
             DataRow DR = mySYLEVOTable.Rows[RowNumber];
             int Lp = int.Parse(DR["lp"].ToString());
-            int n = int.Parse(DR["frame"].ToString());
-            return (n);
+            return int.Parse(DR["frame"].ToString());
         }
 
         private void FDMDataTable_ColumnChanged(object sender, DataColumnChangeEventArgs e)
