@@ -52,7 +52,7 @@ namespace SYLEVO_Workbench {
                 GpxChart.BorderlineColor = Color.Black;
                 GpxChart.BorderlineWidth = 2;
 
-                double Speed;
+                double chartValue;
 
                 // These starting bounds only hold if the data stays within -1000..1000. A value
                 // outside that range still widens them, since Min and Max take over from the first
@@ -63,40 +63,40 @@ namespace SYLEVO_Workbench {
                 double distance = 0;
                 for (int i = 0; i < gpxlistView.Items.Count; i++) {
 
-                    Speed = 0;
+                    chartValue = 0;
                     // Distance accumulates the per-row step, so each point's X value is the
                     // running total up to and including that row.
                     distance += Double.Parse(gpxlistView.getItemValue(i, "dist step"));
 
                     if (GpxViewTypeComboBox.Text == "Speed") {
-                        Speed = Double.Parse(gpxlistView.getItemValue(i, "speed"));
-                        if (showSpeedinKmh) Speed *= 3.6; // convert m/s in km/h
+                        chartValue = Double.Parse(gpxlistView.getItemValue(i, "speed"));
+                        if (showSpeedinKmh) chartValue *= 3.6; // convert m/s in km/h
                     }
                     else if (GpxViewTypeComboBox.Text == "Altitude") {
-                        Speed = Double.Parse(gpxlistView.getItemValue(i, "ele"));                    
+                        chartValue = Double.Parse(gpxlistView.getItemValue(i, "ele"));                    
                     }
                     else {
                         // The last row gets slope 0, because a slope needs a following point.
                         if(i < gpxlistView.Items.Count-1) 
-                            Speed = Double.Parse(gpxlistView.getItemValue(i, "slope"));
+                            chartValue = Double.Parse(gpxlistView.getItemValue(i, "slope"));
                         else
-                            Speed = 0; // last point
+                            chartValue = 0; // last point
                     }
                     // The last point is left out of the Y range except for Altitude. Its slope is
                     // forced to 0 above, and its speed would otherwise stretch the axis. Infinite
                     // values are skipped because they would turn the axis limits infinite.
                     if ( i != gpxlistView.Items.Count-1 || GpxViewTypeComboBox.Text == "Altitude") {
                         // workaround for an error that does not disply series values
-                        if (!Double.IsInfinity(Speed)) {
-                            min = Math.Min(min, Speed);
-                            max = Math.Max(max, Speed);
+                        if (!Double.IsInfinity(chartValue)) {
+                            min = Math.Min(min, chartValue);
+                            max = Math.Max(max, chartValue);
                         }
                     }
 
                     if(x_axis_is_distance) 
-                        GpxChart.Series[0].Points.Add(new DataPoint(distance, Speed));
+                        GpxChart.Series[0].Points.Add(new DataPoint(distance, chartValue));
                     else
-                        GpxChart.Series[0].Points.Add(new DataPoint(i, Speed));
+                        GpxChart.Series[0].Points.Add(new DataPoint(i, chartValue));
                 }
 
 
