@@ -14,7 +14,7 @@ namespace SYLEVO_Workbench
 		/// <summary>
 		/// Callers read this after an OK result: the longest time step in whole seconds.
 		/// </summary>
-		public int timestamp;
+		public int maxTimeStep;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -27,14 +27,14 @@ namespace SYLEVO_Workbench
 		public InsertMoreItems()
 		{
 			InitializeComponent();
-			timestamp = (int)TimeStepIMINumericUpDown.Value;
+			maxTimeStep = (int)TimeStepIMINumericUpDown.Value;
 		}
 
 		private void OKButtonIMI_Click(object sender, System.EventArgs e)
 		{
 			// The box starts at 1 and cannot go below it: a step of 0 s or less would never stop
 			// splitting.
-			timestamp = (int)TimeStepIMINumericUpDown.Value;
+			maxTimeStep = (int)TimeStepIMINumericUpDown.Value;
 			DialogResult = DialogResult.OK;
 			this.Close();
 		}

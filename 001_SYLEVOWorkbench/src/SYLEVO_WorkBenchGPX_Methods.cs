@@ -598,15 +598,15 @@ namespace SYLEVO_Workbench
 						// index.
 						if (gpxlistView.SelectedItems.Count == 0)
 						{
-								gpxlistView.insertMoreItems(0, gpxlistView.Items.Count - 1, dialog.timestamp);
+								gpxlistView.insertMoreItems(0, gpxlistView.Items.Count - 1, dialog.maxTimeStep);
 						}
 						else if(gpxlistView.SelectedItems.Count == 1)
 						{
-								gpxlistView.insertMoreItems(gpxlistView.SelectedItems[0].Index, gpxlistView.Items.Count - 1, dialog.timestamp);
+								gpxlistView.insertMoreItems(gpxlistView.SelectedItems[0].Index, gpxlistView.Items.Count - 1, dialog.maxTimeStep);
 						}
 						else
 						{
-								gpxlistView.insertMoreItems(gpxlistView.SelectedItems[0].Index,gpxlistView.SelectedItems[gpxlistView.SelectedItems.Count-1].Index, dialog.timestamp);
+								gpxlistView.insertMoreItems(gpxlistView.SelectedItems[0].Index,gpxlistView.SelectedItems[gpxlistView.SelectedItems.Count-1].Index, dialog.maxTimeStep);
 						}
 						myGPXData = new GPX_Data(gpxlistView, myGPXData);
 						reloadGpxListView(0.0);
