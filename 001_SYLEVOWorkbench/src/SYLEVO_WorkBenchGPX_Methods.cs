@@ -340,32 +340,32 @@ namespace SYLEVO_Workbench
 						// The sums of altitude, speed and slope taken before and after the dialog
 						// show which value the user changed, and so which value has to be
 						// recalculated.
-						double selectedAvgAltitude = 0.0, selectedAvgSpeed = 0.0, selectedAvgSlope = 0.0;
+						double selectedAltitudeSum = 0.0, selectedSpeedSum = 0.0, selectedSlopeSum = 0.0;
 						for (int i = 0; i < gpxlistView.SelectedItems.Count; i++)
 						{
-								selectedAvgAltitude += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "ele"));
-								selectedAvgSpeed += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "speed"));
-								selectedAvgSlope += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "slope"));
+								selectedAltitudeSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "ele"));
+								selectedSpeedSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "speed"));
+								selectedSlopeSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "slope"));
 						}
 
 						if (dialog.ShowDialog() == DialogResult.OK)
 						{
-								double newAvgAltitude = 0.0, newAvgSpeed = 0.0, newAvgSlope = 0.0;
+								double newAltitudeSum = 0.0, newSpeedSum = 0.0, newSlopeSum = 0.0;
 								for (int i = 0; i < gpxlistView.SelectedItems.Count; i++)
 								{
-										newAvgAltitude += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "ele"));
-										newAvgSpeed += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "speed"));
-										newAvgSlope += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "slope"));
+										newAltitudeSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "ele"));
+										newSpeedSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "speed"));
+										newSlopeSum += Double.Parse(gpxlistView.getItemValue(gpxlistView.SelectedItems[i], "slope"));
 								}
 
 								// Altitude wins over slope and slope wins over speed. If neither
 								// altitude nor slope sum changed, the change is treated as a speed
 								// edit.
-								if (newAvgAltitude != selectedAvgAltitude)
+								if (newAltitudeSum != selectedAltitudeSum)
 								{
 										gpxlistView.recalculateSlope();
 								}
-								else if (newAvgSlope != selectedAvgSlope)
+								else if (newSlopeSum != selectedSlopeSum)
 								{
 										gpxlistView.recalculateAltitude();
 								}
