@@ -218,7 +218,7 @@ namespace SYLEVO_Workbench
 
         #region State
 
-        // Texts of the GoToComboBox jump targets (see GoToItemButton_Click).
+        // Texts of the GoToComboBox jump targets (see GotoButton_Click).
         private const string FirstItem = "First item";
         private const string LastItem = "Last item";
         private const string FirstKeyItem = "First key item";
