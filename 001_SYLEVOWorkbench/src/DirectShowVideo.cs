@@ -37,9 +37,8 @@ namespace SYLEVO_Workbench
             {
                 VideoVideoWindow = (QuartzTypeLib.IVideoWindow)VideoFilterGraph;
                 VideoVideoWindow.Owner = (int)myVideoPanel.Handle;
-                // Same bits as WS_CHILD | WS_CLIPCHILDREN below. The video window becomes a child
-                // of the panel, so it moves and clips with it.
-                VideoVideoWindow.WindowStyle = 0x40000000 | 0x02000000;
+                // The video window becomes a child of the panel, so it moves and clips with it.
+                VideoVideoWindow.WindowStyle = WS_CHILD | WS_CLIPCHILDREN;
 
                 int left, top, height, width;
                 double zoom;

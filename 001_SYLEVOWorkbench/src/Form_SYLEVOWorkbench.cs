@@ -260,7 +260,7 @@ namespace SYLEVO_Workbench {
 
         public bool isSYLEVOBlock() {
             // A fingerprint of 2000 marks the header as an SYLEVO file.
-            return ( FileFingerprint == 2000 );
+            return ( FileFingerprint == (int)FINGER_PRINT.SYLEVO_FILE );
         }
 
     }

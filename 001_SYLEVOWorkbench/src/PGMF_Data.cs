@@ -382,14 +382,14 @@ namespace SYLEVO_Workbench
             // Builds a fresh two-block file in memory: one general-information record and one
             // program record per gap between consecutive heights.
             this.myHeaderBlock = new Header_Block();
-            this.myHeaderBlock.FileFingerprint = 0x03E8; // 1000
+            this.myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.CATALYST_FILE;
             this.myHeaderBlock.BlockCount = 0x0002;
             this.myHeaderBlock.FileVersion = 0x0064;
 
             myInfoBlock = new Info_Block[2];
             myInfoBlock[0] = new Info_Block();
             myInfoBlock[0].BlockVersion = 0x0064;
-            myInfoBlock[0].BlockFingerprint = 0x03F2; //1010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.PGMF_GENERAL_INFO;
             myInfoBlock[0].RecordCount = 0x01;
             // 0x46 = 70 bytes, the size General_Information.write produces: 4 checksum + 34 name +
             // 4 + 4 + 8 + 8 + 4 + 4.
@@ -400,7 +400,7 @@ namespace SYLEVO_Workbench
 
             myInfoBlock[1] = new Info_Block();
             myInfoBlock[1].BlockVersion = 0x0064;
-            myInfoBlock[1].BlockFingerprint = 0x03FC; //1020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.PGMF_PROGRAM;
             // 0x0C = 12 bytes, that is three floats per Program record.
             myInfoBlock[1].RecordSize = 0x000C;
             // N heights give N - 1 segments; a file with fewer than two heights gives zero or a
@@ -845,14 +845,14 @@ namespace SYLEVO_Workbench
                 return (false);
 
             this.myHeaderBlock = new Header_Block();
-            this.myHeaderBlock.FileFingerprint = 0x03E8; // 1000
+            this.myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.CATALYST_FILE;
             this.myHeaderBlock.BlockCount = 0x0002;
             this.myHeaderBlock.FileVersion = 0x0064;
 
             myInfoBlock = new Info_Block[2];
             myInfoBlock[0] = new Info_Block();
             myInfoBlock[0].BlockVersion = 0x0064;
-            myInfoBlock[0].BlockFingerprint = 0x03F2; //1010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.PGMF_GENERAL_INFO;
             myInfoBlock[0].RecordCount = 0x01;
             myInfoBlock[0].RecordSize = 0x0046;
 
@@ -861,7 +861,7 @@ namespace SYLEVO_Workbench
 
             myInfoBlock[1] = new Info_Block();
             myInfoBlock[1].BlockVersion = 0x0064;
-            myInfoBlock[1].BlockFingerprint = 0x03FC; //1020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.PGMF_PROGRAM;
             myInfoBlock[1].RecordSize = 0x000C;
             // M track points give M - 1 segments.
             myInfoBlock[1].RecordCount = _myGPXData.Count - 1;
@@ -1062,10 +1062,8 @@ namespace SYLEVO_Workbench
             {
                 this.CheckSum = 0x00;
                 this.CourseName = newCourseName;
-                // The default 1 stands for ProgramType.Slope, and TimeDist 1 stands for
-                // ProgramBased.Distance.
-                this.WattSlopePulse = 1;
-                this.TimeDist = 1;
+                this.WattSlopePulse = (int)ProgramType.Slope;
+                this.TimeDist = (int)ProgramBased.Distance;
                 this.TotalTimeDist = newTotalDistance;
                 this.EnergyCons = 0;
                 this.AltitudeStart = 0.0;
@@ -1083,8 +1081,8 @@ namespace SYLEVO_Workbench
                 // The array is kept as given; write() outputs its actual length, so it should be
                 // 34 chars to keep the record at 70 bytes.
                 this._courseName = newCourseName;
-                this.WattSlopePulse = 1;
-                this.TimeDist = 1;
+                this.WattSlopePulse = (int)ProgramType.Slope;
+                this.TimeDist = (int)ProgramBased.Distance;
                 this.TotalTimeDist = newTotalDistance;
                 this.EnergyCons = 0;
                 this.AltitudeStart = 0.0;

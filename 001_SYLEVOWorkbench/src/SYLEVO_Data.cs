@@ -397,7 +397,7 @@ namespace SYLEVO_Workbench
             reader.XmlResolver = null;
 
             myHeaderBlock = new Header_Block();
-            myHeaderBlock.FileFingerprint = 2000;
+            myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.SYLEVO_FILE;
             myHeaderBlock.FileVersion = 100;
             myHeaderBlock.BlockCount = 4;
             myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
@@ -415,7 +415,7 @@ namespace SYLEVO_Workbench
                         {
 
                             myInfoBlock[0] = new Info_Block();
-                            myInfoBlock[0].BlockFingerprint = 2010;
+                            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_VIDEO_INFO;
                             myInfoBlock[0].RecordCount = 1;
                             myInfoBlock[0].RecordSize = 534;
                             myInfoBlock[0].BlockVersion = 100;
@@ -460,7 +460,7 @@ namespace SYLEVO_Workbench
                             if (reader.NodeType == XmlNodeType.EndElement) continue;
 
                             myInfoBlock[1] = new Info_Block();
-                            myInfoBlock[1].BlockFingerprint = 2020;
+                            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING;
                             // Counting uses a second, independent pass over the whole file. Every
                             // <mapping> start tag anywhere in the file is counted, not only those
                             // inside <mappings>.
@@ -536,7 +536,7 @@ namespace SYLEVO_Workbench
                         if (reader.NodeType == XmlNodeType.EndElement || getCoutElementFromXML(epmFileName, "information") == 0) break;
 
                         myInfoBlock[2] = new Info_Block();
-                        myInfoBlock[2].BlockFingerprint = 2030;
+                        myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                         myInfoBlock[2].RecordCount = getCoutElementFromXML(epmFileName, "information");
                         myInfoBlock[2].RecordSize = 8;
                         myInfoBlock[2].BlockVersion = 100;
@@ -576,7 +576,7 @@ namespace SYLEVO_Workbench
                     case "segments":
                         if (reader.NodeType == XmlNodeType.EndElement) continue;
                         myInfoBlock[3] = new Info_Block();
-                        myInfoBlock[3].BlockFingerprint = 2040;
+                        myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                         myInfoBlock[3].RecordCount = getCoutElementFromXML(epmFileName, "segment");
                         myInfoBlock[3].RecordSize = 596;
                         myInfoBlock[3].BlockVersion = 100;
@@ -629,7 +629,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[2] == null)
             {
                 myInfoBlock[2] = new Info_Block();
-                myInfoBlock[2].BlockFingerprint = 2030;
+                myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                 myInfoBlock[2].RecordCount = 0;
                 myInfoBlock[2].RecordSize = 8;
                 myInfoBlock[2].BlockVersion = 100;
@@ -639,7 +639,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[3] == null)
             {
                 myInfoBlock[3] = new Info_Block();
-                myInfoBlock[3].BlockFingerprint = 2040;
+                myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                 myInfoBlock[3].RecordCount = 1;
                 myInfoBlock[3].RecordSize = 596;
                 myInfoBlock[3].BlockVersion = 100;
@@ -667,14 +667,14 @@ namespace SYLEVO_Workbench
             // first read basic info
 
             myHeaderBlock = new Header_Block();
-            myHeaderBlock.FileFingerprint = 2000;
+            myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.SYLEVO_FILE;
             myHeaderBlock.FileVersion = 100;
             myHeaderBlock.BlockCount = 4;
             myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
 
             // VIDEO INFO
             myInfoBlock[0] = new Info_Block();
-            myInfoBlock[0].BlockFingerprint = 2010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_VIDEO_INFO;
             myInfoBlock[0].RecordCount = 1;
             myInfoBlock[0].RecordSize = 534;
             myInfoBlock[0].BlockVersion = 100;
@@ -705,7 +705,7 @@ namespace SYLEVO_Workbench
             // + 1 = 2n), plus 2 when point 0 is not exported, as row 0 is always made. Example: 5
             // exported points give 10 mapping rows.
             myInfoBlock[1].RecordCount = myInfoBlock[1].RecordCount + myInfoBlock[1].RecordCount - 2 + 1 + 1 + (_myGPXData[0].Export2SYLEVO ? 0 : 2);
-            myInfoBlock[1].BlockFingerprint = 2020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING;
             myInfoBlock[1].RecordSize = 8;
             myInfoBlock[1].BlockVersion = 100;
             myFDMapping = new Frame_Distance_Mapping[myInfoBlock[1].RecordCount];
@@ -767,7 +767,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[2] == null)
             {
                 myInfoBlock[2] = new Info_Block();
-                myInfoBlock[2].BlockFingerprint = 2030;
+                myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                 myInfoBlock[2].RecordCount = 0;
                 myInfoBlock[2].RecordSize = 8;
                 myInfoBlock[2].BlockVersion = 100;
@@ -776,7 +776,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[3] == null)
             {
                 myInfoBlock[3] = new Info_Block();
-                myInfoBlock[3].BlockFingerprint = 2040;
+                myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                 myInfoBlock[3].RecordCount = 1;
                 myInfoBlock[3].RecordSize = 596;
                 myInfoBlock[3].BlockVersion = 100;

@@ -63,13 +63,13 @@ namespace SYLEVO_Workbench
         /// </summary>
         public void setVideoName2Save(string SYLEVOFileName, short SYLEVOAviPath, string VideoPath2Save = "")
         {
-            if (SYLEVOAviPath == 2)
+            if (SYLEVOAviPath == (int)_AVI_PATH.AVI_ONLY)
             {
                 _VideoName2Save = SYLEVO_WB_Tools.convertStr2CharArr(Path.GetFileName(VideoFileName), 522);
             }
-            else if (SYLEVOAviPath == 1)
+            else if (SYLEVOAviPath == (int)_AVI_PATH.RELATIVE)
                 _VideoName2Save = _videoFileName;
-            else if (SYLEVOAviPath == 3)
+            else if (SYLEVOAviPath == (int)_AVI_PATH.MANUALY)
             {
                 string tmpPath2Write = "";
                 
