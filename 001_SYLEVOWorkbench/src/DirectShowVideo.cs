@@ -57,7 +57,7 @@ namespace SYLEVO_Workbench
                     height = myVideoPanel.DisplayRectangle.Height;
                     width = (int)((double)width * zoom);
                     top = myVideoPanel.ClientRectangle.Top;
-                    left = (int)((Math.Abs(myVideoPanel.DisplayRectangle.Right - myVideoPanel.DisplayRectangle.Left) - width) / 2);
+                    left = (Math.Abs(myVideoPanel.DisplayRectangle.Right - myVideoPanel.DisplayRectangle.Left) - width) / 2;
                 }
 
                 // Uses the width left by the height step, so both limits hold after the two steps.
@@ -66,7 +66,7 @@ namespace SYLEVO_Workbench
                     zoom = ((double)myVideoPanel.DisplayRectangle.Width / (double)width);
                     width = myVideoPanel.DisplayRectangle.Width;
                     height = (int)((double)height * zoom);
-                    top = (int)((Math.Abs(myVideoPanel.DisplayRectangle.Bottom - myVideoPanel.DisplayRectangle.Top) - height) / 2);
+                    top = (Math.Abs(myVideoPanel.DisplayRectangle.Bottom - myVideoPanel.DisplayRectangle.Top) - height) / 2;
                     left = myVideoPanel.DisplayRectangle.Left;
                 }
 
@@ -203,7 +203,7 @@ namespace SYLEVO_Workbench
                 return;
             }
             // Kept unrounded: at 30 fps frame 10 rounded to 0.3333 s would read back as 9.
-            VideoMediaPosition.CurrentPosition = (double)frame / fps;
+            VideoMediaPosition.CurrentPosition = frame / fps;
         }
 
         public int getVideoPosition()

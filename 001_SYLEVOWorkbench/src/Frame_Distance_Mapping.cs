@@ -13,8 +13,8 @@ namespace SYLEVO_Workbench
 
         public Frame_Distance_Mapping()
         {
-            FrameNummber = (uint)0;
-            DistancePerFrame = (double)0;
+            FrameNummber = 0;
+            DistancePerFrame = 0;
         }
 
         public Frame_Distance_Mapping(Frame_Distance_Mapping copyFDM)
@@ -28,7 +28,7 @@ namespace SYLEVO_Workbench
             FrameNummber = bReader.ReadUInt32();
             // The float widens to double exactly, so writing it back unchanged reproduces the same
             // bits.
-            DistancePerFrame = (double)bReader.ReadSingle();
+            DistancePerFrame = bReader.ReadSingle();
         }
 
         public void write(BinaryWriter bWriter)

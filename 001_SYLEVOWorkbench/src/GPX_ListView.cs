@@ -626,7 +626,7 @@ namespace SYLEVO_Workbench
                         double DeltaDistanceK = double.Parse(getItemValue(item, Column.DistStep));
                         double Speed = 0d;
                         if ((DeltaDistanceK != 0.0) && (frameA != frameB))
-                            Speed = DeltaDistanceK / (((double)(frameB - frameA)) / ((double)this.fpsGPXVideo));
+                            Speed = DeltaDistanceK / ((frameB - frameA) / this.fpsGPXVideo);
 
                         if (double.IsInfinity(Speed) || double.IsNaN(Speed))
                             throw new System.Exception("Speed calculation corrupt!");
@@ -647,7 +647,7 @@ namespace SYLEVO_Workbench
 
                             double DeltaDistanceK = double.Parse(getItemValue(i, Column.DistStep));
                             // A zero time difference gives speed 0, as equal frames do above.
-                            double Speed = (DeltaTimeK != 0.0) ? DeltaDistanceK / ((double)DeltaTimeK) : 0d;
+                            double Speed = (DeltaTimeK != 0.0) ? DeltaDistanceK / DeltaTimeK : 0d;
                             setItemValue(i, Column.Speed, System.Math.Round(Speed, 6));
                         }
                         setItemValue(Items.Count - 1, Column.Speed, this.getItemValue(Items.Count - 2, Column.Speed));

@@ -214,7 +214,7 @@ namespace SYLEVO_Workbench
             {
                 // Only the value of ProgramBased.Time (0) reads as "Time"; every other stored
                 // value reads as "Distance".
-                int returnValue = (int)myGeneralInformation[0].TimeDist;
+                int returnValue = myGeneralInformation[0].TimeDist;
                 if (returnValue == (int)General_Information.ProgramBased.Time)
                     return ("Time");
                 else
@@ -415,7 +415,7 @@ namespace SYLEVO_Workbench
             {
                 // The slope between neighbouring heights is rounded to one decimal place.
                 double Slope = Math.Round(SYLEVO_WB_Tools.getSlope(myEppData[number], myEppData[number + 1], Distance), 1);
-                myProgram[number] = new Program((float)Distance, (float)Slope);
+                myProgram[number] = new Program(Distance, (float)Slope);
             }
             this.myGeneralInformation[0].CheckSum = this.getCheckSum(myProgram);
 
@@ -674,7 +674,7 @@ namespace SYLEVO_Workbench
                     case (int)FINGER_PRINT.PGMF_PROGRAM:
                         // The added records are appended after the existing ones; for example, 10
                         // records plus 4 records gives indexes 10 to 13 for the new ones.
-                        int lastSavePosition = (int)newInfoBlock[1].RecordCount;
+                        int lastSavePosition = newInfoBlock[1].RecordCount;
                         newInfoBlock[1].RecordCount += addPGMFData.myInfoBlock[number].RecordCount;
                         Program[] extendLastProgram = new Program[newInfoBlock[1].RecordCount];
                         for (int lp = 0; lp < newProgram.Length; lp++)
@@ -1099,12 +1099,11 @@ namespace SYLEVO_Workbench
                 bWriter.Write(this._courseName);
                 bWriter.Write(this.WattSlopePulse);
                 bWriter.Write(this.TimeDist);
-                // The casts keep the on-disk widths fixed: 8 bytes for the total, 4-byte floats
-                // for the altitude, and a 4-byte int for the brake category.
-                bWriter.Write((double)this.TotalTimeDist);
+                bWriter.Write(this.TotalTimeDist);
                 bWriter.Write(this.EnergyCons);
+                // The cast keeps the altitude a 4-byte float on disk.
                 bWriter.Write((float)this.AltitudeStart);
-                bWriter.Write((int)this.BrakeCategory);
+                bWriter.Write(this.BrakeCategory);
             }
         }
 

@@ -328,7 +328,7 @@ namespace SYLEVO_Workbench
                             myCourseInformation[i] = new Course_Information(br);
                             // The total is the longest single course segment (End - Start), not
                             // the sum of all segments.
-                            SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, (double)(myCourseInformation[i].End-myCourseInformation[i].Start));
+                            SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, myCourseInformation[i].End-myCourseInformation[i].Start);
                         }
                         break;
                     default:
@@ -559,7 +559,7 @@ namespace SYLEVO_Workbench
                                             // binary format stores a frame. The distance is
                                             // converted using the mapping read earlier, so
                                             // <mappings> must precede <informations>.
-                                            myInfoBox[objCounter].Frame = (int)getFrameForDistance(myFDMapping, (float)(float.Parse(reader.Value,def)));
+                                            myInfoBox[objCounter].Frame = (int)getFrameForDistance(myFDMapping, float.Parse(reader.Value,def));
                                             break;
                                         case "text":
                                             myInfoBox[objCounter].Text = reader.Value;
@@ -614,7 +614,7 @@ namespace SYLEVO_Workbench
                                             break;
                                     }
                                 }
-                                SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, (double)(myCourseInformation[objCounter].End - myCourseInformation[objCounter].Start));
+                                SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, myCourseInformation[objCounter].End - myCourseInformation[objCounter].Start);
                                 objCounter++;
                             }
                             else if (reader.Name == "segments" && reader.NodeType == XmlNodeType.EndElement) break;
@@ -998,8 +998,8 @@ namespace SYLEVO_Workbench
                                 _myCourseInformation[ILP + nOC] = new Course_Information();
                                 // Segment times are shifted by this program's length instead of by
                                 // frames.
-                                _myCourseInformation[ILP + nOC].Start = (float)PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].Start;
-                                _myCourseInformation[ILP + nOC].End = (float)PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].End;
+                                _myCourseInformation[ILP + nOC].Start = PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].Start;
+                                _myCourseInformation[ILP + nOC].End = PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].End;
                                 _myCourseInformation[ILP + nOC].TextFile = addSYLEVOData.myCourseInformation[ILP].TextFile;
                                 _myCourseInformation[ILP + nOC].CourseSegmantName = addSYLEVOData.myCourseInformation[ILP].CourseSegmantName;
                             }
@@ -1011,8 +1011,8 @@ namespace SYLEVO_Workbench
                             _myCourseInformation = newCourseInformation;
 
                             _myCourseInformation[_myInfoBlock[3].RecordCount] = new Course_Information();
-                            _myCourseInformation[_myInfoBlock[3].RecordCount].Start = (float)PGMFTotalTimeDist;
-                            _myCourseInformation[_myInfoBlock[3].RecordCount].End = (float)PGMFTotalTimeDist + (float)addSYLEVOData.PGMFTotalTimeDist;
+                            _myCourseInformation[_myInfoBlock[3].RecordCount].Start = PGMFTotalTimeDist;
+                            _myCourseInformation[_myInfoBlock[3].RecordCount].End = PGMFTotalTimeDist + addSYLEVOData.PGMFTotalTimeDist;
                             _myCourseInformation[_myInfoBlock[3].RecordCount].TextFile = "";
                             _myCourseInformation[_myInfoBlock[3].RecordCount].CourseSegmantName = "Total Program (after addition)";
 
@@ -1065,7 +1065,7 @@ namespace SYLEVO_Workbench
                     // The distance inside the interval is frames since the interval's start times
                     // the dpf of the interval's first row.
                     int _dInterval = (int)Frame - (int)FDMTable[i - 1].FrameNummber;
-                    double _dFrag = (double)FDMTable[i - 1].DistancePerFrame * (double)_dInterval;
+                    double _dFrag = FDMTable[i - 1].DistancePerFrame * _dInterval;
                     return (_distance + _dFrag);
                 }
                 _distance += (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i - 1].DistancePerFrame;
