@@ -10,7 +10,7 @@ namespace SYLEVO_Workbench.Tests
     public class MainFormTests
     {
         // The window Main runs: menus, the three tabs with the GPX list, map and the charts; About
-        // (J55) shows the title and version of the assembly.
+        // shows the title and version of the assembly.
         [Fact]
         public void MainFormIsBuiltAndAboutShowsVersion()
         {

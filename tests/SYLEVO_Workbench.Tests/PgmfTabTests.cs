@@ -16,7 +16,7 @@ using Workbench = global::SYLEVO_Workbench.SYLEVO_Workbench;
 namespace SYLEVO_Workbench.Tests
 {
     /// <summary>
-    /// The PGMF tab (J39-J53): each test builds its program (.pgmf), EPP, GPX, course and AVI files
+    /// The PGMF tab: each test builds its program (.pgmf), EPP, GPX, course and AVI files
     /// in a folder of its own and runs the menu items and buttons of the window Main builds; the
     /// file dialogs are answered with the file the test made.
     /// </summary>
@@ -41,7 +41,7 @@ namespace SYLEVO_Workbench.Tests
 
         // ---- jobs ----
 
-        // J40: the header fields, the table with its running totals and the slope chart; a file
+        // The header fields, the table with its running totals and the slope chart; a file
         // with the fingerprint of a course (2000) is refused (the handler has no catch).
         [Fact]
         public void OpenShowsHeaderTableAndChart()
@@ -66,7 +66,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J41, J42, J53: Save asks before it overwrites (Yes keeps a .bak, No goes to Save As);
+        // Save asks before it overwrites (Yes keeps a .bak, No goes to Save As);
         // the written file has header 1000, blocks 1010/1020, the typed name and the edited rows.
         [Fact]
         public void SaveAndSaveAsWriteTheEditedProgram()
@@ -95,7 +95,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J41, J53: a name typed into the box (which has the focus while typing) is saved, its
+        // A name typed into the box (which has the focus while typing) is saved, its
         // umlauts too; a save over a longer file leaves none of that file's bytes behind.
         [Fact]
         public void SaveWritesTheTypedNameAndNoMore()
@@ -119,7 +119,7 @@ namespace SYLEVO_Workbench.Tests
             Assert.Equal(File.ReadAllBytes(course), File.ReadAllBytes(longer));
         }
 
-        // J39: Clear drops the program, the table and the chart and disables the tools.
+        // Clear drops the program, the table and the chart and disables the tools.
         [Fact]
         public void ClearDropsProgram()
         {
@@ -138,7 +138,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J45: the checksum stored in the file is shown; set check-sum puts the program's in its place.
+        // The checksum stored in the file is shown; set check-sum puts the program's in its place.
         [Fact]
         public void SetChecksumReplacesTheFilesOne()
         {
@@ -151,7 +151,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J46: every row, the last one too, is rounded in the table and in the program that is saved.
+        // Every row, the last one too, is rounded in the table and in the program that is saved.
         [Fact]
         public void RoundRoundsEveryRow()
         {
@@ -168,7 +168,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J47: the rolling friction goes into every row and the program.
+        // The rolling friction goes into every row and the program.
         [Fact]
         public void RollingFrictionSetsEveryRow()
         {
@@ -183,7 +183,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J48: min raises the values below it, max lowers those above it (the last row too).
+        // Min raises the values below it, max lowers those above it (the last row too).
         [Fact]
         public void MinAndMaxClampEveryRow()
         {
@@ -202,7 +202,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J49: a factor of 1 averages each inner row with the one before it (already smoothed);
+        // A factor of 1 averages each inner row with the one before it (already smoothed);
         // the first two and last two rows stay.
         [Fact]
         public void SmoothAveragesInnerRows()
@@ -219,7 +219,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J50: the "Alitude" chart adds each row's slope in percent times its length to the start
+        // The "Alitude" chart adds each row's slope in percent times its length to the start
         // altitude (250 m); "Slope" charts the values again.
         [Fact]
         public void ChartTypeSwitchesBetweenSlopeAndAltitude()
@@ -238,7 +238,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J51: the chart is written as a JPEG of its size under the name the dialog offers.
+        // The chart is written as a JPEG of its size under the name the dialog offers.
         [Fact]
         public void ExportChartWritesJpg()
         {
@@ -259,7 +259,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J52: an edited length recounts the totals from the row before it to the last row (from 0
+        // An edited length recounts the totals from the row before it to the last row (from 0
         // for the first rows) and redraws the chart.
         [Fact]
         public void EditedRowRecountsTotalsAndChart()
@@ -281,7 +281,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J52: with a course and its video loaded, a click on a row seeks the video to the frame
+        // With a course and its video loaded, a click on a row seeks the video to the frame
         // of the row's total distance.
         [Fact]
         public void ClickOnRowSeeksTheVideo()
@@ -304,7 +304,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J43, J53: Import EPP shows only with EnableEP "true" and is enabled once a course name and
+        // Import EPP shows only with EnableEP "true" and is enabled once a course name and
         // a total are typed; the heights become equal segments with their slopes.
         [Fact]
         public void ImportEppWhenEnabled()
@@ -340,7 +340,7 @@ namespace SYLEVO_Workbench.Tests
             }, "EnableEP", "true");
         }
 
-        // J44: a GPX track becomes a distance program, a row a segment with its slope in percent
+        // A GPX track becomes a distance program, a row a segment with its slope in percent
         // (the last one too) and the first point's altitude; without course data it stops.
         [Fact]
         public void ImportGpxMakesDistanceProgram()

@@ -16,7 +16,7 @@ using static SYLEVO_Workbench.Tests.PgmfTabTests;
 namespace SYLEVO_Workbench.Tests
 {
     /// <summary>
-    /// The project file (J1-J6): a project of a GPX track with HRM data, a course (.sylevo with its
+    /// The project file: a project of a GPX track with HRM data, a course (.sylevo with its
     /// video) and a program (.pgmf), built in a folder of its own, is saved from the window Main
     /// builds and opened again in a new one.
     /// </summary>
@@ -29,7 +29,7 @@ namespace SYLEVO_Workbench.Tests
             Directory.Delete(dir, true);
         }
 
-        // J1: the name typed into the dialog goes into the title.
+        // The name typed into the dialog goes into the title.
         [Fact]
         public void NameDialogSetsTitle()
         {
@@ -40,7 +40,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J3, J4: Save As names an unnamed project after its file; a new window opens it with the
+        // Save As names an unnamed project after its file; a new window opens it with the
         // same GPX rows, course, program and HRM data (with its settings); a file that is no
         // project is refused with a message.
         [Fact]
@@ -66,7 +66,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J4: a file holding objects of other types than a project's is refused before they are
+        // A file holding objects of other types than a project's is refused before they are
         // built, also by the GPX list's own read.
         [Fact]
         public void FileOfOtherTypesIsRefused()
@@ -83,7 +83,7 @@ namespace SYLEVO_Workbench.Tests
                 Assert.Throws<SerializationException>(() => new ListViewEx().loadItems(fs, new BinaryFormatter()));
         }
 
-        // J2: a save that fails (here: no such folder) leaves the project marked changed.
+        // A save that fails (here: no such folder) leaves the project marked changed.
         [Fact]
         public void FailedSaveKeepsTheProjectChanged()
         {
@@ -97,7 +97,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J2, J3: a second Save goes to Save As again; over an existing file No asks for another
+        // A second Save goes to Save As again; over an existing file No asks for another
         // one. Once the project is opened, Save writes to its file and Yes keeps the old one as .bak.
         [Fact]
         public void SaveAsksBeforeOverwriting()
@@ -124,7 +124,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J5: Exit closes the window; with unsaved changes it asks first and Cancel keeps it open.
+        // Exit closes the window; with unsaved changes it asks first and Cancel keeps it open.
         // Application.Exit posts a quit message, so the window runs on a thread of its own.
         [Fact]
         public void ExitAsksWhenChangedAndCloses()
@@ -160,7 +160,7 @@ namespace SYLEVO_Workbench.Tests
             Assert.True(closed);
         }
 
-        // J6: with AutoSave on, the timer (interval in minutes) saves a changed project as
+        // With AutoSave on, the timer (interval in minutes) saves a changed project as
         // <name><yyyyMMdd_HHmmss>.prj under AutoSavePath; an unchanged one is not saved.
         [Fact]
         public void AutoSaveTimerSavesChangedProject()

@@ -16,7 +16,7 @@ using Workbench = global::SYLEVO_Workbench.SYLEVO_Workbench;
 namespace SYLEVO_Workbench.Tests
 {
     /// <summary>
-    /// The SYLEVO tab (J26-J38): each test builds its course, command list, EPM, GPX and AVI files
+    /// The SYLEVO tab: each test builds its course, command list, EPM, GPX and AVI files
     /// in a folder of its own and runs the menu items and buttons of the window Main builds; the
     /// file dialogs are answered with the file the test made.
     /// </summary>
@@ -46,7 +46,7 @@ namespace SYLEVO_Workbench.Tests
 
         // ---- jobs ----
 
-        // J27: the course with its two info boxes, its command list texts, the speed chart and
+        // The course with its two info boxes, its command list texts, the speed chart and
         // the video (1000 frames at 25 fps).
         [Fact]
         public void OpenShowsTablesChartAndVideo()
@@ -71,7 +71,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J36: Search picks another video for the course: its name, frame count and rate.
+        // Search picks another video for the course: its name, frame count and rate.
         [Fact]
         public void SearchPicksOtherVideo()
         {
@@ -90,7 +90,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J33: a click on a row seeks the video to the row's frame and marks its chart point; the
+        // A click on a row seeks the video to the row's frame and marks its chart point; the
         // mark leaves the point clicked before.
         [Fact]
         public void ClickOnRowSeeksVideoAndMovesMark()
@@ -111,7 +111,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J33: a click on the grid's row for a new record (after the last) seeks nothing and
+        // A click on the grid's row for a new record (after the last) seeks nothing and
         // leaves the mark where it is.
         [Fact]
         public void ClickOnTheNewRecordRowChangesNothing()
@@ -131,7 +131,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J38: the six step buttons move the video, at 25 fps and, after Search, at 30 fps; it
+        // The six step buttons move the video, at 25 fps and, after Search, at 30 fps; it
         // stops at frame 0.
         [Fact]
         public void StepButtonsMoveVideoFrames()
@@ -157,7 +157,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J32: an edited dpf changes the row's speed, the totals after it and the chart.
+        // An edited dpf changes the row's speed, the totals after it and the chart.
         [Fact]
         public void EditedDpfRecalculatesTableAndChart()
         {
@@ -175,7 +175,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J34: one smoothing pass averages the dpf of the row with the one before it; the speed
+        // One smoothing pass averages the dpf of the row with the one before it; the speed
         // stays in m/s; totals are the km before each row, up to the last one, and distances
         // each row's own metres.
         [Fact]
@@ -196,7 +196,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J35: after the settings change, Refresh redraws the chart as points in the SYLEVO font.
+        // After the settings change, Refresh redraws the chart as points in the SYLEVO font.
         [Fact]
         public void RefreshRedrawsChartWithSylevoSettings()
         {
@@ -217,7 +217,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J37: the chart goes to <course>-SpeedChart.jpg.
+        // The chart goes to <course>-SpeedChart.jpg.
         [Fact]
         public void ExportChartWritesJpg()
         {
@@ -236,7 +236,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J26: Clear drops the course, the tables, the chart points and the video.
+        // Clear drops the course, the tables, the chart points and the video.
         [Fact]
         public void ClearDropsCourse()
         {
@@ -254,7 +254,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J29: Save as .sylevo writes the records read (byte for byte) and the command list beside
+        // Save as .sylevo writes the records read (byte for byte) and the command list beside
         // it; Save as .epm writes the XML route, info boxes placed by distance.
         [Fact]
         public void SaveAsWritesSylevoAndEpm()
@@ -280,7 +280,7 @@ namespace SYLEVO_Workbench.Tests
             Assert.Contains("<information distance=\"255\" text=\"Summit ahead\" />", xml);
         }
 
-        // J28: Save overwrites the course after "Yes", keeping the old one as .bak, and writes the
+        // Save overwrites the course after "Yes", keeping the old one as .bak, and writes the
         // command list beside it (HIDE under 5 becomes 10), keeping the old list as .bak.
         [Fact]
         public void SaveOverwritesWithBackupAndWritesCmdList()
@@ -301,7 +301,7 @@ namespace SYLEVO_Workbench.Tests
                 File.ReadAllLines(cmdList).Skip(1));
         }
 
-        // J31: GPX tab (track and video) into the SYLEVO tab: a row pair per exported point, the
+        // GPX tab (track and video) into the SYLEVO tab: a row pair per exported point, the
         // video and its frame count on the SYLEVO tab.
         [Fact]
         public void ImportGpxBuildsCourseWithVideo()
@@ -331,7 +331,7 @@ namespace SYLEVO_Workbench.Tests
             }
         }
 
-        // J30: with EnableEP "true" the EPM import shows; info boxes come by distance.
+        // With EnableEP "true" the EPM import shows; info boxes come by distance.
         [Fact]
         public void ImportEpmWhenEnabled()
         {
