@@ -224,7 +224,7 @@ namespace SYLEVO_Workbench
             {      
                 if (_FileName == null) return 0;
 
-                DateTime recordStart = new System.DateTime();
+                DateTime previousTime = new System.DateTime();
                 GPX_Line gpxLine = null;
 
                 // parse the file line by line
@@ -299,11 +299,11 @@ namespace SYLEVO_Workbench
 
                                         gpxLine.setTimeSpan(GPX_Line.getDateTime(reader.Value) - this.recordTime);
                                         // check, if parsed time is bigger than the time of the privious line
-                                        if (_return > 1 && recordStart > GPX_Line.getDateTime(reader.Value))
+                                        if (_return > 1 && previousTime > GPX_Line.getDateTime(reader.Value))
                                         {
                                             throw new Exception("Time information corrupt");
                                         }
-                                        recordStart = GPX_Line.getDateTime(reader.Value);
+                                        previousTime = GPX_Line.getDateTime(reader.Value);
                                     }
                                     else
                                     {

@@ -1084,23 +1084,23 @@ namespace SYLEVO_Workbench
         }
         public bool RemarkKeyItems(int startItemIndex = 0, bool showMessage = false)
         {
-            bool flag = false; ;
+            bool keyRemoved = false; ;
             startItemIndex = System.Math.Max(startItemIndex, 0);
 
             for (int i = startItemIndex; i < Items.Count; i++)
                 if (isKeyItem(Items[i]))
                 {
-                    flag = true;
+                    keyRemoved = true;
                     // Clearing a key removes only K. The R flag set together with K stays.
                     this.setItemType2Key(Items[i], false);
                     SetItemColors(Items[i]);
                 }
             if (showMessage)
             {
-                if (flag)
+                if (keyRemoved)
                     MessageBox.Show(this, "All following items have been disabled!", "Key disabled!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            return flag;
+            return keyRemoved;
 
         }
         public bool MarkDeleteCandidate(ListView.SelectedListViewItemCollection selItems, bool withMessage = false)

@@ -1011,8 +1011,8 @@ namespace SYLEVO_Workbench
             }            
 
             // Must be read so the stream ends after this object's data.
-            bool CONT_dummy = br.ReadBoolean();     // Platzhalter
-            if (CONT_dummy) this.myParameter = new GeneralParameter(br);
+            bool parameterFollows = br.ReadBoolean();     // Platzhalter
+            if (parameterFollows) this.myParameter = new GeneralParameter(br);
         }
 
         public TimeSpan getStartTime()
@@ -1106,9 +1106,9 @@ namespace SYLEVO_Workbench
                         TimeSpan ts = SYLEVO_WB_Tools.SubTimeSpan(next.currTime, current.currTime);
                         double milsecs = ts.TotalMilliseconds;
 
-                        double totSecs = current.currTime.TotalMilliseconds;
-                        totSecs += milsecs * coeficient;
-                        current.currTime = new TimeSpan(0,0,0,0,(int)(totSecs));
+                        double totMilsecs = current.currTime.TotalMilliseconds;
+                        totMilsecs += milsecs * coeficient;
+                        current.currTime = new TimeSpan(0,0,0,0,(int)(totMilsecs));
                     }
                     return current;
                 }

@@ -214,8 +214,8 @@ namespace SYLEVO_Workbench
             {
                 // Only the value of ProgramBased.Time (0) reads as "Time"; every other stored
                 // value reads as "Distance".
-                int returnValue = myGeneralInformation[0].TimeDist;
-                if (returnValue == (int)General_Information.ProgramBased.Time)
+                int timeDist = myGeneralInformation[0].TimeDist;
+                if (timeDist == (int)General_Information.ProgramBased.Time)
                     return ("Time");
                 else
                     return ("Distance");

@@ -687,7 +687,7 @@ namespace SYLEVO_Workbench
             myInfoBlock[1] = new Info_Block();
 
             myInfoBlock[1].RecordCount = 0;
-            bool _ACH = false;
+            bool exportAll = false;
             // If no GPX point is flagged for export, the second pass ORs true into every flag, so
             // all points are exported. The loop stops after at most two passes as soon as any
             // point is counted.
@@ -695,10 +695,10 @@ namespace SYLEVO_Workbench
             {
                 for (int i = 0; i < _myGPXData.Count; i++)
                 {
-                    _myGPXData[i].Export2SYLEVO |= _ACH;
+                    _myGPXData[i].Export2SYLEVO |= exportAll;
                     if (_myGPXData[i].Export2SYLEVO) myInfoBlock[1].RecordCount++;
                 }
-                _ACH = (myInfoBlock[1].RecordCount == 0);
+                exportAll = (myInfoBlock[1].RecordCount == 0);
             }
 
             // Each exported GPX point takes two table rows, so the count is doubled (n + n - 2 + 1
@@ -900,7 +900,7 @@ namespace SYLEVO_Workbench
                 throw new System.ArgumentException("Add function only for time based programs!");
             // Frame offset at which the added course starts: the first program's length times its
             // frame rate. Example: 600 s at 25 fps gives 15000.
-            int objCounter = (int)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
+            int frameOffset = (int)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
             if (PGMFTimeDist != addSYLEVOData.PGMFTimeDist)
             {
                 throw new System.ArgumentException("unequal type of program for addition!");
@@ -958,7 +958,7 @@ namespace SYLEVO_Workbench
                             {
                                 _myFDMapping[ILP + nOC] = new Frame_Distance_Mapping();
                                 // Frames of the added course are shifted past the end of this one.
-                                _myFDMapping[ILP + nOC].FrameNummber = (uint)(objCounter + addSYLEVOData.myFDMapping[ILP].FrameNummber);
+                                _myFDMapping[ILP + nOC].FrameNummber = (uint)(frameOffset + addSYLEVOData.myFDMapping[ILP].FrameNummber);
                                 _myFDMapping[ILP + nOC].DistancePerFrame = addSYLEVOData.myFDMapping[ILP].DistancePerFrame;
                             }
                             break;
@@ -978,7 +978,7 @@ namespace SYLEVO_Workbench
                                 _myInfoBox[ILP + nOC] = new InfoBox();
                                 // Info box frames get the same shift. Texts are not copied, only
                                 // frame and command.
-                                _myInfoBox[ILP + nOC].Frame = (objCounter + addSYLEVOData.myInfoBox[ILP].Frame);
+                                _myInfoBox[ILP + nOC].Frame = (frameOffset + addSYLEVOData.myInfoBox[ILP].Frame);
                                 _myInfoBox[ILP + nOC].Cmd = addSYLEVOData.myInfoBox[ILP].Cmd;
                             }
                             break;
@@ -1132,8 +1132,8 @@ namespace SYLEVO_Workbench
                 {
                     // This speed is distance per second (dpf times fps), as in _SmoothSpeed. The
                     // next row's total is this row's start plus its distance.
-                    float speedkmh = (float)((dpf * this.myVideoInfo[0].FrameRate) * 1 * 1.0);
-                    _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
+                    float speed = (float)((dpf * this.myVideoInfo[0].FrameRate) * 1 * 1.0);
+                    _myFDMDataTable.Rows[lp]["speed"] = speed;
                     ftotal = ftotal + (nframe - frame) * dpf;
                     _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
@@ -1231,8 +1231,8 @@ namespace SYLEVO_Workbench
                 int min = (int)(tsec / 60.0) % 60;
                 int hour = (int)(tsec / 60.0 / 60.0);
                 myDataRow["time"] = hour + ":" + min + ":" + sec;
-                double speedkmh = (float)((_myFDM.DistancePerFrame * this.myVideoInfo[0].FrameRate) * 1.0 * 1.0);
-                myDataRow["speed"] = speedkmh;
+                double speed = (float)((_myFDM.DistancePerFrame * this.myVideoInfo[0].FrameRate) * 1.0 * 1.0);
+                myDataRow["speed"] = speed;
                 if (lp == 0)
                 {
                     ftotal = 0;
@@ -1323,7 +1323,7 @@ namespace SYLEVO_Workbench
                 // over rows already changed.
                 _myFDMDataTable.Rows[lp]["dpf"] = _dec.ToString();
                 if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp]["total"].ToString()) * 1000;
-                uint nmtotal = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
+                uint nframe = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
                 int ts = (int)((float)nr / this.myVideoInfo[0].FrameRate);
                 int s = ts % 60;
                 int min = (ts / 60) % 60;
@@ -1332,10 +1332,10 @@ namespace SYLEVO_Workbench
                 if (lp < myFDMapping.Length - 1)
                 {
                     // m/s from metres per frame: dpf times fps. Example: 0.4 m at 25 fps is 10 m/s.
-                    float speedkmh = (float)((_dec * this.myVideoInfo[0].FrameRate));
-                    _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
+                    float speed = (float)((_dec * this.myVideoInfo[0].FrameRate));
+                    _myFDMDataTable.Rows[lp]["speed"] = speed;
                     // The next row's total is this row's start plus its smoothed distance.
-                    ftotal = ftotal + (nmtotal - nr) * (float)_dec;
+                    ftotal = ftotal + (nframe - nr) * (float)_dec;
                     _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
                 else
