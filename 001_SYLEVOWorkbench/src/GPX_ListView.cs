@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO;
-using System;
-using System.Windows.Forms;
 using Microsoft.Win32;
 
 
@@ -1477,7 +1475,7 @@ namespace SYLEVO_Workbench
             {
                 horiz = double.Parse(getItemValue(i, Column.DistStep));
                 slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;
@@ -1498,7 +1496,7 @@ namespace SYLEVO_Workbench
             {
                 horiz = double.Parse(getItemValue(i, Column.DistStep));
                 slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;
@@ -1516,7 +1514,7 @@ namespace SYLEVO_Workbench
             {
                 double horiz = double.Parse(getItemValue(i, Column.DistStep));
                 double slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;
