@@ -217,7 +217,7 @@ namespace SYLEVO_Workbench
 
         public int Read_gpx(String _FileName, double FramePerSec)
         {
-            int _return = 0;
+            int pointsRead = 0;
             XmlTextReader reader = new XmlTextReader(_FileName);
             reader.XmlResolver = null;
             try
@@ -247,7 +247,7 @@ namespace SYLEVO_Workbench
                                         throw new Exception("GPX-file corrupt");
                                     }
                                     gpxLine = new GPX_Line();
-                                    _return += 1;
+                                    pointsRead += 1;
                                     // read attributes
                                     while (reader.MoveToNextAttribute())
                                     {
@@ -292,14 +292,14 @@ namespace SYLEVO_Workbench
                                     if (reader.NodeType == XmlNodeType.Text)
                                     {
 
-                                        if (_return == 1)
+                                        if (pointsRead == 1)
                                         {
                                             this.recordTime = GPX_Line.getDateTime(reader.Value);
                                         }
 
                                         gpxLine.setTimeSpan(GPX_Line.getDateTime(reader.Value) - this.recordTime);
                                         // check, if parsed time is bigger than the time of the privious line
-                                        if (_return > 1 && previousTime > GPX_Line.getDateTime(reader.Value))
+                                        if (pointsRead > 1 && previousTime > GPX_Line.getDateTime(reader.Value))
                                         {
                                             throw new Exception("Time information corrupt");
                                         }
