@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO;
-using System;
-using System.Windows.Forms;
 using Microsoft.Win32;
 
 
@@ -626,7 +624,7 @@ namespace SYLEVO_Workbench
                         double DeltaDistanceK = double.Parse(getItemValue(item, Column.DistStep));
                         double Speed = 0d;
                         if ((DeltaDistanceK != 0.0) && (frameA != frameB))
-                            Speed = DeltaDistanceK / (((double)(frameB - frameA)) / ((double)this.fpsGPXVideo));
+                            Speed = DeltaDistanceK / ((frameB - frameA) / this.fpsGPXVideo);
 
                         if (double.IsInfinity(Speed) || double.IsNaN(Speed))
                             throw new System.Exception("Speed calculation corrupt!");
@@ -647,7 +645,7 @@ namespace SYLEVO_Workbench
 
                             double DeltaDistanceK = double.Parse(getItemValue(i, Column.DistStep));
                             // A zero time difference gives speed 0, as equal frames do above.
-                            double Speed = (DeltaTimeK != 0.0) ? DeltaDistanceK / ((double)DeltaTimeK) : 0d;
+                            double Speed = (DeltaTimeK != 0.0) ? DeltaDistanceK / DeltaTimeK : 0d;
                             setItemValue(i, Column.Speed, System.Math.Round(Speed, 6));
                         }
                         setItemValue(Items.Count - 1, Column.Speed, this.getItemValue(Items.Count - 2, Column.Speed));
@@ -1084,23 +1082,23 @@ namespace SYLEVO_Workbench
         }
         public bool RemarkKeyItems(int startItemIndex = 0, bool showMessage = false)
         {
-            bool flag = false; ;
+            bool keyRemoved = false; ;
             startItemIndex = System.Math.Max(startItemIndex, 0);
 
             for (int i = startItemIndex; i < Items.Count; i++)
                 if (isKeyItem(Items[i]))
                 {
-                    flag = true;
+                    keyRemoved = true;
                     // Clearing a key removes only K. The R flag set together with K stays.
                     this.setItemType2Key(Items[i], false);
                     SetItemColors(Items[i]);
                 }
             if (showMessage)
             {
-                if (flag)
+                if (keyRemoved)
                     MessageBox.Show(this, "All following items have been disabled!", "Key disabled!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            return flag;
+            return keyRemoved;
 
         }
         public bool MarkDeleteCandidate(ListView.SelectedListViewItemCollection selItems, bool withMessage = false)
@@ -1477,7 +1475,7 @@ namespace SYLEVO_Workbench
             {
                 horiz = double.Parse(getItemValue(i, Column.DistStep));
                 slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;
@@ -1498,7 +1496,7 @@ namespace SYLEVO_Workbench
             {
                 horiz = double.Parse(getItemValue(i, Column.DistStep));
                 slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;
@@ -1516,7 +1514,7 @@ namespace SYLEVO_Workbench
             {
                 double horiz = double.Parse(getItemValue(i, Column.DistStep));
                 double slope = double.Parse(getItemValue(i, Column.Slope));
-                ret = ret + slope * horiz; // nicht ganz korrekt, m√ºsste aus Differenz errechnet werden. Hier wird nach der Summe aber k√§me das gleichem raus.
+                ret = ret + slope * horiz; // nicht ganz korrekt, müsste aus Differenz errechnet werden. Hier wird nach der Summe aber käme das gleichem raus.
                 horizSum += horiz;
             }
             return ret / horizSum;

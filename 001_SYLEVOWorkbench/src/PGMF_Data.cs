@@ -214,8 +214,8 @@ namespace SYLEVO_Workbench
             {
                 // Only the value of ProgramBased.Time (0) reads as "Time"; every other stored
                 // value reads as "Distance".
-                int returnValue = (int)myGeneralInformation[0].TimeDist;
-                if (returnValue == (int)General_Information.ProgramBased.Time)
+                int timeDist = myGeneralInformation[0].TimeDist;
+                if (timeDist == (int)General_Information.ProgramBased.Time)
                     return ("Time");
                 else
                     return ("Distance");
@@ -382,14 +382,14 @@ namespace SYLEVO_Workbench
             // Builds a fresh two-block file in memory: one general-information record and one
             // program record per gap between consecutive heights.
             this.myHeaderBlock = new Header_Block();
-            this.myHeaderBlock.FileFingerprint = 0x03E8; // 1000
+            this.myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.CATALYST_FILE;
             this.myHeaderBlock.BlockCount = 0x0002;
             this.myHeaderBlock.FileVersion = 0x0064;
 
             myInfoBlock = new Info_Block[2];
             myInfoBlock[0] = new Info_Block();
             myInfoBlock[0].BlockVersion = 0x0064;
-            myInfoBlock[0].BlockFingerprint = 0x03F2; //1010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.PGMF_GENERAL_INFO;
             myInfoBlock[0].RecordCount = 0x01;
             // 0x46 = 70 bytes, the size General_Information.write produces: 4 checksum + 34 name +
             // 4 + 4 + 8 + 8 + 4 + 4.
@@ -400,7 +400,7 @@ namespace SYLEVO_Workbench
 
             myInfoBlock[1] = new Info_Block();
             myInfoBlock[1].BlockVersion = 0x0064;
-            myInfoBlock[1].BlockFingerprint = 0x03FC; //1020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.PGMF_PROGRAM;
             // 0x0C = 12 bytes, that is three floats per Program record.
             myInfoBlock[1].RecordSize = 0x000C;
             // N heights give N - 1 segments; a file with fewer than two heights gives zero or a
@@ -415,7 +415,7 @@ namespace SYLEVO_Workbench
             {
                 // The slope between neighbouring heights is rounded to one decimal place.
                 double Slope = Math.Round(SYLEVO_WB_Tools.getSlope(myEppData[number], myEppData[number + 1], Distance), 1);
-                myProgram[number] = new Program((float)Distance, (float)Slope);
+                myProgram[number] = new Program(Distance, (float)Slope);
             }
             this.myGeneralInformation[0].CheckSum = this.getCheckSum(myProgram);
 
@@ -674,7 +674,7 @@ namespace SYLEVO_Workbench
                     case (int)FINGER_PRINT.PGMF_PROGRAM:
                         // The added records are appended after the existing ones; for example, 10
                         // records plus 4 records gives indexes 10 to 13 for the new ones.
-                        int lastSavePosition = (int)newInfoBlock[1].RecordCount;
+                        int lastSavePosition = newInfoBlock[1].RecordCount;
                         newInfoBlock[1].RecordCount += addPGMFData.myInfoBlock[number].RecordCount;
                         Program[] extendLastProgram = new Program[newInfoBlock[1].RecordCount];
                         for (int lp = 0; lp < newProgram.Length; lp++)
@@ -845,14 +845,14 @@ namespace SYLEVO_Workbench
                 return (false);
 
             this.myHeaderBlock = new Header_Block();
-            this.myHeaderBlock.FileFingerprint = 0x03E8; // 1000
+            this.myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.CATALYST_FILE;
             this.myHeaderBlock.BlockCount = 0x0002;
             this.myHeaderBlock.FileVersion = 0x0064;
 
             myInfoBlock = new Info_Block[2];
             myInfoBlock[0] = new Info_Block();
             myInfoBlock[0].BlockVersion = 0x0064;
-            myInfoBlock[0].BlockFingerprint = 0x03F2; //1010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.PGMF_GENERAL_INFO;
             myInfoBlock[0].RecordCount = 0x01;
             myInfoBlock[0].RecordSize = 0x0046;
 
@@ -861,7 +861,7 @@ namespace SYLEVO_Workbench
 
             myInfoBlock[1] = new Info_Block();
             myInfoBlock[1].BlockVersion = 0x0064;
-            myInfoBlock[1].BlockFingerprint = 0x03FC; //1020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.PGMF_PROGRAM;
             myInfoBlock[1].RecordSize = 0x000C;
             // M track points give M - 1 segments.
             myInfoBlock[1].RecordCount = _myGPXData.Count - 1;
@@ -1062,10 +1062,8 @@ namespace SYLEVO_Workbench
             {
                 this.CheckSum = 0x00;
                 this.CourseName = newCourseName;
-                // The default 1 stands for ProgramType.Slope, and TimeDist 1 stands for
-                // ProgramBased.Distance.
-                this.WattSlopePulse = 1;
-                this.TimeDist = 1;
+                this.WattSlopePulse = (int)ProgramType.Slope;
+                this.TimeDist = (int)ProgramBased.Distance;
                 this.TotalTimeDist = newTotalDistance;
                 this.EnergyCons = 0;
                 this.AltitudeStart = 0.0;
@@ -1083,8 +1081,8 @@ namespace SYLEVO_Workbench
                 // The array is kept as given; write() outputs its actual length, so it should be
                 // 34 chars to keep the record at 70 bytes.
                 this._courseName = newCourseName;
-                this.WattSlopePulse = 1;
-                this.TimeDist = 1;
+                this.WattSlopePulse = (int)ProgramType.Slope;
+                this.TimeDist = (int)ProgramBased.Distance;
                 this.TotalTimeDist = newTotalDistance;
                 this.EnergyCons = 0;
                 this.AltitudeStart = 0.0;
@@ -1101,12 +1099,11 @@ namespace SYLEVO_Workbench
                 bWriter.Write(this._courseName);
                 bWriter.Write(this.WattSlopePulse);
                 bWriter.Write(this.TimeDist);
-                // The casts keep the on-disk widths fixed: 8 bytes for the total, 4-byte floats
-                // for the altitude, and a 4-byte int for the brake category.
-                bWriter.Write((double)this.TotalTimeDist);
+                bWriter.Write(this.TotalTimeDist);
                 bWriter.Write(this.EnergyCons);
+                // The cast keeps the altitude a 4-byte float on disk.
                 bWriter.Write((float)this.AltitudeStart);
-                bWriter.Write((int)this.BrakeCategory);
+                bWriter.Write(this.BrakeCategory);
             }
         }
 

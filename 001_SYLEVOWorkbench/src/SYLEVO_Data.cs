@@ -328,7 +328,7 @@ namespace SYLEVO_Workbench
                             myCourseInformation[i] = new Course_Information(br);
                             // The total is the longest single course segment (End - Start), not
                             // the sum of all segments.
-                            SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, (double)(myCourseInformation[i].End-myCourseInformation[i].Start));
+                            SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, myCourseInformation[i].End-myCourseInformation[i].Start);
                         }
                         break;
                     default:
@@ -397,7 +397,7 @@ namespace SYLEVO_Workbench
             reader.XmlResolver = null;
 
             myHeaderBlock = new Header_Block();
-            myHeaderBlock.FileFingerprint = 2000;
+            myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.SYLEVO_FILE;
             myHeaderBlock.FileVersion = 100;
             myHeaderBlock.BlockCount = 4;
             myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
@@ -415,7 +415,7 @@ namespace SYLEVO_Workbench
                         {
 
                             myInfoBlock[0] = new Info_Block();
-                            myInfoBlock[0].BlockFingerprint = 2010;
+                            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_VIDEO_INFO;
                             myInfoBlock[0].RecordCount = 1;
                             myInfoBlock[0].RecordSize = 534;
                             myInfoBlock[0].BlockVersion = 100;
@@ -460,7 +460,7 @@ namespace SYLEVO_Workbench
                             if (reader.NodeType == XmlNodeType.EndElement) continue;
 
                             myInfoBlock[1] = new Info_Block();
-                            myInfoBlock[1].BlockFingerprint = 2020;
+                            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING;
                             // Counting uses a second, independent pass over the whole file. Every
                             // <mapping> start tag anywhere in the file is counted, not only those
                             // inside <mappings>.
@@ -536,7 +536,7 @@ namespace SYLEVO_Workbench
                         if (reader.NodeType == XmlNodeType.EndElement || getCoutElementFromXML(epmFileName, "information") == 0) break;
 
                         myInfoBlock[2] = new Info_Block();
-                        myInfoBlock[2].BlockFingerprint = 2030;
+                        myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                         myInfoBlock[2].RecordCount = getCoutElementFromXML(epmFileName, "information");
                         myInfoBlock[2].RecordSize = 8;
                         myInfoBlock[2].BlockVersion = 100;
@@ -559,7 +559,7 @@ namespace SYLEVO_Workbench
                                             // binary format stores a frame. The distance is
                                             // converted using the mapping read earlier, so
                                             // <mappings> must precede <informations>.
-                                            myInfoBox[objCounter].Frame = (int)getFrameForDistance(myFDMapping, (float)(float.Parse(reader.Value,def)));
+                                            myInfoBox[objCounter].Frame = (int)getFrameForDistance(myFDMapping, float.Parse(reader.Value,def));
                                             break;
                                         case "text":
                                             myInfoBox[objCounter].Text = reader.Value;
@@ -576,7 +576,7 @@ namespace SYLEVO_Workbench
                     case "segments":
                         if (reader.NodeType == XmlNodeType.EndElement) continue;
                         myInfoBlock[3] = new Info_Block();
-                        myInfoBlock[3].BlockFingerprint = 2040;
+                        myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                         myInfoBlock[3].RecordCount = getCoutElementFromXML(epmFileName, "segment");
                         myInfoBlock[3].RecordSize = 596;
                         myInfoBlock[3].BlockVersion = 100;
@@ -614,7 +614,7 @@ namespace SYLEVO_Workbench
                                             break;
                                     }
                                 }
-                                SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, (double)(myCourseInformation[objCounter].End - myCourseInformation[objCounter].Start));
+                                SYLEVOTotalTimeDist = Math.Max(SYLEVOTotalTimeDist, myCourseInformation[objCounter].End - myCourseInformation[objCounter].Start);
                                 objCounter++;
                             }
                             else if (reader.Name == "segments" && reader.NodeType == XmlNodeType.EndElement) break;
@@ -629,7 +629,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[2] == null)
             {
                 myInfoBlock[2] = new Info_Block();
-                myInfoBlock[2].BlockFingerprint = 2030;
+                myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                 myInfoBlock[2].RecordCount = 0;
                 myInfoBlock[2].RecordSize = 8;
                 myInfoBlock[2].BlockVersion = 100;
@@ -639,7 +639,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[3] == null)
             {
                 myInfoBlock[3] = new Info_Block();
-                myInfoBlock[3].BlockFingerprint = 2040;
+                myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                 myInfoBlock[3].RecordCount = 1;
                 myInfoBlock[3].RecordSize = 596;
                 myInfoBlock[3].BlockVersion = 100;
@@ -667,14 +667,14 @@ namespace SYLEVO_Workbench
             // first read basic info
 
             myHeaderBlock = new Header_Block();
-            myHeaderBlock.FileFingerprint = 2000;
+            myHeaderBlock.FileFingerprint = (short)FINGER_PRINT.SYLEVO_FILE;
             myHeaderBlock.FileVersion = 100;
             myHeaderBlock.BlockCount = 4;
             myInfoBlock = new Info_Block[myHeaderBlock.BlockCount];
 
             // VIDEO INFO
             myInfoBlock[0] = new Info_Block();
-            myInfoBlock[0].BlockFingerprint = 2010;
+            myInfoBlock[0].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_VIDEO_INFO;
             myInfoBlock[0].RecordCount = 1;
             myInfoBlock[0].RecordSize = 534;
             myInfoBlock[0].BlockVersion = 100;
@@ -687,7 +687,7 @@ namespace SYLEVO_Workbench
             myInfoBlock[1] = new Info_Block();
 
             myInfoBlock[1].RecordCount = 0;
-            bool _ACH = false;
+            bool exportAll = false;
             // If no GPX point is flagged for export, the second pass ORs true into every flag, so
             // all points are exported. The loop stops after at most two passes as soon as any
             // point is counted.
@@ -695,17 +695,17 @@ namespace SYLEVO_Workbench
             {
                 for (int i = 0; i < _myGPXData.Count; i++)
                 {
-                    _myGPXData[i].Export2SYLEVO |= _ACH;
+                    _myGPXData[i].Export2SYLEVO |= exportAll;
                     if (_myGPXData[i].Export2SYLEVO) myInfoBlock[1].RecordCount++;
                 }
-                _ACH = (myInfoBlock[1].RecordCount == 0);
+                exportAll = (myInfoBlock[1].RecordCount == 0);
             }
 
             // Each exported GPX point takes two table rows, so the count is doubled (n + n - 2 + 1
             // + 1 = 2n), plus 2 when point 0 is not exported, as row 0 is always made. Example: 5
             // exported points give 10 mapping rows.
             myInfoBlock[1].RecordCount = myInfoBlock[1].RecordCount + myInfoBlock[1].RecordCount - 2 + 1 + 1 + (_myGPXData[0].Export2SYLEVO ? 0 : 2);
-            myInfoBlock[1].BlockFingerprint = 2020;
+            myInfoBlock[1].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_FRAMEDISTANCE_MAPPING;
             myInfoBlock[1].RecordSize = 8;
             myInfoBlock[1].BlockVersion = 100;
             myFDMapping = new Frame_Distance_Mapping[myInfoBlock[1].RecordCount];
@@ -767,7 +767,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[2] == null)
             {
                 myInfoBlock[2] = new Info_Block();
-                myInfoBlock[2].BlockFingerprint = 2030;
+                myInfoBlock[2].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_INFOBOX_INFO;
                 myInfoBlock[2].RecordCount = 0;
                 myInfoBlock[2].RecordSize = 8;
                 myInfoBlock[2].BlockVersion = 100;
@@ -776,7 +776,7 @@ namespace SYLEVO_Workbench
             if (myInfoBlock[3] == null)
             {
                 myInfoBlock[3] = new Info_Block();
-                myInfoBlock[3].BlockFingerprint = 2040;
+                myInfoBlock[3].BlockFingerprint = (short)FINGER_PRINT.SYLEVO_COURSE_INFO;
                 myInfoBlock[3].RecordCount = 1;
                 myInfoBlock[3].RecordSize = 596;
                 myInfoBlock[3].BlockVersion = 100;
@@ -900,7 +900,7 @@ namespace SYLEVO_Workbench
                 throw new System.ArgumentException("Add function only for time based programs!");
             // Frame offset at which the added course starts: the first program's length times its
             // frame rate. Example: 600 s at 25 fps gives 15000.
-            int objCounter = (int)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
+            int frameOffset = (int)(PGMFTotalTimeDist * myVideoInfo[0].FrameRate);
             if (PGMFTimeDist != addSYLEVOData.PGMFTimeDist)
             {
                 throw new System.ArgumentException("unequal type of program for addition!");
@@ -958,7 +958,7 @@ namespace SYLEVO_Workbench
                             {
                                 _myFDMapping[ILP + nOC] = new Frame_Distance_Mapping();
                                 // Frames of the added course are shifted past the end of this one.
-                                _myFDMapping[ILP + nOC].FrameNummber = (uint)(objCounter + addSYLEVOData.myFDMapping[ILP].FrameNummber);
+                                _myFDMapping[ILP + nOC].FrameNummber = (uint)(frameOffset + addSYLEVOData.myFDMapping[ILP].FrameNummber);
                                 _myFDMapping[ILP + nOC].DistancePerFrame = addSYLEVOData.myFDMapping[ILP].DistancePerFrame;
                             }
                             break;
@@ -978,7 +978,7 @@ namespace SYLEVO_Workbench
                                 _myInfoBox[ILP + nOC] = new InfoBox();
                                 // Info box frames get the same shift. Texts are not copied, only
                                 // frame and command.
-                                _myInfoBox[ILP + nOC].Frame = (objCounter + addSYLEVOData.myInfoBox[ILP].Frame);
+                                _myInfoBox[ILP + nOC].Frame = (frameOffset + addSYLEVOData.myInfoBox[ILP].Frame);
                                 _myInfoBox[ILP + nOC].Cmd = addSYLEVOData.myInfoBox[ILP].Cmd;
                             }
                             break;
@@ -998,8 +998,8 @@ namespace SYLEVO_Workbench
                                 _myCourseInformation[ILP + nOC] = new Course_Information();
                                 // Segment times are shifted by this program's length instead of by
                                 // frames.
-                                _myCourseInformation[ILP + nOC].Start = (float)PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].Start;
-                                _myCourseInformation[ILP + nOC].End = (float)PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].End;
+                                _myCourseInformation[ILP + nOC].Start = PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].Start;
+                                _myCourseInformation[ILP + nOC].End = PGMFTotalTimeDist + addSYLEVOData.myCourseInformation[ILP].End;
                                 _myCourseInformation[ILP + nOC].TextFile = addSYLEVOData.myCourseInformation[ILP].TextFile;
                                 _myCourseInformation[ILP + nOC].CourseSegmantName = addSYLEVOData.myCourseInformation[ILP].CourseSegmantName;
                             }
@@ -1011,8 +1011,8 @@ namespace SYLEVO_Workbench
                             _myCourseInformation = newCourseInformation;
 
                             _myCourseInformation[_myInfoBlock[3].RecordCount] = new Course_Information();
-                            _myCourseInformation[_myInfoBlock[3].RecordCount].Start = (float)PGMFTotalTimeDist;
-                            _myCourseInformation[_myInfoBlock[3].RecordCount].End = (float)PGMFTotalTimeDist + (float)addSYLEVOData.PGMFTotalTimeDist;
+                            _myCourseInformation[_myInfoBlock[3].RecordCount].Start = PGMFTotalTimeDist;
+                            _myCourseInformation[_myInfoBlock[3].RecordCount].End = PGMFTotalTimeDist + addSYLEVOData.PGMFTotalTimeDist;
                             _myCourseInformation[_myInfoBlock[3].RecordCount].TextFile = "";
                             _myCourseInformation[_myInfoBlock[3].RecordCount].CourseSegmantName = "Total Program (after addition)";
 
@@ -1065,7 +1065,7 @@ namespace SYLEVO_Workbench
                     // The distance inside the interval is frames since the interval's start times
                     // the dpf of the interval's first row.
                     int _dInterval = (int)Frame - (int)FDMTable[i - 1].FrameNummber;
-                    double _dFrag = (double)FDMTable[i - 1].DistancePerFrame * (double)_dInterval;
+                    double _dFrag = FDMTable[i - 1].DistancePerFrame * _dInterval;
                     return (_distance + _dFrag);
                 }
                 _distance += (FDMTable[i].FrameNummber - FDMTable[i - 1].FrameNummber) * FDMTable[i - 1].DistancePerFrame;
@@ -1132,8 +1132,8 @@ namespace SYLEVO_Workbench
                 {
                     // This speed is distance per second (dpf times fps), as in _SmoothSpeed. The
                     // next row's total is this row's start plus its distance.
-                    float speedkmh = (float)((dpf * this.myVideoInfo[0].FrameRate) * 1 * 1.0);
-                    _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
+                    float speed = (float)((dpf * this.myVideoInfo[0].FrameRate) * 1 * 1.0);
+                    _myFDMDataTable.Rows[lp]["speed"] = speed;
                     ftotal = ftotal + (nframe - frame) * dpf;
                     _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
@@ -1231,8 +1231,8 @@ namespace SYLEVO_Workbench
                 int min = (int)(tsec / 60.0) % 60;
                 int hour = (int)(tsec / 60.0 / 60.0);
                 myDataRow["time"] = hour + ":" + min + ":" + sec;
-                double speedkmh = (float)((_myFDM.DistancePerFrame * this.myVideoInfo[0].FrameRate) * 1.0 * 1.0);
-                myDataRow["speed"] = speedkmh;
+                double speed = (float)((_myFDM.DistancePerFrame * this.myVideoInfo[0].FrameRate) * 1.0 * 1.0);
+                myDataRow["speed"] = speed;
                 if (lp == 0)
                 {
                     ftotal = 0;
@@ -1323,7 +1323,7 @@ namespace SYLEVO_Workbench
                 // over rows already changed.
                 _myFDMDataTable.Rows[lp]["dpf"] = _dec.ToString();
                 if (lp > 0) ftotal = float.Parse(_myFDMDataTable.Rows[lp]["total"].ToString()) * 1000;
-                uint nmtotal = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
+                uint nframe = uint.Parse(_myFDMDataTable.Rows[lp + 1]["frame"].ToString());
                 int ts = (int)((float)nr / this.myVideoInfo[0].FrameRate);
                 int s = ts % 60;
                 int min = (ts / 60) % 60;
@@ -1332,10 +1332,10 @@ namespace SYLEVO_Workbench
                 if (lp < myFDMapping.Length - 1)
                 {
                     // m/s from metres per frame: dpf times fps. Example: 0.4 m at 25 fps is 10 m/s.
-                    float speedkmh = (float)((_dec * this.myVideoInfo[0].FrameRate));
-                    _myFDMDataTable.Rows[lp]["speed"] = speedkmh;
+                    float speed = (float)((_dec * this.myVideoInfo[0].FrameRate));
+                    _myFDMDataTable.Rows[lp]["speed"] = speed;
                     // The next row's total is this row's start plus its smoothed distance.
-                    ftotal = ftotal + (nmtotal - nr) * (float)_dec;
+                    ftotal = ftotal + (nframe - nr) * (float)_dec;
                     _myFDMDataTable.Rows[lp + 1]["total"] = ftotal / 1000.0;
                 }
                 else
